@@ -1,0 +1,21 @@
+using UnityEngine;
+using DG.Tweening;
+
+public class LightChange : MonoBehaviour {
+    Light slight;
+	// Use this for initialization
+	void Start () {
+        slight = GetComponent<Light>();
+        var seq = DOTween.Sequence();
+        seq.Append(slight.DOColor(Color.red, 0.5f));
+        seq.Append(slight.DOColor(Color.green, 0.5f));
+        seq.Append(slight.DOColor(Color.blue, 0.5f));
+        // Infinite yoyo loop: red to green to blue, then back again.
+        seq.SetLoops(-1,LoopType.Yoyo);
+    }
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

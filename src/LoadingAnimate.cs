@@ -1,0 +1,18 @@
+using UnityEngine;
+using DG.Tweening;
+
+/// <summary>
+/// Holds references only; nothing is animated here.
+/// </summary>
+public class LoadingAnimate : MonoBehaviour {
+    public Loading loading;
+    public RectTransform car;
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Which transform component an adjustment targets; member names are used as they stand.
+/// </summary>
+public enum TransformProperties
+{
+    Position,
+    Rotaition,
+    Scale,
+}
