@@ -44,7 +44,7 @@ public class FirstPurchaseTipW : ItemsTipW
         // Zero or negative skips the coin grant.
         if (coinNumber > 0)
         {
-            Main.EarnMoney(coinNumber);
+            Main.EarnMoney(coinNumber, true, false);
         }
 
         // The enum's default value means no car unlock.
