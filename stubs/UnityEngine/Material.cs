@@ -40,9 +40,21 @@ namespace UnityEngine
 			properties[name] = value;
 		}
 
+		public float GetFloat(string name)
+		{
+			object value;
+			return properties.TryGetValue(name, out value) ? (float)value : 0f;
+		}
+
 		public void SetTexture(string name, Texture value)
 		{
 			properties[name] = value;
+		}
+
+		public Texture GetTexture(string name)
+		{
+			object value;
+			return properties.TryGetValue(name, out value) ? (Texture)value : null;
 		}
 	}
 }

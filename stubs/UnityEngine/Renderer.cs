@@ -7,6 +7,8 @@ namespace UnityEngine
 
 		public bool enabled { get; set; } = true;
 
+		public bool isPartOfStaticBatch { get; internal set; }
+
 		// This renderer's own material: on first use a copy of the one it had (a clone's copy is
 		// its source's), or a new one.
 		public Material material
@@ -30,9 +32,13 @@ namespace UnityEngine
 
 	public static class StaticBatchingUtility
 	{
-		// Batching is a rendering optimisation: nothing to do here.
+		// Batching is a rendering optimisation: the renderers under the root are only marked as batched.
 		public static void Combine(GameObject staticBatchRoot)
 		{
+			foreach (Renderer renderer in staticBatchRoot.GetComponentsInChildren<Renderer>())
+			{
+				renderer.isPartOfStaticBatch = true;
+			}
 		}
 	}
 
