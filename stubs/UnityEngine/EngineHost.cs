@@ -92,12 +92,12 @@ namespace UnityEngine
 
 		public static void LoadScene(string name)
 		{
+			sceneToLoad = null;
 			if (!scenes.TryGetValue(name, out Action build))
 			{
 				Debug.LogError("Scene '" + name + "' is not registered");
 				return;
 			}
-			sceneToLoad = null;
 			loading = true;
 			foreach (GameObject go in objects.ToArray())
 			{
