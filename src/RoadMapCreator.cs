@@ -249,10 +249,6 @@ public class RoadMapCreator : MonoBehaviour
 	public void CreateCareerMap(string scenename)
 	{
 		Clear();
-		if (maps != null)
-		{
-			maps.Clear();
-		}
 		maps = null;
 		// A fresh list is needed because CreateCareerOne removes entries, and that must not shrink
 		// the loader's own list.
