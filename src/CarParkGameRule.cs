@@ -889,7 +889,8 @@ public class CarParkGameRule : MonoBehaviour
 		}
 		currentLevelGoodsRation = Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel).itemBounsRatio;
 		// 存储关卡信息
-		Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel + 1).isunlcok = true;
+		if (Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel + 1) != null)
+			Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel + 1).isunlcok = true;
 		Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel).isCompleted = true;
 		// The remaining time is truncated to whole seconds for the reward display.
 		uiCtrl.SetRewardInfo(Main.Sington().GetNowLevelData(this.level).money, stardiff, currentLevelGoodsRation, (int)time);
@@ -928,7 +929,7 @@ public class CarParkGameRule : MonoBehaviour
 		{
 			hasNextButton = false;
 		}
-		if (Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel + 1).belongscene != Main.Sington().GetUserData().nowScene)
+		if (Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel + 1) == null || Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel + 1).belongscene != Main.Sington().GetUserData().nowScene)
 		{
 			hasNextButton = false;
 		}
@@ -1059,7 +1060,7 @@ public class CarParkGameRule : MonoBehaviour
 		// The level number is advanced before the in-game scene loads, because Initialize_Start
 		// reads it.
 		Main.Sington().GetUserData().nowlevel = Main.Sington().GetUserData().nowlevel + 1;
-        Loading.LoadScene("Ingame");
+        Loading.LoadScene("ingame");
 	}
 	public void OnGarage()
 	{

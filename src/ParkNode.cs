@@ -61,7 +61,7 @@ public class ParkNode : MissionNode
                             // while it unloads.
                             DOTween.Kill("carmove");
                             DOTween.Kill("carrotation");
-                            CarParkGameRule.single.DumpTruckBeginUnloadMission();
+                            CarParkGameRule.single.DumpTruckBeginUnloadMission(null);
                             doOnce = false;
                         }
                         if (CarParkGameRule.single.unLoadOver)

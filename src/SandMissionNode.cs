@@ -87,7 +87,7 @@ public class SandMissionNode : MissionNode
                 CarParkGameRule.single.uiCtrl.ToggleLoaderSliderControl(loaderShovelArea.inDumpArea);
                 if (loaderShovelArea.inDumpArea)
                 {
-                    CarParkGameRule.single.LoaderBeginUnloadMission();
+                    CarParkGameRule.single.LoaderBeginUnloadMission(null);
                     CarParkGameRule.single.ShowLevelTip(1,6,1);
                 }
                 else
@@ -124,7 +124,7 @@ public class SandMissionNode : MissionNode
     {
         CarParkGameRule.single.uiCtrl.ChangeToHide();
         CarParkGameRule.single.ingameMission.mainTarget.Remove(userDumpArea.transfer);
-        CarParkGameRule.single.LoaderUnloadMissionOver();
+        CarParkGameRule.single.LoaderUnloadMissionOver(null);
         clearMission.gameObject.SetActive(false);
         base.MissionComplete();
     }

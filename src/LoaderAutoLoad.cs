@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Loads the loader's shovel on its own.
+/// </summary>
+public class LoaderAutoLoad : MonoBehaviour
+{
+}

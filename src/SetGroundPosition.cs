@@ -1,0 +1,26 @@
+using UnityEngine;
+
+/// <summary>
+/// Finds the ground under or over a point.
+/// </summary>
+public static class SetGroundPosition
+{
+	public enum GroundPositionType
+	{
+		Both
+	}
+
+	/// <summary>
+	/// Casts down onto layerMask from distance above the point, so ground up to distance above or
+	/// below is found; with no ground the point itself is returned.
+	/// </summary>
+	public static Vector3 GetGroundPosition(Vector3 from, float distance, int layerMask, GroundPositionType type)
+	{
+		RaycastHit hit;
+		if (Physics.Raycast(from + Vector3.up * distance, -Vector3.up, out hit, distance * 2, layerMask))
+		{
+			return hit.point;
+		}
+		return from;
+	}
+}

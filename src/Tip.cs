@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// A tutorial popup that a TipSlider belongs to.
+/// </summary>
+public class Tip : MonoBehaviour
+{
+}
