@@ -1,6 +1,6 @@
 // The in-game level (area E): the "ingame" scene, the level prefabs "Level/Level<n>" and "Level/Career<scene>",
 // the vehicles "Bus/car1".."Bus/car8" and "Bus/Loader", and the tutorial tips "LevelTip<level>_<i>". The mission
-// parts inside levels and vehicles come from area F (example/Scenes.Missions.cs, class Missions).
+// parts inside levels and vehicles come from area F (example/Scenes.Missions.cs).
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
@@ -12,23 +12,23 @@ public static partial class Scenes
 {
 	static partial void RegisterIngame()
 	{
-		EngineHost.RegisterScene("ingame", IngameScene.Build);
+		EngineHost.RegisterScene("ingame", Ingame.Build);
 		for (int n = 1; n <= 40; n++)
 		{
 			int level = n;
-			EngineHost.RegisterPrefab("Level/Level" + level, () => IngameScene.Level("Level" + level, level));
+			EngineHost.RegisterPrefab("Level/Level" + level, () => Ingame.Level("Level" + level, level));
 		}
 		for (int n = 1; n <= 4; n++)
 		{
 			string scene = "scene" + n;
-			EngineHost.RegisterPrefab("Level/Career" + scene, () => IngameScene.Level("Career" + scene, 0));
+			EngineHost.RegisterPrefab("Level/Career" + scene, () => Ingame.Level("Career" + scene, 0));
 		}
 		for (int n = 1; n <= 8; n++)
 		{
 			string car = "car" + n;
-			EngineHost.RegisterPrefab("Bus/" + car, () => IngameScene.Truck(car));
+			EngineHost.RegisterPrefab("Bus/" + car, () => Ingame.Truck(car));
 		}
-		EngineHost.RegisterPrefab("Bus/Loader", IngameScene.Loader);
+		EngineHost.RegisterPrefab("Bus/Loader", Ingame.Loader);
 		string[] tips = { "1_1 Drive the loader to the marked snow", "1_2 Lower the crank to clear the snow", "1_3 Push on through the snow",
 			"1_4 The shovel is full: drive to the truck", "1_5 Bring the shovel over the truck", "1_6 Tip the shovel into the truck",
 			"1_7 Unloaded: back to the snow", "2_1 Park the truck in the marked area" };
@@ -36,360 +36,364 @@ public static partial class Scenes
 		{
 			string name = tip.Substring(0, 3);
 			string text = tip.Substring(4);
-			EngineHost.RegisterPrefab("LevelTip" + name, () => IngameScene.LevelTip(name, text));
+			EngineHost.RegisterPrefab("LevelTip" + name, () => Ingame.LevelTip(name, text));
 		}
 	}
-}
 
-public static class IngameScene
-{
-	// The follow camera's views: cameraList cycles the first five ("Camera4" is unknown and skipped); the others are
-	// chosen by name by the game ("Camera2" parked, "Camera5" unloading, "Dead" crashed).
-	static readonly string[] views = { "Camera1", "TruckFirstPerson", "LoaderFirstPerson", "Camera3", "Camera4" };
-
-	public static void Build()
+	static class Ingame
 	{
-		GameObject light = new GameObject("Directional light");
-		light.AddComponent<Light>();
-		GameObject dress = new GameObject("SceneDress");
-		SceneChanger changer = dress.AddComponent<SceneChanger>();
-		changer.road = new Material { name = "road" };
-		changer.cliff = new Material { name = "cliff" };
-		changer.two = new Material { name = "two" };
-		changer.ground = new Material { name = "ground" };
-		changer.bottom = new Material { name = "bottom" };
-		WhetherChange weather = dress.AddComponent<WhetherChange>();
-		weather.sky = new Material { name = "sky" };
-		weather.water = new Material { name = "water" };
-		weather.light = light.GetComponent<Light>();
-		weather.rain = Node("Rain", dress.transform);
-		weather.weatherList = new WeatherData[4];
-		for (int i = 0; i < 4; i++)
+		// The follow camera's views: cameraList cycles the first five ("Camera4" is unknown and skipped); the others are
+		// chosen by name by the game ("Camera2" parked, "Camera5" unloading, "Dead" crashed).
+		static readonly string[] views = { "Camera1", "TruckFirstPerson", "LoaderFirstPerson", "Camera3", "Camera4" };
+
+		public static void Build()
 		{
-			weather.weatherList[i] = new WeatherData { skyBox = new Material { name = "Sky" + i }, lightValue = 1f - i * 0.2f, rain = i == 3 };
+			GameObject light = new GameObject("Directional light");
+			light.AddComponent<Light>();
+			GameObject dress = new GameObject("SceneDress");
+			SceneChanger changer = dress.AddComponent<SceneChanger>();
+			changer.road = new Material { name = "road" };
+			changer.cliff = new Material { name = "cliff" };
+			changer.two = new Material { name = "two" };
+			changer.ground = new Material { name = "ground" };
+			changer.bottom = new Material { name = "bottom" };
+			WhetherChange weather = dress.AddComponent<WhetherChange>();
+			weather.sky = new Material { name = "sky" };
+			weather.water = new Material { name = "water" };
+			weather.light = light.GetComponent<Light>();
+			weather.rain = Node("Rain", dress.transform);
+			weather.weatherList = new WeatherData[4];
+			for (int i = 0; i < 4; i++)
+			{
+				weather.weatherList[i] = new WeatherData { skyBox = new Material { name = "Sky" + i }, lightValue = 1f - i * 0.2f, rain = i == 3 };
+			}
+
+			GameObject ruleObject = new GameObject("GameRule");
+			CarParkGameRule rule = ruleObject.AddComponent<CarParkGameRule>();
+			rule.cameraList = views;
+			rule.hasShowLevelOneTipList = new List<bool>(new bool[7]);
+			rule.hasShowLevelTwoTipList = new List<bool>(new bool[1]);
+			rule.ingameMission = new GameObject("InGameMission").AddComponent<InGameMission>();
+
+			new GameObject("FirstPurchase").AddComponent<FirstPurchaseSingleton>();
+			GameObject cameraObject = new GameObject("FollowCamera");
+			cameraObject.AddComponent<Camera>();
+			rule.followCamera = cameraObject.AddComponent<SmoothFollow>();
+			foreach (string view in new[] { "Camera1", "Camera2", "Camera3", "Camera5", "Dead", "TruckFirstPerson", "LoaderFirstPerson" })
+			{
+				rule.followCamera.cameraDatas.Add(new SmoothFollowData { name = view, isFirstPerson = view.Contains("First"), distance = view == "Camera3" ? 20f : 10f });
+			}
+			rule.arrow = Node("Arrow", cameraObject.transform).AddComponent<MissionArrow>();
+			rule.arrow.target = cameraObject.transform;
+			rule.arrow.arrowMat = new Material { name = "arrow" };
+
+			Transform canvas = new GameObject("Canvas").transform;
+			rule.startBlack = Add<Image>("StartBlack", canvas);
+			CarParkUICtrl ui = Node("UICtrl", canvas).AddComponent<CarParkUICtrl>();
+			rule.uiCtrl = ui;
+			ui.gameRule = rule;
+			ui.rotations = new RotationItem[0];
+			ui.controlButtons = new AxisTouchButton[0];
+			ui.multipleNum = 2;
+			ui.crankSliderMoveSpeed = 100f;
+			ui.shovelSliderMoveSpeed = 100f;
+			ui.startmask = Add<CanvasGroup>("StartMask", canvas);
+			ui.blackmask = Node("BlackMask", canvas);
+			ui.bg = Add<Image>("Background", canvas);
+			ui.sprites = new List<Sprite>();
+			for (int i = 1; i <= 4; i++)
+			{
+				ui.sprites.Add(Resources.Load<Sprite>("UI/bg" + i));
+			}
+
+			// The HUD: timer, counters, star bar, buttons, driving controls, crank and shovel.
+			Transform hud = Node("HUD", canvas).transform;
+			ui.gameTimeText = Add<Text>("TimeText", hud);
+			ui.goodText = Add<Text>("GoodText", hud);
+			ui.levelText = Add<Text>("LevelText", hud);
+			ui.missionNumber = Add<Text>("MissionNumber", hud);
+			ui.infoText = Add<Text>("InfoText", hud);
+			ui.infoText.gameObject.SetActive(false);
+			Tween("ShowInfo", ui.infoText.gameObject);
+			ui.missionInfo = Slots("MissionInfo", hud, 3);
+			ShowUIStarsContr stars = Node("StarBar", hud).AddComponent<ShowUIStarsContr>();
+			stars.carParkGameRule = rule;
+			stars.startPoint = Add<Image>("BarStart", stars.transform).rectTransform;
+			stars.endPoint = Add<Image>("BarEnd", stars.transform).rectTransform;
+			stars.Stars = new Image[3];
+			for (int i = 0; i < 3; i++)
+			{
+				stars.Stars[i] = Add<Image>("BarStar" + (i + 1), stars.transform);
+				GameObject flash = Node("StarFlash" + (i + 1), stars.transform);
+				flash.SetActive(false);
+				Tween("ShowStar" + (i + 1), flash);
+			}
+			stars.timeFillImage = Add<Image>("TimeFill", stars.transform);
+			stars.StarText = Add<Text>("StarText", stars.transform);
+			stars._StarText = Slots("StarSlot", stars.transform, 3);
+			Button("PauseButton", hud, rule.ShowPause);
+			Button("CameraButton", hud, rule.CameraNextChange);
+			Button("LoaderButton", hud, rule.ChangeToLoader);
+			Button("TruckButton", hud, rule.ChangeToTruck);
+			rule.unloadBtn = Button("UnloadButton", hud, rule.PressUnloadBtn);
+			Tween("UnLoadff", rule.unloadBtn.gameObject);
+
+			ui.controlRoots = Node("Controls", hud);
+			foreach (string axis in new[] { "Vertical", "Horizontal" })
+			{
+				Node(axis, ui.controlRoots.transform).AddComponent<MobileButtonDirHandle>().axisName = axis;
+			}
+			AxisTouchButton stop = Node("Stop", ui.controlRoots.transform).AddComponent<AxisTouchButton>();
+			stop.axisName = "Stop";
+			GameObject tutorial = Node("ControlTutorial", ui.controlRoots.transform);
+			tutorial.SetActive(false);
+			tutorial.AddComponent<ControlTypeTutorial>();
+			ControlTypeItem buttons = Node("ButtonsScheme", ui.controlRoots.transform).AddComponent<ControlTypeItem>();
+			buttons.showStateItems = new[] { stop.gameObject };
+			buttons.hideStateItems = new GameObject[0];
+
+			ui.CrankObj = Node("Crank", hud);
+			ui.crankSlider = Add<Slider>("CrankSlider", ui.CrankObj.transform);
+			ui.crankUp = Button("CrankUp", ui.CrankObj.transform, () => ui.OnCrankUp()).gameObject;
+			ui.crankDown = Button("CrankDown", ui.CrankObj.transform, () => ui.OnCrankDown()).gameObject;
+			ui.crankSliderMask = Node("CrankSliderMask", ui.CrankObj.transform);
+			ui.ShovelObj = Node("Shovel", hud);
+			ui.shovelSlider = Add<Slider>("ShovelSlider", ui.ShovelObj.transform);
+			ui.shoveUp = Button("ShovelUp", ui.ShovelObj.transform, () => ui.OnShovelUp()).gameObject;
+			ui.shoveDown = Button("ShovelDown", ui.ShovelObj.transform, () => ui.OnShovelDown()).gameObject;
+			ui.shovelSliderMask = Node("ShovelSliderMask", ui.ShovelObj.transform);
+			Tween("ShovelSliderMask", Node("ShovelHint", ui.ShovelObj.transform));
+			ui.tipEvents.Add(new TipEvent { eventName = "ShowCrank" });
+			ui.tipEvents[0].eventAction.AddListener(ui.ChangeToCrank);
+			Button("TipEventButton", hud, () => ui.OnTriggerTipEvent("ShowCrank"));
+
+			ui.rewardText = Add<Text>("RewardText", hud);
+			ui.rewardAnim = RewardAnim("CashAnim", hud);
+			ui.rewardOilText = Add<Text>("OilText", hud);
+			ui.rewardOilAnim = RewardAnim("OilAnim", hud);
+
+			// Pause, fail, save-me, win and career result panels.
+			ui.pause = Panel("Pause", canvas, "Pause");
+			Button("ResumeButton", ui.pause.transform, rule.HidePause);
+			Button("PauseRestart", ui.pause.transform, rule.OnReset);
+			Button("PauseGarage", ui.pause.transform, rule.OnGarage);
+			Button("PauseLevelSelect", ui.pause.transform, rule.OnLevelSelect);
+			Button("PauseMenu", ui.pause.transform, rule.OnMenu);
+
+			ui.fail = Panel("Fail", canvas, "Fail");
+			Button("FailRestart", ui.fail.transform, rule.OnReset);
+			Button("FailGarage", ui.fail.transform, rule.OnGarage);
+			RewardWatchAdButton skip = AdButton("SkipLevel", ui.fail.transform);
+			skip.gameObject.AddComponent<WatchADsToSkipLevel>().watchADToSkipLevel = skip;
+
+			rule.savemePanel = Panel("Saveme", canvas, null).AddComponent<SavemePanel>();
+			Button("SavemePay", rule.savemePanel.transform, rule.savemePanel.OnPay);
+			Button("SavemeAd", rule.savemePanel.transform, rule.savemePanel.OnWatchAd);
+			Button("SavemeNo", rule.savemePanel.transform, rule.savemePanel.OnDecline);
+
+			ui.win = Panel("Win", canvas, "win");
+			for (int i = 1; i <= 3; i++)
+			{
+				Tween("Star" + i, Node("Star" + i, ui.win.transform));
+			}
+			GameObject winOver = Node("WinOver", ui.win.transform);
+			Tween("winOver", winOver);
+			ui.nextlevelButton = Button("NextButton", winOver.transform, rule.OnNextLevel).gameObject;
+			ui.restartButton = Button("RestartButton", winOver.transform, rule.OnReset).gameObject;
+			Button("WinGarage", winOver.transform, rule.OnGarage);
+			Tween("RateOver", Node("RateOver", ui.win.transform));
+			GameObject winReward = Node("WinReward", ui.win.transform);
+			Tween("winReward", winReward);
+			ui.compareRootLevel = Node("Compare", winReward.transform);
+			ui.rewardBase = Rewards("RewardBase", ui.compareRootLevel.transform);
+			ui.rewardAdd = Rewards("RewardAdd", ui.compareRootLevel.transform);
+			AdButton("DoubleReward", ui.compareRootLevel.transform).finishWatchAdAction = () => ui.GetReward(true);
+			Button("NoThanks", ui.compareRootLevel.transform, () => ui.GetReward(false));
+			ui.rewardRootLevel = Node("Reward", winReward.transform);
+			ui.rewardGet = Rewards("RewardGet", ui.rewardRootLevel.transform);
+			ui.watchAdItemLevel = Node("WatchAdItem", ui.rewardRootLevel.transform);
+
+			ui.result = Panel("Result", canvas, "result");
+			ui.compareRootCareer = Node("CareerCompare", ui.result.transform);
+			ui.rewardBaseCareer = Rewards("CareerBase", ui.compareRootCareer.transform);
+			ui.rewardAddCareer = Rewards("CareerAdd", ui.compareRootCareer.transform);
+			AdButton("CareerDouble", ui.compareRootCareer.transform).finishWatchAdAction = () => ui.GetCareerReward(true);
+			Button("CareerNoThanks", ui.compareRootCareer.transform, () => ui.GetCareerReward(false));
+			ui.rewardRootCareer = Node("CareerReward", ui.result.transform);
+			ui.rewardGetCareer = Rewards("CareerGet", ui.rewardRootCareer.transform);
+			ui.watchAdItemCareer = Node("CareerWatchAdItem", ui.rewardRootCareer.transform);
+			Button("ResultGarage", ui.result.transform, rule.OnGarage);
 		}
 
-		GameObject ruleObject = new GameObject("GameRule");
-		CarParkGameRule rule = ruleObject.AddComponent<CarParkGameRule>();
-		rule.cameraList = views;
-		rule.hasShowLevelOneTipList = new List<bool>(new bool[7]);
-		rule.hasShowLevelTwoTipList = new List<bool>(new bool[1]);
-		rule.ingameMission = new GameObject("InGameMission").AddComponent<InGameMission>();
-
-		GameObject cameraObject = new GameObject("FollowCamera");
-		cameraObject.AddComponent<Camera>();
-		rule.followCamera = cameraObject.AddComponent<SmoothFollow>();
-		foreach (string view in new[] { "Camera1", "Camera2", "Camera3", "Camera5", "Dead", "TruckFirstPerson", "LoaderFirstPerson" })
+		// A level: the truck's and the loader's start points, a welcome tip on level 2, area F's steps, the win step;
+		// beside the chain a crash zone, a decoration placeholder (Replace) and an object lifted out of the level
+		// (SetParent).
+		public static GameObject Level(string name, int level)
 		{
-			rule.followCamera.cameraDatas.Add(new SmoothFollowData { name = view, isFirstPerson = view.Contains("First"), distance = view == "Camera3" ? 20f : 10f });
-		}
-		rule.arrow = Node("Arrow", cameraObject.transform).AddComponent<MissionArrow>();
-		rule.arrow.target = cameraObject.transform;
-		rule.arrow.arrowMat = new Material { name = "arrow" };
-
-		Transform canvas = new GameObject("Canvas").transform;
-		rule.startBlack = Add<Image>("StartBlack", canvas);
-		CarParkUICtrl ui = Node("UICtrl", canvas).AddComponent<CarParkUICtrl>();
-		rule.uiCtrl = ui;
-		ui.gameRule = rule;
-		ui.rotations = new RotationItem[0];
-		ui.controlButtons = new AxisTouchButton[0];
-		ui.startmask = Add<CanvasGroup>("StartMask", canvas);
-		ui.blackmask = Node("BlackMask", canvas);
-		ui.bg = Add<Image>("Background", canvas);
-		ui.sprites = new List<Sprite>();
-		for (int i = 1; i <= 4; i++)
-		{
-			ui.sprites.Add(Resources.Load<Sprite>("UI/bg" + i));
+			GameObject root = new GameObject(name);
+			StartPoint("StartPoint", root.transform, false, new Vector3(0f, 0f, 20f));
+			StartPoint("LoaderPoint", root.transform, true, Vector3.zero);
+			if (level == 2)
+			{
+				TipNode welcome = Node("WelcomeTip", root.transform).AddComponent<TipNode>();
+				welcome.nodeName = "WelcomeTip";
+				welcome.tip = Node("WelcomeTipText", welcome.transform);
+				welcome.tip.AddComponent<Text>().text = "Welcome: drive the truck to the marked area";
+			}
+			AddLevelSteps(root, level);
+			Node("Success", root.transform).AddComponent<SuccessNode>().nodeName = "Success";
+			GameObject dead = Node("DeadZone", root.transform);
+			dead.AddComponent<DeadZone>();
+			dead.transform.position = new Vector3(0f, -20f, 0f);
+			GameObject snowman = new GameObject("Snowman");
+			Node("SnowmanPlace", root.transform).AddComponent<Replace>().replaceObj = snowman;
+			Node("SkyDome", root.transform).AddComponent<SetParent>();
+			return root;
 		}
 
-		// The HUD: timer, counters, star bar, buttons, driving controls, crank and shovel.
-		Transform hud = Node("HUD", canvas).transform;
-		ui.gameTimeText = Add<Text>("TimeText", hud);
-		ui.goodText = Add<Text>("GoodText", hud);
-		ui.levelText = Add<Text>("LevelText", hud);
-		ui.missionNumber = Add<Text>("MissionNumber", hud);
-		ui.infoText = Add<Text>("InfoText", hud);
-		ui.infoText.gameObject.SetActive(false);
-		Tween("ShowInfo", ui.infoText.gameObject);
-		ui.missionInfo = Slots("MissionInfo", hud, 3);
-		ShowUIStarsContr stars = Node("StarBar", hud).AddComponent<ShowUIStarsContr>();
-		stars.carParkGameRule = rule;
-		stars.startPoint = Add<Image>("BarStart", stars.transform).rectTransform;
-		stars.endPoint = Add<Image>("BarEnd", stars.transform).rectTransform;
-		stars.Stars = new Image[3];
-		for (int i = 0; i < 3; i++)
+		static void StartPoint(string name, Transform parent, bool isLoader, Vector3 position)
 		{
-			stars.Stars[i] = Add<Image>("BarStar" + (i + 1), stars.transform);
-			GameObject flash = Node("StarFlash" + (i + 1), stars.transform);
-			flash.SetActive(false);
-			Tween("ShowStar" + (i + 1), flash);
+			SetCarPositionNode node = Node(name, parent).AddComponent<SetCarPositionNode>();
+			node.nodeName = name;
+			node.isLoader = isLoader;
+			node.view = Node(name + "View", node.transform);
+			node.transform.position = position;
 		}
-		stars.timeFillImage = Add<Image>("TimeFill", stars.transform);
-		stars.StarText = Add<Text>("StarText", stars.transform);
-		stars._StarText = Slots("StarSlot", stars.transform, 3);
-		Button("PauseButton", hud, rule.ShowPause);
-		Button("CameraButton", hud, rule.CameraNextChange);
-		Button("LoaderButton", hud, rule.ChangeToLoader);
-		Button("TruckButton", hud, rule.ChangeToTruck);
-		rule.unloadBtn = Button("UnloadButton", hud, rule.PressUnloadBtn);
-		Tween("UnLoadff", rule.unloadBtn.gameObject);
 
-		ui.controlRoots = Node("Controls", hud);
-		foreach (string axis in new[] { "Vertical", "Horizontal" })
+		public static GameObject Truck(string car)
 		{
-			Node(axis, ui.controlRoots.transform).AddComponent<MobileButtonDirHandle>().axisName = axis;
+			GameObject truck = Vehicle(car);
+			truck.tag = "Player";
+			Node("ParkCube", truck.transform).AddComponent<Collider>();
+			AddTruckParts(truck);
+			return truck;
 		}
-		AxisTouchButton stop = Node("Stop", ui.controlRoots.transform).AddComponent<AxisTouchButton>();
-		stop.axisName = "Stop";
-		GameObject tutorial = Node("ControlTutorial", ui.controlRoots.transform);
-		tutorial.SetActive(false);
-		tutorial.AddComponent<ControlTypeTutorial>();
-		ControlTypeItem buttons = Node("ButtonsScheme", ui.controlRoots.transform).AddComponent<ControlTypeItem>();
-		buttons.showStateItems = new[] { stop.gameObject };
-		buttons.hideStateItems = new GameObject[0];
 
-		ui.CrankObj = Node("Crank", hud);
-		ui.crankSlider = Add<Slider>("CrankSlider", ui.CrankObj.transform);
-		ui.crankUp = Button("CrankUp", ui.CrankObj.transform, () => ui.OnCrankUp()).gameObject;
-		ui.crankDown = Button("CrankDown", ui.CrankObj.transform, () => ui.OnCrankDown()).gameObject;
-		ui.crankSliderMask = Node("CrankSliderMask", ui.CrankObj.transform);
-		ui.ShovelObj = Node("Shovel", hud);
-		ui.shovelSlider = Add<Slider>("ShovelSlider", ui.ShovelObj.transform);
-		ui.shoveUp = Button("ShovelUp", ui.ShovelObj.transform, () => ui.OnShovelUp()).gameObject;
-		ui.shoveDown = Button("ShovelDown", ui.ShovelObj.transform, () => ui.OnShovelDown()).gameObject;
-		ui.shovelSliderMask = Node("ShovelSliderMask", ui.ShovelObj.transform);
-		Tween("ShovelSliderMask", Node("ShovelHint", ui.ShovelObj.transform));
-		ui.tipEvents.Add(new TipEvent { eventName = "ShowCrank" });
-		ui.tipEvents[0].eventAction.AddListener(ui.ChangeToCrank);
-		Button("TipEventButton", hud, () => ui.OnTriggerTipEvent("ShowCrank"));
-
-		ui.rewardText = Add<Text>("RewardText", hud);
-		ui.rewardAnim = RewardAnim("CashAnim", hud);
-		ui.rewardOilText = Add<Text>("OilText", hud);
-		ui.rewardOilAnim = RewardAnim("OilAnim", hud);
-
-		// Pause, fail, save-me, win and career result panels.
-		ui.pause = Panel("Pause", canvas, "Pause");
-		Button("ResumeButton", ui.pause.transform, rule.HidePause);
-		Button("PauseRestart", ui.pause.transform, rule.OnReset);
-		Button("PauseGarage", ui.pause.transform, rule.OnGarage);
-		Button("PauseLevelSelect", ui.pause.transform, rule.OnLevelSelect);
-		Button("PauseMenu", ui.pause.transform, rule.OnMenu);
-
-		ui.fail = Panel("Fail", canvas, "Fail");
-		Button("FailRestart", ui.fail.transform, rule.OnReset);
-		Button("FailGarage", ui.fail.transform, rule.OnGarage);
-		RewardWatchAdButton skip = AdButton("SkipLevel", ui.fail.transform);
-		skip.gameObject.AddComponent<WatchADsToSkipLevel>().watchADToSkipLevel = skip;
-
-		rule.savemePanel = Panel("Saveme", canvas, null).AddComponent<SavemePanel>();
-		Button("SavemePay", rule.savemePanel.transform, rule.savemePanel.OnPay);
-		Button("SavemeAd", rule.savemePanel.transform, rule.savemePanel.OnWatchAd);
-		Button("SavemeNo", rule.savemePanel.transform, rule.savemePanel.OnDecline);
-
-		ui.win = Panel("Win", canvas, "win");
-		for (int i = 1; i <= 3; i++)
+		// The loader: three joints, [0] the crank (arm), [1] and [2] the shovel.
+		public static GameObject Loader()
 		{
-			Tween("Star" + i, Node("Star" + i, ui.win.transform));
+			GameObject loader = Vehicle("Loader");
+			loader.AddComponent<LoaderAutoLoad>();
+			Transform crank = Node("Crank", loader.transform).transform;
+			crank.gameObject.AddComponent<RotationItem>().minAngle = -30f;
+			Transform shovel = Node("Shovel", crank).transform;
+			shovel.gameObject.AddComponent<RotationItem>().minAngle = -45f;
+			Node("ShovelTip", shovel).AddComponent<RotationItem>().minAngle = -45f;
+			AddLoaderParts(loader);
+			return loader;
 		}
-		GameObject winOver = Node("WinOver", ui.win.transform);
-		Tween("winOver", winOver);
-		ui.nextlevelButton = Button("NextButton", winOver.transform, rule.OnNextLevel).gameObject;
-		ui.restartButton = Button("RestartButton", winOver.transform, rule.OnReset).gameObject;
-		Button("WinGarage", winOver.transform, rule.OnGarage);
-		Tween("RateOver", Node("RateOver", ui.win.transform));
-		GameObject winReward = Node("WinReward", ui.win.transform);
-		Tween("winReward", winReward);
-		ui.compareRootLevel = Node("Compare", winReward.transform);
-		ui.rewardBase = Rewards("RewardBase", ui.compareRootLevel.transform);
-		ui.rewardAdd = Rewards("RewardAdd", ui.compareRootLevel.transform);
-		AdButton("DoubleReward", ui.compareRootLevel.transform).finishWatchAdAction = () => ui.GetReward(true);
-		Button("NoThanks", ui.compareRootLevel.transform, () => ui.GetReward(false));
-		ui.rewardRootLevel = Node("Reward", winReward.transform);
-		ui.rewardGet = Rewards("RewardGet", ui.rewardRootLevel.transform);
-		ui.watchAdItemLevel = Node("WatchAdItem", ui.rewardRootLevel.transform);
 
-		ui.result = Panel("Result", canvas, "result");
-		ui.compareRootCareer = Node("CareerCompare", ui.result.transform);
-		ui.rewardBaseCareer = Rewards("CareerBase", ui.compareRootCareer.transform);
-		ui.rewardAddCareer = Rewards("CareerAdd", ui.compareRootCareer.transform);
-		AdButton("CareerDouble", ui.compareRootCareer.transform).finishWatchAdAction = () => ui.GetCareerReward(true);
-		Button("CareerNoThanks", ui.compareRootCareer.transform, () => ui.GetCareerReward(false));
-		ui.rewardRootCareer = Node("CareerReward", ui.result.transform);
-		ui.rewardGetCareer = Rewards("CareerGet", ui.rewardRootCareer.transform);
-		ui.watchAdItemCareer = Node("CareerWatchAdItem", ui.rewardRootCareer.transform);
-		Button("ResultGarage", ui.result.transform, rule.OnGarage);
-	}
-
-	// A level: the truck's and the loader's start points, a welcome tip on level 2, area F's steps, the win step;
-	// beside the chain a crash zone, a decoration placeholder (Replace) and an object lifted out of the level
-	// (SetParent).
-	public static GameObject Level(string name, int level)
-	{
-		GameObject root = new GameObject(name);
-		StartPoint("StartPoint", root.transform, false, new Vector3(0f, 0f, 0f));
-		StartPoint("LoaderPoint", root.transform, true, new Vector3(8f, 0f, 0f));
-		if (level == 2)
+		static GameObject Vehicle(string name)
 		{
-			TipNode welcome = Node("WelcomeTip", root.transform).AddComponent<TipNode>();
-			welcome.nodeName = "WelcomeTip";
-			welcome.tip = Node("WelcomeTipText", welcome.transform);
-			welcome.tip.AddComponent<Text>().text = "Welcome: drive the truck to the marked area";
+			GameObject vehicle = new GameObject(name);
+			vehicle.AddComponent<Rigidbody>();
+			vehicle.AddComponent<RCCCarControllerV2>().maxspeed = 60f;
+			vehicle.AddComponent<CarMachine>();
+			vehicle.AddComponent<MiniMapPoint>();
+			Node("CameraTarget", vehicle.transform).transform.localPosition = new Vector3(0f, 2f, 0f);
+			foreach (bool right in new[] { false, true })
+			{
+				GameObject lamp = Node(right ? "BackLightRight" : "BackLightLeft", vehicle.transform);
+				lamp.AddComponent<SpriteRenderer>();
+				lamp.AddComponent<BackLight>().isRight = right;
+			}
+			return vehicle;
 		}
-		Missions.AddLevelSteps(root, level);
-		Node("Success", root.transform).AddComponent<SuccessNode>().nodeName = "Success";
-		GameObject dead = Node("DeadZone", root.transform);
-		dead.AddComponent<DeadZone>();
-		dead.transform.position = new Vector3(0f, -20f, 0f);
-		GameObject snowman = new GameObject("Snowman");
-		Node("SnowmanPlace", root.transform).AddComponent<Replace>().replaceObj = snowman;
-		Node("SkyDome", root.transform).AddComponent<SetParent>();
-		return root;
-	}
 
-	static void StartPoint(string name, Transform parent, bool isLoader, Vector3 position)
-	{
-		SetCarPositionNode node = Node(name, parent).AddComponent<SetCarPositionNode>();
-		node.nodeName = name;
-		node.isLoader = isLoader;
-		node.view = Node(name + "View", node.transform);
-		node.transform.position = position;
-	}
-
-	public static GameObject Truck(string car)
-	{
-		GameObject truck = Vehicle(car);
-		Missions.AddTruckParts(truck);
-		return truck;
-	}
-
-	// The loader: three joints, [0] the crank (arm), [1] and [2] the shovel.
-	public static GameObject Loader()
-	{
-		GameObject loader = Vehicle("Loader");
-		loader.AddComponent<LoaderAutoLoad>();
-		Transform crank = Node("Crank", loader.transform).transform;
-		crank.gameObject.AddComponent<RotationItem>().minAngle = -30f;
-		Transform shovel = Node("Shovel", crank).transform;
-		shovel.gameObject.AddComponent<RotationItem>().minAngle = -45f;
-		Node("ShovelTip", shovel).AddComponent<RotationItem>().minAngle = -45f;
-		loader.AddComponent<SnowClearer>();
-		Missions.AddLoaderParts(loader);
-		return loader;
-	}
-
-	static GameObject Vehicle(string name)
-	{
-		GameObject vehicle = new GameObject(name);
-		vehicle.AddComponent<Rigidbody>();
-		vehicle.AddComponent<RCCCarControllerV2>().maxspeed = 60f;
-		vehicle.AddComponent<CarMachine>();
-		vehicle.AddComponent<MiniMapPoint>();
-		Node("CameraTarget", vehicle.transform).transform.localPosition = new Vector3(0f, 2f, 0f);
-		Node("ParkCube", vehicle.transform).AddComponent<Collider>();
-		foreach (bool right in new[] { false, true })
+		// A tutorial tip: shown after half a second, it pauses the game until a click; tip 1_2 carries a tutorial
+		// crank slider that moves the real one and closes the tip at the bottom.
+		public static GameObject LevelTip(string name, string text)
 		{
-			GameObject lamp = Node(right ? "BackLightRight" : "BackLightLeft", vehicle.transform);
-			lamp.AddComponent<SpriteRenderer>();
-			lamp.AddComponent<BackLight>().isRight = right;
+			GameObject root = new GameObject("LevelTip" + name);
+			DelayShowTip show = root.AddComponent<DelayShowTip>();
+			show.delayTime = 0.5f;
+			show.tip = Node("Tip" + name, root.transform);
+			show.tip.AddComponent<Text>().text = text;
+			if (name == "1_2")
+			{
+				TipSlider slider = show.tip.AddComponent<TipSlider>();
+				slider.targetTip = show.tip.AddComponent<Tip>();
+				slider.currentSlier = Add<Slider>("CrankSlider", show.tip.transform);
+				slider.requireValue = 1f;
+				slider.targetEvent.AddListener(show.MissionComplete);
+			}
+			return root;
 		}
-		return vehicle;
-	}
 
-	// A tutorial tip: shown after half a second, it pauses the game until a click; tip 1_2 carries a tutorial
-	// crank slider that moves the real one and closes the tip at the bottom.
-	public static GameObject LevelTip(string name, string text)
-	{
-		GameObject root = new GameObject("LevelTip" + name);
-		DelayShowTip show = root.AddComponent<DelayShowTip>();
-		show.delayTime = 0.5f;
-		show.tip = Node("Tip" + name, root.transform);
-		show.tip.AddComponent<Text>().text = text;
-		if (name == "1_2")
+		static GameObject Node(string name, Transform parent)
 		{
-			TipSlider slider = show.tip.AddComponent<TipSlider>();
-			slider.targetTip = show.tip.AddComponent<Tip>();
-			slider.currentSlier = Add<Slider>("CrankSlider", show.tip.transform);
-			slider.requireValue = 1f;
-			slider.targetEvent.AddListener(show.MissionComplete);
+			GameObject go = new GameObject(name);
+			go.transform.SetParent(parent, false);
+			return go;
 		}
-		return root;
-	}
 
-	static GameObject Node(string name, Transform parent)
-	{
-		GameObject go = new GameObject(name);
-		go.transform.SetParent(parent, false);
-		return go;
-	}
-
-	static T Add<T>(string name, Transform parent) where T : Component
-	{
-		return Node(name, parent).AddComponent<T>();
-	}
-
-	static Button Button(string name, Transform parent, UnityAction onClick)
-	{
-		Button button = Add<Button>(name, parent);
-		button.onClick.AddListener(onClick);
-		return button;
-	}
-
-	// A UI tween on an always active holder, so it registers at the start whatever its target's state.
-	static void Tween(string id, GameObject target)
-	{
-		UITween tween = new GameObject("Tween " + id).AddComponent<UITween>();
-		tween.id = id;
-		tween.target = target;
-	}
-
-	static GameObject Panel(string name, Transform parent, string tweenId)
-	{
-		GameObject panel = Node(name, parent);
-		panel.SetActive(false);
-		if (tweenId != null)
+		static T Add<T>(string name, Transform parent) where T : Component
 		{
-			Tween(tweenId, panel);
+			return Node(name, parent).AddComponent<T>();
 		}
-		return panel;
-	}
 
-	static RewardWatchAdButton AdButton(string name, Transform parent)
-	{
-		RewardWatchAdButton ad = Add<RewardWatchAdButton>(name, parent);
-		ad.availableActionButton = SDKManager.Instance().WatchRewardAd;
-		ad.gameObject.AddComponent<Button>().onClick.AddListener(ad.OnClickWatchVideo);
-		return ad;
-	}
-
-	static ImageSlot Slots(string name, Transform parent, int count)
-	{
-		ImageSlot slot = Node(name, parent).AddComponent<ImageSlot>();
-		slot.slots = new Image[count];
-		for (int i = 0; i < count; i++)
+		static Button Button(string name, Transform parent, UnityAction onClick)
 		{
-			slot.slots[i] = Add<Image>(name + (i + 1), slot.transform);
+			Button button = Add<Button>(name, parent);
+			button.onClick.AddListener(onClick);
+			return button;
 		}
-		return slot;
-	}
 
-	static RewardInfo Rewards(string name, Transform parent)
-	{
-		Transform row = Node(name, parent).transform;
-		return new RewardInfo
+		// A UI tween on an always active holder, so it registers at the start whatever its target's state.
+		static void Tween(string id, GameObject target)
 		{
-			good1Price = Add<Text>(name + "Price1", row), good1Num = Add<Text>(name + "Num1", row), good1Total = Add<Text>(name + "Total1", row),
-			good2Price = Add<Text>(name + "Price2", row), good2Num = Add<Text>(name + "Num2", row), good2Total = Add<Text>(name + "Total2", row),
-			rewardTotal = Add<Text>(name + "Total", row)
-		};
-	}
+			UITween tween = new GameObject("Tween " + id).AddComponent<UITween>();
+			tween.id = id;
+			tween.target = target;
+		}
 
-	static GetRewardAnim RewardAnim(string name, Transform parent)
-	{
-		GetRewardAnim anim = Add<GetRewardAnim>(name, parent);
-		anim.target = parent;
-		anim.gameObject.SetActive(false);
-		return anim;
+		static GameObject Panel(string name, Transform parent, string tweenId)
+		{
+			GameObject panel = Node(name, parent);
+			panel.SetActive(false);
+			if (tweenId != null)
+			{
+				Tween(tweenId, panel);
+			}
+			return panel;
+		}
+
+		static RewardWatchAdButton AdButton(string name, Transform parent)
+		{
+			RewardWatchAdButton ad = Add<RewardWatchAdButton>(name, parent);
+			ad.availableActionButton = SDKManager.Instance().WatchRewardAd;
+			ad.gameObject.AddComponent<Button>().onClick.AddListener(ad.OnClickWatchVideo);
+			return ad;
+		}
+
+		static ImageSlot Slots(string name, Transform parent, int count)
+		{
+			ImageSlot slot = Node(name, parent).AddComponent<ImageSlot>();
+			slot.slots = new Image[count];
+			for (int i = 0; i < count; i++)
+			{
+				slot.slots[i] = Add<Image>(name + (i + 1), slot.transform);
+			}
+			return slot;
+		}
+
+		static RewardInfo Rewards(string name, Transform parent)
+		{
+			Transform row = Node(name, parent).transform;
+			return new RewardInfo
+			{
+				good1Price = Add<Text>(name + "Price1", row), good1Num = Add<Text>(name + "Num1", row), good1Total = Add<Text>(name + "Total1", row),
+				good2Price = Add<Text>(name + "Price2", row), good2Num = Add<Text>(name + "Num2", row), good2Total = Add<Text>(name + "Total2", row),
+				rewardTotal = Add<Text>(name + "Total", row)
+			};
+		}
+
+		static GetRewardAnim RewardAnim(string name, Transform parent)
+		{
+			GetRewardAnim anim = Add<GetRewardAnim>(name, parent);
+			anim.target = parent;
+			anim.gameObject.SetActive(false);
+			return anim;
+		}
 	}
 }

@@ -1,7 +1,7 @@
 // Area F's part of the scenes: the mission steps and pickups of the level prefabs, the load parts of the truck and
 // the loader (their prefabs are built in Scenes.Ingame.cs), and the park progress bar "ParkInfo". All on the
-// line x = 0, facing +z: loader start z 0, snow z 8..12, truck start z 20, load park z 30, cash z 45, oil z 50,
-// guide points z 60 and 70 (red), bus stop z 80, final park z 100. Physics is the player's part: triggers are typed as
+// line x = 0, facing +z: loader start z 0, snow z 8..12, truck start z 20, load park z 30, cash z 38, oil z 46,
+// guide points z 56 and 66 (red), bus stop z 80, final park z 100. Physics is the player's part: triggers are typed as
 // enter/exit commands.
 using System.Collections.Generic;
 using UnityEngine;
@@ -84,16 +84,16 @@ public static partial class Scenes
 			Part(snow.clearMission.gameObject, "Snow" + i, 0f, 2f * i - 2f).tag = "Garbage";
 		}
 
-		Guide(root, "Guide1", 60f, false);
-		Guide(root, "Guide2", 70f, true);
+		Guide(root, "Guide1", 56f, false);
+		Guide(root, "Guide2", 66f, true);
 
 		ParkNode finalPark = Park(root, "FinalPark", 100f, true);
 		FinalParkingPoint point = Part<FinalParkingPoint>(finalPark.gameObject, "FinalParkingPoint", 0f, 0f);
 		point.cube01 = Part<ParkingCube>(point.gameObject, "Cube01", 0f, 2f);
 		point.cube02 = Part<ParkingCube>(point.gameObject, "Cube02", 0f, -2f);
 
-		Pickup(root, "Cash1", 45f, true);
-		Pickup(root, "Oil1", 50f, false);
+		Pickup(root, "Cash1", 38f, true);
+		Pickup(root, "Oil1", 46f, false);
 		BusStop(root, 80f);
 
 		GameObject bus = Part(root, "ParkedBus", 8f, 20f);

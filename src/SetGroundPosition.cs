@@ -11,13 +11,14 @@ public static class SetGroundPosition
 	}
 
 	/// <summary>
-	/// Casts down onto layerMask from distance above the point, so ground up to distance above or
-	/// below is found; with no ground the point itself is returned.
+	/// Casts down from distance above the point, so ground up to distance above or below is found;
+	/// with no ground there the point itself is returned. The engine's ray takes no layer here, so
+	/// layerMask is not applied.
 	/// </summary>
 	public static Vector3 GetGroundPosition(Vector3 from, float distance, int layerMask, GroundPositionType type)
 	{
 		RaycastHit hit;
-		if (Physics.Raycast(from + Vector3.up * distance, -Vector3.up, out hit, distance * 2, layerMask))
+		if (Physics.Raycast(from + Vector3.up * distance, -Vector3.up, out hit) && Vector3.Distance(from, hit.point) <= distance)
 		{
 			return hit.point;
 		}
