@@ -274,11 +274,14 @@ public static partial class Scenes
 		{
 			GameObject loader = Vehicle("Loader");
 			loader.AddComponent<LoaderAutoLoad>();
-			Transform crank = Node("Crank", loader.transform).transform;
-			crank.gameObject.AddComponent<RotationItem>().minAngle = -30f;
-			Transform shovel = Node("Shovel", crank).transform;
-			shovel.gameObject.AddComponent<RotationItem>().minAngle = -45f;
-			Node("ShovelTip", shovel).AddComponent<RotationItem>().minAngle = -45f;
+			Transform joint = loader.transform;
+			foreach (string name in new[] { "Crank", "Shovel", "ShovelTip" })
+			{
+				joint = Node(name, joint).transform;
+				RotationItem item = joint.gameObject.AddComponent<RotationItem>();
+				item.minAngle = -30f;
+				item.maxAngle = 60f;
+			}
 			AddLoaderParts(loader);
 			return loader;
 		}

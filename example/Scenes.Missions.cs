@@ -1,8 +1,8 @@
 // Area F's part of the scenes: the mission steps and pickups of the level prefabs, the load parts of the truck and
-// the loader (their prefabs are built in Scenes.Ingame.cs), and the park progress bar "ParkInfo". All on the
+// the loader (whose prefabs Scenes.Ingame.cs builds), and the park progress bar "ParkInfo". The route lies on the
 // line x = 0, facing +z: loader start z 0, snow z 8..12, truck start z 20, load park z 30, cash z 38, oil z 46,
-// guide points z 56 and 66 (red), bus stop z 80, final park z 100. Physics is the player's part: triggers are typed as
-// enter/exit commands.
+// guide points z 56 and 66 (red), bus stop z 80, final park z 100; a parked bus with ride triggers beside it.
+// Physics is the player's part: triggers are typed as enter/exit commands.
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -19,7 +19,7 @@ public static partial class Scenes
 		});
 	}
 
-	static GameObject Part(GameObject parent, string name, float x, float z)
+	static GameObject MissionPart(GameObject parent, string name, float x, float z)
 	{
 		GameObject go = new GameObject(name);
 		go.transform.SetParent(parent.transform, false);
@@ -27,26 +27,30 @@ public static partial class Scenes
 		return go;
 	}
 
-	static T Part<T>(GameObject parent, string name, float x, float z) where T : Component
+	static T MissionPart<T>(GameObject parent, string name, float x, float z) where T : Component
 	{
-		return Part(parent, name, x, z).AddComponent<T>();
+		return MissionPart(parent, name, x, z).AddComponent<T>();
 	}
 
 	// The truck's load bed behind the cab (tipped by TruckAni), its transfer point, and the door path on "ParkCube".
 	public static void AddTruckParts(GameObject truck)
 	{
-		DumpTruckArea area = Part<DumpTruckArea>(truck, "LoadArea", 0f, -2.5f);
-		area.pitArea = Part<PitArea>(area.gameObject, "Load", 0f, 0f);
-		area.transfer = Part(area.gameObject, "Transfer", 0f, 0f).transform;
+		DumpTruckArea area = MissionPart<DumpTruckArea>(truck, "LoadArea", 0f, -2.5f);
+		area.pitArea = MissionPart<PitArea>(area.gameObject, "Load", 0f, 0f);
+		area.transfer = MissionPart(area.gameObject, "Transfer", 0f, 0f).transform;
 		truck.AddComponent<TruckAni>().bed = area.transform;
 		BusRoadInfo door = truck.transform.Find("ParkCube").gameObject.AddComponent<BusRoadInfo>();
-		door.list = new[] { Part(truck, "DoorPath0", -2f, 0f).transform, Part(truck, "DoorPath1", -1f, 0f).transform, Part(truck, "DoorPath2", 0f, 0f).transform };
+		door.list = new Transform[3];
+		for (int i = 0; i < 3; i++)
+		{
+			door.list[i] = MissionPart(truck, "DoorPath" + i, i - 2f, 0f).transform;
+		}
 	}
 
 	// The snow clearer with one LoaderInfo per scene (sharing the parts), the shovel and the loader's load.
 	public static void AddLoaderParts(GameObject loader)
 	{
-		LoaderArea shovel = Part<LoaderArea>(loader, "ShovelArea", 0f, 2.5f);
+		LoaderArea shovel = MissionPart<LoaderArea>(loader, "ShovelArea", 0f, 2.5f);
 		shovel.shovel = loader.GetComponentsInChildren<RotationItem>()[1];
 		shovel.shovelSnowParticleSystem = new ParticleSystem[1];
 		loader.AddComponent<NowGoods>();
@@ -55,108 +59,117 @@ public static partial class Scenes
 		clearer.userCar = loader.GetComponent<RCCCarControllerV2>();
 		clearer.targetRigidbody = loader.GetComponent<Rigidbody>();
 		clearer.loaderArea = shovel;
-		clearer.roadCenterRoot = Part(loader, "ClearerRoot", 0f, 2f).transform;
-		clearer.roadCenter = Part(loader, "RoadCenter", 0f, 3f).transform;
-		clearer.snowRoadLeftPoint = Part(loader, "RoadLeft", -1.5f, 3f).transform;
-		clearer.snowRoadRightPoint = Part(loader, "RoadRight", 1.5f, 3f).transform;
-		clearer.particles = new[] { Part<ParticleSystem>(loader, "SweepParticles", 0f, 3f) };
+		clearer.roadCenterRoot = MissionPart(loader, "ClearerRoot", 0f, 2f).transform;
+		clearer.roadCenter = MissionPart(loader, "RoadCenter", 0f, 3f).transform;
+		clearer.snowRoadLeftPoint = MissionPart(loader, "RoadLeft", -1.5f, 3f).transform;
+		clearer.snowRoadRightPoint = MissionPart(loader, "RoadRight", 1.5f, 3f).transform;
+		clearer.particles = new[] { MissionPart<ParticleSystem>(loader, "SweepParticles", 0f, 3f) };
 		RCCSkidmarks road = new GameObject("SnowRoad").AddComponent<RCCSkidmarks>();
-		PitArea load = Part<PitArea>(shovel.gameObject, "ShovelLoad", 0f, 0f);
-		ParticleSystem run = Part<ParticleSystem>(loader, "RunParticle", 0f, 0f);
-		ParticleSystem down = Part<ParticleSystem>(shovel.gameObject, "DownParticle", 0f, 0f);
-		GameObject group = Part(loader, "SceneParticles", 0f, 0f);
+		PitArea load = MissionPart<PitArea>(shovel.gameObject, "ShovelLoad", 0f, 0f);
+		ParticleSystem run = MissionPart<ParticleSystem>(loader, "RunParticle", 0f, 0f);
+		ParticleSystem down = MissionPart<ParticleSystem>(shovel.gameObject, "DownParticle", 0f, 0f);
+		GameObject group = MissionPart(loader, "SceneParticles", 0f, 0f);
 		clearer.loadInfos = new List<LoaderInfo>();
 		for (int i = 1; i <= 4; i++)
 		{
-			clearer.loadInfos.Add(new LoaderInfo { id = "scene" + i, loadSkidmarks = road, scenePitArea = load, loaderRunParticle = run, loaderDownParticle = down, particleGroup = group });
+			clearer.loadInfos.Add(new LoaderInfo
+			{
+				id = "scene" + i, loadSkidmarks = road, scenePitArea = load, loaderRunParticle = run, loaderDownParticle = down, particleGroup = group
+			});
 		}
 	}
 
 	// The steps, in hierarchy order between E's start points and SuccessNode, and the objects along the route.
 	public static void AddLevelSteps(GameObject root, int level)
 	{
-		ParkNode loadPark = Park(root, "LoadPark", 30f, false);
+		Park(root, "LoadPark", 30f, false);
 
-		SandMissionNode snow = Part<SandMissionNode>(root, "SnowMission", 0f, 10f);
-		snow.clearMission = Part<ClearMission>(snow.gameObject, "SnowArea", 0f, 0f);
+		SandMissionNode snow = MissionPart<SandMissionNode>(root, "SnowMission", 0f, 10f);
+		snow.clearMission = MissionPart<ClearMission>(snow.gameObject, "SnowArea", 0f, 0f);
 		for (int i = 0; i < 3; i++)
 		{
-			Part(snow.clearMission.gameObject, "Snow" + i, 0f, 2f * i - 2f).tag = "Garbage";
+			MissionPart(snow.clearMission.gameObject, "Snow" + i, 0f, 2f * i - 2f).tag = "Garbage";
 		}
+		MissionPart(snow.gameObject, "SnowEntry", 0f, -5f).tag = "MissionPointAreaTrigger";
 
 		Guide(root, "Guide1", 56f, false);
 		Guide(root, "Guide2", 66f, true);
+		MissionPart<NoUseNode>(root, "Pass", 0f, 66f);
 
 		ParkNode finalPark = Park(root, "FinalPark", 100f, true);
-		FinalParkingPoint point = Part<FinalParkingPoint>(finalPark.gameObject, "FinalParkingPoint", 0f, 0f);
-		point.cube01 = Part<ParkingCube>(point.gameObject, "Cube01", 0f, 2f);
-		point.cube02 = Part<ParkingCube>(point.gameObject, "Cube02", 0f, -2f);
+		FinalParkingPoint point = MissionPart<FinalParkingPoint>(finalPark.gameObject, "FinalParkingPoint", 0f, 0f);
+		point.cube01 = MissionPart<ParkingCube>(point.gameObject, "Cube01", 0f, 2f);
+		point.cube02 = MissionPart<ParkingCube>(point.gameObject, "Cube02", 0f, -2f);
 
 		Pickup(root, "Cash1", 38f, true);
 		Pickup(root, "Oil1", 46f, false);
 		BusStop(root, 80f);
 
-		GameObject bus = Part(root, "ParkedBus", 8f, 20f);
+		GameObject bus = MissionPart(root, "ParkedBus", 8f, 20f);
 		bus.AddComponent<VehicleController>();
-		Part<RideTriger>(bus, "RideDoor", -1.5f, 0f).car = bus;
-		Part<GoUpTriger>(bus, "GoUpStep", -1.5f, -2f).car = bus;
+		MissionPart<RideTriger>(bus, "RideDoor", -1.5f, 0f).car = bus;
+		MissionPart<GoUpTriger>(bus, "GoUpStep", -1.5f, -2f).car = bus;
 
-		ArrowTriger arrowCube = Part<ArrowTriger>(root, "ArrowCube", 0f, 20f);
-		arrowCube.arrow = Part(arrowCube.gameObject, "GuideArrow", 0f, 0f);
+		MissionPart<FactoryArrowNotification>(root, "FactoryArrows", 0f, 0f);
+		ArrowTriger arrowCube = MissionPart<ArrowTriger>(root, "ArrowCube", 0f, 20f);
+		arrowCube.arrow = MissionPart(arrowCube.gameObject, "GuideArrow", 0f, 0f);
 		arrowCube.arrow.AddComponent<Arrow>();
 		arrowCube.arrow.SetActive(false);
-		arrowCube.exit = Part(root, "Exit", 0f, 120f);
+		arrowCube.exit = MissionPart(root, "Exit", 0f, 120f);
 		arrowCube.exit.SetActive(false);
 	}
 
-	// A park node: its area (centre trigger "<name>Center", "effect") and the pose the car is snapped onto.
+	// A park node: its area (centre trigger "<name>Center", scrolling arrows "effect") and the pose the car is
+	// snapped onto.
 	static ParkNode Park(GameObject root, string name, float z, bool isFinal)
 	{
-		ParkNode node = Part<ParkNode>(root, name, 0f, z);
+		ParkNode node = MissionPart<ParkNode>(root, name, 0f, z);
 		node.isFinalPoint = isFinal;
-		node.parkArea = ParkArea(node.gameObject, name);
-		node.endPosition1 = Part(node.gameObject, "EndPosition", 0f, 0f);
+		node.parkArea = NewParkArea(node.gameObject, name);
+		node.endPosition1 = MissionPart(node.gameObject, "EndPosition", 0f, 0f);
 		return node;
 	}
 
-	static ParkArea ParkArea(GameObject parent, string name)
+	static ParkArea NewParkArea(GameObject parent, string name)
 	{
-		ParkArea area = Part<ParkArea>(parent, name + "Area", 0f, 0f);
+		ParkArea area = MissionPart<ParkArea>(parent, name + "Area", 0f, 0f);
 		area.Sides = new ParkTriger[0];
-		area.center = Part<ParkTriger>(area.gameObject, name + "Center", 0f, 0f);
-		Part(area.gameObject, "effect", 0f, 0f);
+		area.center = MissionPart<ParkTriger>(area.gameObject, name + "Center", 0f, 0f);
+		ArrowControl arrows = MissionPart<ArrowControl>(area.gameObject, "effect", 0f, 0f);
+		arrows.arrow = new Material { name = "ParkArrows" };
+		arrows.offsetSpeed = 0.5f;
 		return area;
 	}
 
 	// A guide point; an "other" one shows red.
 	static void Guide(GameObject root, string name, float z, bool isOther)
 	{
-		GuidePointNode guide = Part<GuidePointNode>(root, name, 0f, z);
+		GuidePointNode guide = MissionPart<GuidePointNode>(root, name, 0f, z);
 		guide.isOther = isOther;
-		guide.view = Part(guide.gameObject, "View", 0f, 0f);
+		guide.view = MissionPart(guide.gameObject, "View", 0f, 0f);
 		guide.view.AddComponent<Renderer>();
 		guide.view.AddComponent<MiniMapPoint>();
 	}
 
 	static void Pickup(GameObject root, string name, float z, bool isMoney)
 	{
-		EatItem item = Part<EatItem>(root, name, 0f, z);
+		EatItem item = MissionPart<EatItem>(root, name, 0f, z);
 		item.isMoney = isMoney;
 		item.eatSound = "EatEffect";
-		item.effectItem = Part(item.gameObject, "effect", 0f, 0f);
+		item.effectItem = MissionPart(item.gameObject, "effect", 0f, 0f);
 		item.effectItem.SetActive(false);
 	}
 
 	// A bus stop: a park area whose BusParkMission walks the waiting dancers into the parked car, then goes.
 	static void BusStop(GameObject root, float z)
 	{
-		GameObject stop = Part(root, "BusStop", 0f, z);
-		ParkArea area = ParkArea(stop, "BusStop");
+		GameObject stop = MissionPart(root, "BusStop", 0f, z);
+		ParkArea area = NewParkArea(stop, "BusStop");
 		BusParkMission mission = area.gameObject.AddComponent<BusParkMission>();
 		mission.list = new List<DancePeople>();
 		for (int i = 0; i < 6; i++)
 		{
-			DancePeople people = Part<DancePeople>(stop, "Passenger" + i, -4f, i - 2.5f);
+			DancePeople people = MissionPart<DancePeople>(stop, "Passenger" + i, -4f, i - 2.5f);
 			people.gameObject.AddComponent<Animator>();
 			mission.list.Add(people);
 		}

@@ -18,7 +18,8 @@ public static class SetGroundPosition
 	public static Vector3 GetGroundPosition(Vector3 from, float distance, int layerMask, GroundPositionType type)
 	{
 		RaycastHit hit;
-		if (Physics.Raycast(from + Vector3.up * distance, -Vector3.up, out hit) && Vector3.Distance(from, hit.point) <= distance)
+		bool found = Physics.Raycast(from + Vector3.up * distance, -Vector3.up, out hit);
+		if (found && Vector3.Distance(from, hit.point) <= distance)
 		{
 			return hit.point;
 		}

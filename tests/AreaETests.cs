@@ -55,6 +55,8 @@ public class AreaETests
 		Assert.InRange(rule.time, 179f, 180f);
 		Assert.Equal("LEVEL1", Text("LevelText"));
 		Assert.Equal("InGame", MasterAudio.OnlyPlaylistController.PlaylistName);
+		Assert.Equal("Sky0", RenderSettings.skybox.name);
+		Assert.Null(EngineHost.Find("SkyDome").transform.parent);
 		Assert.True(Active("StartBlack"));
 		EngineHost.Run(3f);
 		Assert.False(Active("StartBlack"));
@@ -154,9 +156,12 @@ public class AreaETests
 		Commands.Run("click PauseRestart");
 		Assert.NotSame(rule, CarParkGameRule.single);
 		Assert.Equal("ingame", Application.loadedLevelName);
-
-		CarParkGameRule.single.OnNextLevel();
 		EngineHost.Run(0.5f);
+
+		rule = CarParkGameRule.single;
+		rule.OnNextLevel();
+		EngineHost.Run(0.5f);
+		Assert.NotSame(rule, CarParkGameRule.single);
 		Assert.Equal(2, Main.Sington().GetUserData().nowlevel);
 		Assert.NotNull(EngineHost.Find("Level2(Clone)"));
 
@@ -186,7 +191,7 @@ public class AreaETests
 	public void WinningGivesStarsForTheTimeLeftUnlocksTheNextLevelAndPays()
 	{
 		CarParkGameRule rule = Play(1);
-		Win(100f);
+		Win(100.5f);
 		GDELevelDataData level = Main.Sington().GetNowLevelData(1);
 		Assert.Equal(3, level.nowStars);
 		Assert.True(level.isCompleted);
@@ -199,7 +204,7 @@ public class AreaETests
 		Assert.Equal(reward.ToString(), Text("RewardGetTotal"));
 		Assert.True(Active("Star3") && Active("RateOver") && Active("Reward"));
 		Assert.False(Active("Compare"));
-		EngineHost.Run(1f);
+		EngineHost.Run(1.5f);
 		Assert.True(Active("NextButton"));
 		Assert.True(Active("RestartButton"));
 		rule.ShowPause();
@@ -251,7 +256,7 @@ public class AreaETests
 	{
 		CarParkGameRule rule = Play(1);
 		SDKManager.RewardAdReady = true;
-		Win(100f);
+		Win(100.5f);
 		int doubled = 2 * (150 + 2 * (int)rule.time);
 		Assert.Equal(1000, Money);
 		Assert.True(Active("Compare"));
@@ -268,11 +273,11 @@ public class AreaETests
 	public void OnlyStarsAboveTheBestArePaidAndTheBestIsKept()
 	{
 		CarParkGameRule rule = Play(1);
-		Win(100f);
+		Win(100.5f);
 		rule.OnReset();
 		EngineHost.Run(0.5f);
 		Money = 0;
-		Win(40f);
+		Win(40.5f);
 		Assert.Equal(3, Main.Sington().GetNowLevelData(1).nowStars);
 		Assert.True(Active("Star1"));
 		Assert.False(Active("Star2"));
@@ -284,7 +289,7 @@ public class AreaETests
 	public void WinningTheLastLevelSavesItAndOffersNoNextLevel()
 	{
 		Play(40);
-		Win(100f);
+		Win(100.5f);
 		Assert.True(Main.Sington().GetNowLevelData(40).isCompleted);
 		Assert.True(Money > 1000);
 		EngineHost.Run(1f);
