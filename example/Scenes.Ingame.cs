@@ -48,26 +48,6 @@ public static partial class Scenes
 
 		public static void Build()
 		{
-			GameObject light = new GameObject("Directional light");
-			light.AddComponent<Light>();
-			GameObject dress = new GameObject("SceneDress");
-			SceneChanger changer = dress.AddComponent<SceneChanger>();
-			changer.road = new Material { name = "road" };
-			changer.cliff = new Material { name = "cliff" };
-			changer.two = new Material { name = "two" };
-			changer.ground = new Material { name = "ground" };
-			changer.bottom = new Material { name = "bottom" };
-			WhetherChange weather = dress.AddComponent<WhetherChange>();
-			weather.sky = new Material { name = "sky" };
-			weather.water = new Material { name = "water" };
-			weather.light = light.GetComponent<Light>();
-			weather.rain = Node("Rain", dress.transform);
-			weather.weatherList = new WeatherData[4];
-			for (int i = 0; i < 4; i++)
-			{
-				weather.weatherList[i] = new WeatherData { skyBox = new Material { name = "Sky" + i }, lightValue = 1f - i * 0.2f, rain = i == 3 };
-			}
-
 			GameObject ruleObject = new GameObject("GameRule");
 			CarParkGameRule rule = ruleObject.AddComponent<CarParkGameRule>();
 			rule.cameraList = views;
@@ -79,6 +59,7 @@ public static partial class Scenes
 			GameObject cameraObject = new GameObject("FollowCamera");
 			cameraObject.AddComponent<Camera>();
 			rule.followCamera = cameraObject.AddComponent<SmoothFollow>();
+			Weather(cameraObject.transform);
 			foreach (string view in new[] { "Camera1", "Camera2", "Camera3", "Camera5", "Dead", "TruckFirstPerson", "LoaderFirstPerson" })
 			{
 				rule.followCamera.cameraDatas.Add(new SmoothFollowData { name = view, isFirstPerson = view.Contains("First"), distance = view == "Camera3" ? 20f : 10f });

@@ -55,7 +55,7 @@ public class AreaETests
 		Assert.InRange(rule.time, 179f, 180f);
 		Assert.Equal("LEVEL1", Text("LevelText"));
 		Assert.Equal("InGame", MasterAudio.OnlyPlaylistController.PlaylistName);
-		Assert.Equal("Sky0", RenderSettings.skybox.name);
+		Assert.Equal(new Color(0.5f, 0.7f, 1f, 1f), RenderSettings.skybox.GetColor("_Tint"));
 		Assert.Null(EngineHost.Find("SkyDome").transform.parent);
 		Assert.True(Active("StartBlack"));
 		EngineHost.Run(3f);
