@@ -227,21 +227,30 @@ public static class Commands
 		}
 	}
 
+	// A member of a component, or down a chain of members: Component.a.b
 	static void Get(GameObject go, string member)
 	{
-		string[] names = member.Split(new[] { '.' }, 2);
-		Component c = Component(go, names[0]);
-		for (Type t = c.GetType(); t != null; t = t.BaseType)
+		string[] names = member.Split('.');
+		object value = Component(go, names[0]);
+		for (int i = 1; i < names.Length; i++)
 		{
-			FieldInfo f = t.GetField(names[1], Members);
-			PropertyInfo p = t.GetProperty(names[1], Members);
+			value = Member(value, names[i]);
+		}
+		Console.WriteLine(member + " = " + Format(value));
+	}
+
+	static object Member(object o, string name)
+	{
+		for (Type t = o.GetType(); t != null; t = t.BaseType)
+		{
+			FieldInfo f = t.GetField(name, Members);
+			PropertyInfo p = t.GetProperty(name, Members);
 			if (f != null || p != null)
 			{
-				Console.WriteLine(member + " = " + Format(f != null ? f.GetValue(c) : p.GetValue(c)));
-				return;
+				return f != null ? f.GetValue(o) : p.GetValue(o);
 			}
 		}
-		throw new ArgumentException("no member " + member);
+		throw new ArgumentException("no member " + name);
 	}
 
 	static string Format(object value)

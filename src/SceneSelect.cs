@@ -79,6 +79,7 @@ public class SceneSelect : SDKComponent
 			if (sceneItems[i].data != null && Main.Sington().GetUserData().nowScene == sceneItems[i].data.Key)
 			{
 				page.nowPage = sceneItems[i].scenShow.indexPage;
+				nowScene = sceneItems[i];
 			}
 		}
 	}
@@ -90,6 +91,7 @@ public class SceneSelect : SDKComponent
 
 	public void OnNext()
 	{
+		FreashSceneChoose();
 		if (nowScene.data.isunlcok)
 		{
 			Main.Sington().GetUserData().nowScene = nowScene.data.Key;
@@ -262,7 +264,7 @@ public class SceneSelect : SDKComponent
 		else
 		{
 			ItemsTipW itemsTipW = (ItemsTipW)wSingleton<WidgetManager>.Instance.Push(WidgetName.OutletsTipPanel, true, true);
-			itemsTipW.SetIcons(data);
+			itemsTipW.SetIcons(true, data);
 			itemsTipW.SetText(text);
 			itemsTipW.backAction = backAction;
 			// Only this path hands out the item; the claim dialog path above shows it and does not

@@ -164,12 +164,12 @@ public class TopBarW : Widget
 
     public void OpenNewsPanel()
     {
-        WidgetDialogButtonClick(photosButton, WidgetName.NewsPanel);
+        WidgetDialogButtonClick(newsButton, WidgetName.NewsPanel);
     }
 
     public void OnInfoClicked()
     {
-        WidgetDialogButtonClick(photosButton, WidgetName.InfoContact);
+        WidgetDialogButtonClick(infoButton, WidgetName.InfoContact);
     }
 
     /// <summary>

@@ -1,0 +1,6 @@
+/// <summary>
+/// An item slot of the special offer.
+/// </summary>
+public class SpecialOfferItemsLayout : ItemsLayout
+{
+}
