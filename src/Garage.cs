@@ -274,7 +274,7 @@ public class Garage : SDKComponent
         var handle = cars[nowCar].handl + cars[nowCar].nowLevel * cars[nowCar].handlAdd;
         var maxHandle = cars[nowCar].handl + 5 * cars[nowCar].handlAdd;
 
-        PropertyDisplayer.SetFullValue(this.handleProperty, fullSpeedValue);
+        PropertyDisplayer.SetFullValue(this.handleProperty, fullHandleValue);
         PropertyDisplayer.Fill(this.handleProperty, handle, maxHandle);
     }
     #region Upgrade & Unlock

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// A part of the garage UI shown or hidden with the view (hidden in the detail or customising views).
+/// </summary>
+public class ToggleItem : MonoBehaviour
+{
+    public static void Toggle(ToggleItem[] items, bool show)
+    {
+        for (int i = 0; i < items.Length; i++)
+        {
+            UnlockTypePanel.ToggleOjectActive(items[i].gameObject, show);
+        }
+    }
+}
