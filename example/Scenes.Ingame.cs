@@ -56,6 +56,7 @@ public static partial class Scenes
 			rule.ingameMission = new GameObject("InGameMission").AddComponent<InGameMission>();
 
 			new GameObject("FirstPurchase").AddComponent<FirstPurchaseSingleton>();
+			InfoWindow();
 			GameObject cameraObject = new GameObject("FollowCamera");
 			cameraObject.AddComponent<Camera>();
 			rule.followCamera = cameraObject.AddComponent<SmoothFollow>();

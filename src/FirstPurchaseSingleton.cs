@@ -1,12 +1,13 @@
+using GameDataEditor;
 using UnityEngine;
 
 /// <summary>
-/// The first-purchase offer of the scene: its button shows while the offer is open.
+/// The scene's first-purchase offer: its button stays while the offer's item is still to be had.
 /// </summary>
 public class FirstPurchaseSingleton : MonoBehaviour
 {
     public static FirstPurchaseSingleton instance;
-    public GameObject offerButton;
+    public string offerItem = "carUnlock_gift";
 
     void Awake()
     {
@@ -15,6 +16,6 @@ public class FirstPurchaseSingleton : MonoBehaviour
 
     public bool CheckButtonState()
     {
-        return offerButton != null && offerButton.activeSelf;
+        return Main.CheckUnlockItemsAvailable(offerItem.TryGetCustom<GDEUnLockItemData>());
     }
 }

@@ -84,7 +84,7 @@ public class AreaDSelectTests
 		Assert.Equal("SceneSelect", Application.loadedLevelName);
 		Commands.Run("call SceneButton1 SceneButton.OnClick");
 		EngineHost.Step(0.02f);
-		Assert.Equal("Loading", Application.loadedLevelName);
+		Assert.Equal("ingame", Application.loadedLevelName);
 		Assert.Equal(1, user.nowlevel);
 		Assert.Equal("scene1", user.nowScene);
 	}

@@ -191,6 +191,8 @@ public class AreaETests
 	public void WinningGivesStarsForTheTimeLeftUnlocksTheNextLevelAndPays()
 	{
 		CarParkGameRule rule = Play(1);
+		// The garage's first tip has been seen, so the open first-purchase offer hides no button.
+		PlayerPrefs.SetInt("ShowGarageTip1", 1);
 		Win(100.5f);
 		GDELevelDataData level = Main.Sington().GetNowLevelData(1);
 		Assert.Equal(3, level.nowStars);
@@ -235,8 +237,8 @@ public class AreaETests
 		rule.ShowFailUI();
 		EngineHost.Step(0.02f);
 		Assert.Equal(Vector3.one, EngineHost.Find("SkipLevel").transform.localScale);
-		string output = Commands.Run("click SkipLevel");
-		Assert.Contains("Please check your internet connection", output);
+		Commands.Run("click SkipLevel");
+		Assert.Equal("Please check your internet connection", InfoWindowsCtrl.instance.messageText.text);
 		Assert.Equal(1, Main.Sington().GetUserData().nowlevel);
 
 		SDKManager.RewardAdReady = true;
