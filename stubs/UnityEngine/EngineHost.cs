@@ -78,6 +78,7 @@ namespace UnityEngine
 			deferDepth = assetDepth = frame = 0;
 			inFrame = loading = false;
 			sceneToLoad = null;
+			SDKManager.RewardAdReady = SDKManager.PurchasesPay = false;
 		}
 
 		public static void RegisterScene(string name, Action build)
