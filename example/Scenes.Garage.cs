@@ -34,7 +34,8 @@ public static partial class Scenes
 
 	// "Garage": the show floor "Floor" (AutoRotation) with "BusSpace", the camera rig "CameraRig" (CameraTouchCtrl on
 	// axes TX/TY) and its "GarageCamera" states, and the "Canvas": car row "CarScroller" (drag it), "Left", "Right",
-	// "Area" (double click), "DetailButton", "Play", "Custom", "CustomBack", state buttons "OverviewButton",
+	// "Area" (double click), "DetailButton", "Play", "Custom", "CustomBack", the "TopBar", "RemoveAd" (to the "Shop"),
+	// "BackButton" (pops a panel, else to "SceneSelect"), state buttons "OverviewButton",
 	// "PaintButton", "WheelButton", "UpgradeButton"; "CarLock" (tween CarLock) with the price panel "Unlock" (buttons
 	// "UnlockCoin", "UnlockGold", "UnlockDollar", "UnlockAd") and "LockIcon"; tween "Detail" with the stat bars
 	// "UpgradeBar", "SpeedBar", "HandleBar"; "UpgradePanel" (tween UpgradePanel) with price panel "Upgrade" (button
@@ -80,6 +81,11 @@ public static partial class Scenes
 		UiButton("Area", canvas, garage.AreaClickDown);
 		UiButton("DetailButton", canvas, garage.Detail);
 		UiButton("CustomBack", canvas, garage.CustomMenu);
+		TopBar(canvas);
+		UiImage("RemoveAd", canvas).gameObject.AddComponent<RemoveAdButton>();
+		MainBackButton back = UiObject("BackButton", canvas).AddComponent<MainBackButton>();
+		back.backButton = back.gameObject.AddComponent<Button>();
+		back.backSceneName = "SceneSelect";
 
 		Transform carLock = UiTween("CarLock", canvas, "CarLock", false);
 		garage.unlockPanel = GaragePrice("Unlock", carLock);

@@ -127,9 +127,7 @@ public static partial class Scenes
 			}
 			AxisTouchButton stop = Node("Stop", ui.controlRoots.transform).AddComponent<AxisTouchButton>();
 			stop.axisName = "Stop";
-			GameObject tutorial = Node("ControlTutorial", ui.controlRoots.transform);
-			tutorial.SetActive(false);
-			tutorial.AddComponent<ControlTypeTutorial>();
+			Node("ControlTutorial", ui.controlRoots.transform).AddComponent<ControlTypeTutorial>();
 			ControlTypeItem buttons = Node("ButtonsScheme", ui.controlRoots.transform).AddComponent<ControlTypeItem>();
 			buttons.showStateItems = new[] { stop.gameObject };
 			buttons.hideStateItems = new GameObject[0];
@@ -153,6 +151,15 @@ public static partial class Scenes
 			ui.rewardAnim = RewardAnim("CashAnim", hud);
 			ui.rewardOilText = Add<Text>("OilText", hud);
 			ui.rewardOilAnim = RewardAnim("OilAnim", hud);
+
+			// The coin bar (TopBarW): "Cash" and "Gold" open the coin shops, which hide its "CoinAdder" and show "Shopmove".
+			GameObject bar = Node("TopBar", hud);
+			bar.SetActive(false);
+			TopBarW top = bar.AddComponent<TopBarW>();
+			top.cashButton = Add<Button>("Cash", bar.transform);
+			top.golaButton = Add<Button>("Gold", bar.transform);
+			Tween("CoinAdder", Node("CoinAdder", bar.transform));
+			bar.SetActive(true);
 
 			// Pause, fail, save-me, win and career result panels.
 			ui.pause = Panel("Pause", canvas, "Pause");

@@ -71,6 +71,7 @@ public static partial class Scenes
 		GameObject list = UiObject("SceneList", canvas.transform);
 		select.sceneCreator = list.AddComponent<LevelListMaker>();
 		SceneButton button = UiObject("SceneButton", list.transform).AddComponent<SceneButton>();
+		button.gameObject.AddComponent<Button>().onClick.AddListener(button.OnClick);
 		select.sceneCreator.template = button.gameObject;
 		button.sceneName = UiText("SceneName", button.transform);
 		button.view = UiImage("View", button.transform);
@@ -115,10 +116,12 @@ public static partial class Scenes
 		return panel;
 	}
 
-	// A level icon: "Number", "Lock", three "Star" images, its reward slots and the "RewardFlag".
+	// A level icon: "Number", "Lock", three "Star" images, its reward slots (item icons fitted in 96 x 64 by
+	// ImageSpriteSizeSetter) and the "RewardFlag".
 	static LevelIcon LevelIconTemplate(Transform parent)
 	{
 		LevelIcon icon = UiObject("LevelIcon", parent).AddComponent<LevelIcon>();
+		icon.gameObject.AddComponent<Button>().onClick.AddListener(icon.OnClick);
 		icon.levelText = UiText("Number", icon.transform);
 		icon.lockimage = UiImage("Lock", icon.transform);
 		icon.star = UiImage("Stars", icon.transform);
@@ -140,6 +143,8 @@ public static partial class Scenes
 		{
 			ItemsLayout item = UiObject("Item" + (i + 1), icon.itemLayoutRoot.transform).AddComponent<ItemsLayout>();
 			item.icon = UiImage("Icon", item.transform);
+			item.icon.rectTransform.sizeDelta = new Vector2(96f, 64f);
+			item.icon.gameObject.AddComponent<ImageSpriteSizeSetter>().setNativeSize = false;
 			item.info = UiText("Text", item.transform);
 			icon.itemLayout.Add(item);
 		}

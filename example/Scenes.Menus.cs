@@ -17,7 +17,8 @@ public static partial class Scenes
 	static partial void RegisterMenusSelect();
 
 	// "Shop": the packs (one "packN" a shop record, cloned from the hidden "Pack"), "WatchAd" (ShopWacthAd: tweens
-	// "WatchAd" with the "WatchVideo" button, "NoAdToWatch", "Wait" with "WaitMinutes") and "RemoveAd".
+	// "WatchAd" with the "WatchVideo" button, "NoAdToWatch", "Wait" with "WaitMinutes") and "BackButton" (to the
+	// "Garage", whose "RemoveAd" leads here).
 	static void ShopScene()
 	{
 		Main.Sington();
@@ -27,15 +28,18 @@ public static partial class Scenes
 		UiButton("WatchVideo", UiTween("WatchAdPanel", canvas.transform, "WatchAd", false), watch.OnWatchVideo);
 		UiTween("NoAdPanel", canvas.transform, "NoAdToWatch", false);
 		watch.text = UiText("WaitMinutes", UiTween("WaitPanel", canvas.transform, "Wait", false));
-		UiObject("RemoveAd", canvas.transform).AddComponent<Image>().gameObject.AddComponent<RemoveAdButton>();
+		MainBackButton back = UiObject("BackButton", canvas.transform).AddComponent<MainBackButton>();
+		back.backButton = back.gameObject.AddComponent<Button>();
+		back.backSceneName = "Garage";
 	}
 
 	// The coin shop widget (ShopW) with the packs: it hides the top bar's "CoinAdder" while it shows, and in "ingame"
-	// plays "Shopmove".
+	// shows "Shopmove" (its in-game place).
 	static GameObject ShopPanel(string name)
 	{
 		GameObject panel = new GameObject(name);
 		panel.AddComponent<ShopW>();
+		UiTween("Shopmove", panel.transform, "Shopmove", false);
 		ShopPacks(panel.transform);
 		return panel;
 	}
@@ -45,6 +49,7 @@ public static partial class Scenes
 		GameObject packs = UiObject("Packs", parent);
 		Shop shop = packs.AddComponent<Shop>();
 		BuyCashButton pack = UiObject("Pack", packs.transform).AddComponent<BuyCashButton>();
+		pack.gameObject.AddComponent<Button>().onClick.AddListener(pack.ClickBuy);
 		pack.icon = UiImage("Icon", pack.transform);
 		pack.coinText = UiText("Coins", pack.transform);
 		pack.priceText = UiText("Price", pack.transform);

@@ -59,17 +59,10 @@ namespace UnityStandardAssets.CrossPlatformInput
 		}
 	}
 
-	/// <summary>An on-screen button holding its axis at axisValue while pressed.</summary>
+	/// <summary>An on-screen button: letting it go sets its axis to 0.</summary>
 	public class AxisTouchButton : MonoBehaviour, IPointerUpHandler
 	{
 		public string axisName = "Horizontal";
-		public float axisValue = 1;
-
-		/// <summary>Host side: the button is pressed.</summary>
-		public void OnPointerDown(PointerEventData data)
-		{
-			Axis().Update(axisValue);
-		}
 
 		public void OnPointerUp(PointerEventData data)
 		{

@@ -31,6 +31,11 @@ public class AreaCTests
 	public void BrowsingShowsTheCarItsBarsLockAndCamera()
 	{
 		Garage garage = StartGarage();
+		// The touch pad turns the camera rig.
+		Commands.Run("axis TX 1");
+		EngineHost.Run(1f);
+		Commands.Run("axis TX 0");
+		Assert.InRange(Get<CameraTouchCtrl>("CameraRig").angle.y, 0.4f, 0.6f);
 		Commands.Run("click Right");
 		EngineHost.Run(0.6f);
 		Assert.Equal(1, garage.nowCar);

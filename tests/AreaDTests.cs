@@ -1,4 +1,5 @@
-// Area D jobs: the coin shop and the free coins for an ad.
+// Area D jobs: the coin shop and the free coins for an ad, the level rewards claimed in the garage's level panel and
+// the menus' icon fitting.
 using GameDataEditor;
 using milaTor.Widget;
 using UnityEngine;
@@ -53,5 +54,72 @@ public class AreaDTests
 		EngineHost.Run(0.1f);
 		Assert.True(EngineHost.Find("WaitPanel").activeSelf);
 		Assert.Equal("10", EngineHost.Find("WaitMinutes").GetComponent<Text>().text);
+	}
+
+	[Fact]
+	public void RemoveAdsLeadsToTheShopOnlyWhileAdsShowAndInTheLevelTheShopTakesItsPlace()
+	{
+		Start("Garage");
+		Assert.Equal(0.5f, EngineHost.Find("RemoveAd").GetComponent<Image>().color.r);
+		Commands.Run("click RemoveAd");
+		EngineHost.Run(2.5f);
+		Assert.Equal("Garage", Application.loadedLevelName);
+		SDKManager.Instance().isAdmobInterstitialOpen = true;
+		Commands.Run("click RemoveAd");
+		EngineHost.Run(2.5f);
+		SDKManager.Instance().isAdmobInterstitialOpen = false;
+		Assert.Equal("Shop", Application.loadedLevelName);
+
+		Start("ingame");
+		Commands.Run("click Cash");
+		EngineHost.Run(1f);
+		Assert.True(wSingleton<WidgetManager>.Instance.CheckTopWidget(WidgetName.ShopPanle));
+		Assert.True(EngineHost.Find("Shopmove").activeSelf);
+		Assert.False(EngineHost.Find("CoinAdder").activeSelf);
+	}
+
+	[Fact]
+	public void TheGaragesLevelPanelCreditsAFinishedLevelsCoinsAndGoldOnceAfterEachClaim()
+	{
+		GDEUserDataData user = Start("Cover");
+		"level10".TryGetCustom<GDELevelDataData>().isCompleted = true;
+		EngineHost.LoadScene("Garage");
+		EngineHost.Run(0.2f);
+		Commands.Run("click Play");
+		EngineHost.Run(1f);
+		Commands.Run("click Level");
+		Commands.Run("click ModesSelectPanel(Clone)/Play");
+		EngineHost.Run(1f);
+		GameObject dialog = EngineHost.Find("ClaimDialog");
+		Assert.Equal("400 coins", dialog.transform.Find("Text").GetComponent<Text>().text);
+		Assert.Equal(1000, user.money);
+		Commands.Run("click Claim");
+		EngineHost.Run(1.5f);
+		Assert.Equal(1400, user.money);
+		Assert.Equal("20 gold", dialog.transform.Find("Text").GetComponent<Text>().text);
+		int gold = user.gold;
+		Commands.Run("click Claim");
+		EngineHost.Run(1.5f);
+		Assert.Equal(gold + 20, user.gold);
+		Assert.False(dialog.activeSelf);
+		Assert.Empty("level10".TryGetCustom<GDELevelDataData>().levelRewardItems);
+
+		EngineHost.LoadScene("Garage");
+		EngineHost.Run(0.2f);
+		wSingleton<WidgetManager>.Instance.Push(WidgetName.LevelSelectPanel, true);
+		EngineHost.Run(1f);
+		Assert.False(EngineHost.Find("ClaimDialog").activeSelf);
+		Assert.Equal(1400, user.money);
+	}
+
+	[Fact]
+	public void ALevelRewardIconIsFittedInItsSlot()
+	{
+		Start("SceneSelect");
+		wSingleton<WidgetManager>.Instance.Push(WidgetName.LevelSelectPanel, true);
+		EngineHost.Run(0.1f);
+		// The 100 x 100 placeholder sprite in a 96 x 64 slot: scaled by the smaller ratio.
+		Transform icon = EngineHost.Find("LevelSelectPanel(Clone)").transform.Find("LevelPages/level5/Items/Item1/Icon");
+		Assert.Equal(new Vector2(64f, 64f), ((RectTransform)icon).sizeDelta);
 	}
 }

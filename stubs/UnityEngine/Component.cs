@@ -86,15 +86,11 @@ namespace UnityEngine
 		}
 	}
 
-	public class YieldInstruction
+	public sealed class Coroutine
 	{
 	}
 
-	public sealed class Coroutine : YieldInstruction
-	{
-	}
-
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal readonly float seconds;
 

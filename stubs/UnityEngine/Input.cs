@@ -21,7 +21,6 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None,
 		C,
 		V
 	}

@@ -40,6 +40,7 @@ namespace UnityEngine
 			properties[name] = value;
 		}
 
+		// Host side: GetFloat and GetTexture let the tests read back what the game set.
 		public float GetFloat(string name)
 		{
 			object value;

@@ -89,11 +89,6 @@ namespace UnityEngine
 			return EngineHost.Clone(original);
 		}
 
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			return Instantiate<Object>(original, position, rotation);
-		}
-
 		public static T Instantiate<T>(T original) where T : Object
 		{
 			return (T)EngineHost.Clone(original);

@@ -1,7 +1,7 @@
 // Stand-in for Unity UI's Image.
 namespace UnityEngine.UI
 {
-	public class Image : MaskableGraphic
+	public class Image : Graphic
 	{
 		public Sprite sprite { get; set; }
 

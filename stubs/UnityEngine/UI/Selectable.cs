@@ -1,11 +1,10 @@
 // Stand-in for Unity UI's Selectable and its controls Button, Toggle and Slider; the host acts on them
 // directly (onClick.Invoke(), isOn = ..., value = ...).
-using UnityEngine.EventSystems;
 using UnityEngine.Events;
 
 namespace UnityEngine.UI
 {
-	public class Selectable : UIBehaviour
+	public class Selectable : MonoBehaviour
 	{
 		public bool interactable { get; set; } = true;
 	}

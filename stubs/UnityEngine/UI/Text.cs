@@ -1,7 +1,7 @@
 // Stand-in for Unity UI's Text.
 namespace UnityEngine.UI
 {
-	public class Text : MaskableGraphic
+	public class Text : Graphic
 	{
 		public string text { get; set; } = "";
 	}
