@@ -1,5 +1,6 @@
 // Area B: the cover (over the fly-through), the help and loading screens and the settings panel widget.
-// The UI helpers below (UiObject, UiButton, UiToggle, UiTween) are shared with the other areas' scenes.
+// The helpers below (UiObject, UiText, UiImage, UiButton, UiToggle, UiTween, BackButton) are shared with the other
+// areas' scenes.
 using milaTor.Widget;
 using UnityEngine;
 using UnityEngine.Events;
@@ -12,7 +13,7 @@ public static partial class Scenes
 		EngineHost.RegisterScene("Cover", Cover);
 		EngineHost.RegisterScene("Help", Help);
 		EngineHost.RegisterScene("Loading", LoadingScreen);
-		EngineHost.RegisterPrefab(wSingleton<WidgetManager>.Instance.GetWidgetPrefabPath(WidgetName.SettingPanel), SettingPanel);
+		Widget(WidgetName.SettingPanel, SettingPanel);
 	}
 
 	// "Title" (tween "Cover": Play, Help, SettingButton), "Setting" (tween "Setting": Sound and Music
@@ -87,6 +88,16 @@ public static partial class Scenes
 		return go;
 	}
 
+	public static Text UiText(string name, Transform parent)
+	{
+		return UiObject(name, parent).AddComponent<Text>();
+	}
+
+	public static Image UiImage(string name, Transform parent)
+	{
+		return UiObject(name, parent).AddComponent<Image>();
+	}
+
 	// A Button whose onClick is wired as in the inspector (no listener when onClick is null).
 	public static Button UiButton(string name, Transform parent, UnityAction onClick)
 	{
@@ -118,5 +129,14 @@ public static partial class Scenes
 		tween.id = id;
 		tween.target = target;
 		return target.transform;
+	}
+
+	// The back button (MainBackButton): pops the top panel, else goes to the given scene.
+	static MainBackButton BackButton(Transform parent, string scene)
+	{
+		MainBackButton back = UiObject("BackButton", parent).AddComponent<MainBackButton>();
+		back.backButton = back.gameObject.AddComponent<Button>();
+		back.backSceneName = scene;
+		return back;
 	}
 }

@@ -73,7 +73,7 @@ public static partial class Scenes
 		Garage garage = new GameObject("Garage").AddComponent<Garage>();
 		garage.busSpace = busSpace;
 		garage.garageCamera = garageCamera;
-		garage.nowCarIndex_text = UiObject("CarIndex", canvas).AddComponent<Text>();
+		garage.nowCarIndex_text = UiText("CarIndex", canvas);
 		garage.CarControl = GarageRow<BuyCarControl>("CarScroller", canvas, UiObject("CarCell", canvas).AddComponent<EnhancedScrollerCellView>());
 		garage.hideInDetailStateUI = new[] { GarageToggle(UiButton("Left", canvas, garage.OnLeft)), GarageToggle(UiButton("Right", canvas, garage.OnRight)) };
 		garage.hideInCustomStateUI = new[] { GarageToggle(UiButton("Custom", canvas, garage.OnCustomClick)) };
@@ -83,12 +83,10 @@ public static partial class Scenes
 		UiButton("CustomBack", canvas, garage.CustomMenu);
 		TopBar(canvas);
 		UiImage("RemoveAd", canvas).gameObject.AddComponent<RemoveAdButton>();
-		MainBackButton back = UiObject("BackButton", canvas).AddComponent<MainBackButton>();
-		back.backButton = back.gameObject.AddComponent<Button>();
-		back.backSceneName = "SceneSelect";
+		BackButton(canvas, "SceneSelect");
 
 		Transform carLock = UiTween("CarLock", canvas, "CarLock", false);
-		garage.unlockPanel = GaragePrice("Unlock", carLock);
+		garage.unlockPanel = PricePanel("Unlock", carLock, "Unlock");
 		garage._UnlockAnimate = UiObject("LockIcon", carLock).AddComponent<UnlockAnimate>();
 		Transform detail = UiTween("Detail", canvas, "Detail", false);
 		garage.detailTween = detail.parent.GetComponent<UITween>();
@@ -97,7 +95,7 @@ public static partial class Scenes
 		garage.speedProperty.Add(GarageBar("SpeedBar", detail));
 		garage.handleProperty.Add(GarageBar("HandleBar", detail));
 		Transform upgrade = UiTween("UpgradePanel", canvas, "UpgradePanel", false);
-		garage.upgradePanel = GaragePrice("Upgrade", upgrade);
+		garage.upgradePanel = PricePanel("Upgrade", upgrade, "Upgrade");
 		garage.upgradeFullAnim = UiObject("UpgradeFull", upgrade).AddComponent<UiAnimation>();
 		garage.upgradeFullAnim.effect = UiObject("UpgradeFullEffect", garage.upgradeFullAnim.transform);
 		garage.upgradeFullAnim.effect.SetActive(false);
@@ -117,7 +115,7 @@ public static partial class Scenes
 
 		garage.buyAllCarKey = "unlockallcars";
 		garage.buyAllCarBtn = UiButton("BuyAll", canvas, garage.UnlockAllCar).gameObject;
-		garage.buyAllText = UiObject("BuyAllText", canvas).AddComponent<Text>().gameObject;
+		garage.buyAllText = UiText("BuyAllText", canvas).gameObject;
 		garage.unlockAllDatas = new GameObject("UnlockAll").AddComponent<UnlockAllItems_Cars>();
 		garage.unlockAllDatas.purchaseId = "unlockallcars";
 		garage.unlockAllDatas.buyButton = UiButton("UnlockAllCars", canvas, garage.unlockAllDatas.OnBuyClick).gameObject;
@@ -130,8 +128,8 @@ public static partial class Scenes
 	{
 		InfoWindowsCtrl info = new GameObject("InfoWindow").AddComponent<InfoWindowsCtrl>();
 		info.window = UiObject("Window", info.transform);
-		info.messageText = UiObject("Message", info.window.transform).AddComponent<Text>();
-		info.priceText = UiObject("Price", info.window.transform).AddComponent<Text>();
+		info.messageText = UiText("Message", info.window.transform);
+		info.priceText = UiText("Price", info.window.transform);
 		info.yesButton = UiButton("InfoYes", info.window.transform, info.OnYes).gameObject;
 		info.noButton = UiButton("InfoNo", info.window.transform, info.OnNo).gameObject;
 		info.okButton = UiButton("InfoOk", info.window.transform, info.OnOk).gameObject;
@@ -151,7 +149,7 @@ public static partial class Scenes
 	static CarItemsView GarageCell(string name, Transform parent)
 	{
 		CarItemsView cell = UiObject(name, parent).AddComponent<CarItemsView>();
-		cell.icon = UiObject("Icon", cell.transform).AddComponent<Image>();
+		cell.icon = UiImage("Icon", cell.transform);
 		cell.carlock = UiObject("Lock", cell.transform);
 		return cell;
 	}
@@ -164,24 +162,10 @@ public static partial class Scenes
 	static PropertyDisplayer GarageBar(string name, Transform parent)
 	{
 		PropertyDisplayer bar = UiObject(name, parent).AddComponent<PropertyDisplayer>();
-		bar.bar = UiObject("Fill", bar.transform).AddComponent<Image>();
-		bar.maxBar = UiObject("Max", bar.transform).AddComponent<Image>();
-		bar.valueText = UiObject("Value", bar.transform).AddComponent<Text>();
+		bar.bar = UiImage("Fill", bar.transform);
+		bar.maxBar = UiImage("Max", bar.transform);
+		bar.valueText = UiText("Value", bar.transform);
 		return bar;
-	}
-
-	// A price panel with its coin, gold, dollar and ad buttons ("<name>Coin", ...) and their price texts.
-	static UnlockTypePanel GaragePrice(string name, Transform parent)
-	{
-		UnlockTypePanel panel = UiObject(name, parent).AddComponent<UnlockTypePanel>();
-		panel.coinButton = UiButton(name + "Coin", panel.transform, panel.OnCoinClick).gameObject;
-		panel.goldButton = UiButton(name + "Gold", panel.transform, panel.OnGoldClick).gameObject;
-		panel.dollarButton = UiButton(name + "Dollar", panel.transform, panel.OnDollarClick).gameObject;
-		panel.adButton = UiButton(name + "Ad", panel.transform, panel.OnWatchAdClick).gameObject;
-		panel.coinText = UiObject("Coins", panel.coinButton.transform).AddComponent<Text>();
-		panel.goldText = UiObject("Gold", panel.goldButton.transform).AddComponent<Text>();
-		panel.usdText = UiObject("Usd", panel.dollarButton.transform).AddComponent<Text>();
-		return panel;
 	}
 
 	static CustomTypeConfig GarageCustom(GarageState state, string button, Transform parent, string panelTween, string refresh, string refreshTemp)

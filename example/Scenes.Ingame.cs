@@ -3,7 +3,6 @@
 // parts inside levels and vehicles come from area F (example/Scenes.Missions.cs).
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.UI;
 using UnityStandardAssets.CrossPlatformInput;
 using milaTor.Widget;
@@ -65,13 +64,13 @@ public static partial class Scenes
 			{
 				rule.followCamera.cameraDatas.Add(new SmoothFollowData { name = view, isFirstPerson = view.Contains("First"), distance = view == "Camera3" ? 20f : 10f });
 			}
-			rule.arrow = Node("Arrow", cameraObject.transform).AddComponent<MissionArrow>();
+			rule.arrow = UiObject("Arrow", cameraObject.transform).AddComponent<MissionArrow>();
 			rule.arrow.target = cameraObject.transform;
 			rule.arrow.arrowMat = new Material { name = "arrow" };
 
 			Transform canvas = new GameObject("Canvas").transform;
 			rule.startBlack = Add<Image>("StartBlack", canvas);
-			CarParkUICtrl ui = Node("UICtrl", canvas).AddComponent<CarParkUICtrl>();
+			CarParkUICtrl ui = UiObject("UICtrl", canvas).AddComponent<CarParkUICtrl>();
 			rule.uiCtrl = ui;
 			ui.gameRule = rule;
 			ui.rotations = new RotationItem[0];
@@ -80,7 +79,7 @@ public static partial class Scenes
 			ui.crankSliderMoveSpeed = 100f;
 			ui.shovelSliderMoveSpeed = 100f;
 			ui.startmask = Add<CanvasGroup>("StartMask", canvas);
-			ui.blackmask = Node("BlackMask", canvas);
+			ui.blackmask = UiObject("BlackMask", canvas);
 			ui.bg = Add<Image>("Background", canvas);
 			ui.sprites = new List<Sprite>();
 			for (int i = 1; i <= 4; i++)
@@ -89,7 +88,7 @@ public static partial class Scenes
 			}
 
 			// The HUD: timer, counters, star bar, buttons, driving controls, crank and shovel.
-			Transform hud = Node("HUD", canvas).transform;
+			Transform hud = UiObject("HUD", canvas).transform;
 			ui.gameTimeText = Add<Text>("TimeText", hud);
 			ui.goodText = Add<Text>("GoodText", hud);
 			ui.levelText = Add<Text>("LevelText", hud);
@@ -98,7 +97,7 @@ public static partial class Scenes
 			ui.infoText.gameObject.SetActive(false);
 			Tween("ShowInfo", ui.infoText.gameObject);
 			ui.missionInfo = Slots("MissionInfo", hud, 3);
-			ShowUIStarsContr stars = Node("StarBar", hud).AddComponent<ShowUIStarsContr>();
+			ShowUIStarsContr stars = UiObject("StarBar", hud).AddComponent<ShowUIStarsContr>();
 			stars.carParkGameRule = rule;
 			stars.startPoint = Add<Image>("BarStart", stars.transform).rectTransform;
 			stars.endPoint = Add<Image>("BarEnd", stars.transform).rectTransform;
@@ -106,46 +105,45 @@ public static partial class Scenes
 			for (int i = 0; i < 3; i++)
 			{
 				stars.Stars[i] = Add<Image>("BarStar" + (i + 1), stars.transform);
-				GameObject flash = Node("StarFlash" + (i + 1), stars.transform);
+				GameObject flash = UiObject("StarFlash" + (i + 1), stars.transform);
 				flash.SetActive(false);
 				Tween("ShowStar" + (i + 1), flash);
 			}
 			stars.timeFillImage = Add<Image>("TimeFill", stars.transform);
 			stars.StarText = Add<Text>("StarText", stars.transform);
 			stars._StarText = Slots("StarSlot", stars.transform, 3);
-			Button("PauseButton", hud, rule.ShowPause);
-			Button("CameraButton", hud, rule.CameraNextChange);
-			Button("LoaderButton", hud, rule.ChangeToLoader);
-			Button("TruckButton", hud, rule.ChangeToTruck);
-			rule.unloadBtn = Button("UnloadButton", hud, rule.PressUnloadBtn);
+			UiButton("PauseButton", hud, rule.ShowPause);
+			UiButton("CameraButton", hud, rule.CameraNextChange);
+			UiButton("LoaderButton", hud, rule.ChangeToLoader);
+			UiButton("TruckButton", hud, rule.ChangeToTruck);
+			rule.unloadBtn = UiButton("UnloadButton", hud, rule.PressUnloadBtn);
 			Tween("UnLoadff", rule.unloadBtn.gameObject);
 
-			ui.controlRoots = Node("Controls", hud);
+			ui.controlRoots = UiObject("Controls", hud);
 			foreach (string axis in new[] { "Vertical", "Horizontal" })
 			{
-				Node(axis, ui.controlRoots.transform).AddComponent<MobileButtonDirHandle>().axisName = axis;
+				UiObject(axis, ui.controlRoots.transform).AddComponent<MobileButtonDirHandle>().axisName = axis;
 			}
-			AxisTouchButton stop = Node("Stop", ui.controlRoots.transform).AddComponent<AxisTouchButton>();
+			AxisTouchButton stop = UiObject("Stop", ui.controlRoots.transform).AddComponent<AxisTouchButton>();
 			stop.axisName = "Stop";
-			Node("ControlTutorial", ui.controlRoots.transform).AddComponent<ControlTypeTutorial>();
-			ControlTypeItem buttons = Node("ButtonsScheme", ui.controlRoots.transform).AddComponent<ControlTypeItem>();
+			UiObject("ControlTutorial", ui.controlRoots.transform).AddComponent<ControlTypeTutorial>();
+			ControlTypeItem buttons = UiObject("ButtonsScheme", ui.controlRoots.transform).AddComponent<ControlTypeItem>();
 			buttons.showStateItems = new[] { stop.gameObject };
 			buttons.hideStateItems = new GameObject[0];
 
-			ui.CrankObj = Node("Crank", hud);
+			ui.CrankObj = UiObject("Crank", hud);
 			ui.crankSlider = Add<Slider>("CrankSlider", ui.CrankObj.transform);
-			ui.crankUp = Button("CrankUp", ui.CrankObj.transform, () => ui.OnCrankUp()).gameObject;
-			ui.crankDown = Button("CrankDown", ui.CrankObj.transform, () => ui.OnCrankDown()).gameObject;
-			ui.crankSliderMask = Node("CrankSliderMask", ui.CrankObj.transform);
-			ui.ShovelObj = Node("Shovel", hud);
+			ui.crankUp = UiButton("CrankUp", ui.CrankObj.transform, () => ui.OnCrankUp()).gameObject;
+			ui.crankDown = UiButton("CrankDown", ui.CrankObj.transform, () => ui.OnCrankDown()).gameObject;
+			ui.crankSliderMask = UiObject("CrankSliderMask", ui.CrankObj.transform);
+			ui.ShovelObj = UiObject("Shovel", hud);
 			ui.shovelSlider = Add<Slider>("ShovelSlider", ui.ShovelObj.transform);
-			ui.shoveUp = Button("ShovelUp", ui.ShovelObj.transform, () => ui.OnShovelUp()).gameObject;
-			ui.shoveDown = Button("ShovelDown", ui.ShovelObj.transform, () => ui.OnShovelDown()).gameObject;
-			ui.shovelSliderMask = Node("ShovelSliderMask", ui.ShovelObj.transform);
-			Tween("ShovelSliderMask", Node("ShovelHint", ui.ShovelObj.transform));
+			ui.shoveUp = UiButton("ShovelUp", ui.ShovelObj.transform, () => ui.OnShovelUp()).gameObject;
+			ui.shoveDown = UiButton("ShovelDown", ui.ShovelObj.transform, () => ui.OnShovelDown()).gameObject;
+			ui.shovelSliderMask = UiObject("ShovelSliderMask", ui.ShovelObj.transform);
+			Tween("ShovelSliderMask", UiObject("ShovelHint", ui.ShovelObj.transform));
 			ui.tipEvents.Add(new TipEvent { eventName = "ShowCrank" });
 			ui.tipEvents[0].eventAction.AddListener(ui.ChangeToCrank);
-			Button("TipEventButton", hud, () => ui.OnTriggerTipEvent("ShowCrank"));
 
 			ui.rewardText = Add<Text>("RewardText", hud);
 			ui.rewardAnim = RewardAnim("CashAnim", hud);
@@ -153,65 +151,65 @@ public static partial class Scenes
 			ui.rewardOilAnim = RewardAnim("OilAnim", hud);
 
 			// The coin bar (TopBarW): "Cash" and "Gold" open the coin shops, which hide its "CoinAdder" and show "Shopmove".
-			GameObject bar = Node("TopBar", hud);
+			GameObject bar = UiObject("TopBar", hud);
 			bar.SetActive(false);
 			TopBarW top = bar.AddComponent<TopBarW>();
 			top.cashButton = Add<Button>("Cash", bar.transform);
 			top.golaButton = Add<Button>("Gold", bar.transform);
-			Tween("CoinAdder", Node("CoinAdder", bar.transform));
+			Tween("CoinAdder", UiObject("CoinAdder", bar.transform));
 			bar.SetActive(true);
 
 			// Pause, fail, save-me, win and career result panels.
 			ui.pause = Panel("Pause", canvas, "Pause");
-			Button("ResumeButton", ui.pause.transform, rule.HidePause);
-			Button("PauseRestart", ui.pause.transform, rule.OnReset);
-			Button("PauseGarage", ui.pause.transform, rule.OnGarage);
-			Button("PauseLevelSelect", ui.pause.transform, rule.OnLevelSelect);
-			Button("PauseMenu", ui.pause.transform, rule.OnMenu);
+			UiButton("ResumeButton", ui.pause.transform, rule.HidePause);
+			UiButton("PauseRestart", ui.pause.transform, rule.OnReset);
+			UiButton("PauseGarage", ui.pause.transform, rule.OnGarage);
+			UiButton("PauseLevelSelect", ui.pause.transform, rule.OnLevelSelect);
+			UiButton("PauseMenu", ui.pause.transform, rule.OnMenu);
 
 			ui.fail = Panel("Fail", canvas, "Fail");
-			Button("FailRestart", ui.fail.transform, rule.OnReset);
-			Button("FailGarage", ui.fail.transform, rule.OnGarage);
+			UiButton("FailRestart", ui.fail.transform, rule.OnReset);
+			UiButton("FailGarage", ui.fail.transform, rule.OnGarage);
 			RewardWatchAdButton skip = AdButton("SkipLevel", ui.fail.transform);
 			skip.gameObject.AddComponent<WatchADsToSkipLevel>().watchADToSkipLevel = skip;
 
 			rule.savemePanel = Panel("Saveme", canvas, null).AddComponent<SavemePanel>();
-			Button("SavemePay", rule.savemePanel.transform, rule.savemePanel.OnPay);
-			Button("SavemeAd", rule.savemePanel.transform, rule.savemePanel.OnWatchAd);
-			Button("SavemeNo", rule.savemePanel.transform, rule.savemePanel.OnDecline);
+			UiButton("SavemePay", rule.savemePanel.transform, rule.savemePanel.OnPay);
+			UiButton("SavemeAd", rule.savemePanel.transform, rule.savemePanel.OnWatchAd);
+			UiButton("SavemeNo", rule.savemePanel.transform, rule.savemePanel.OnDecline);
 
 			ui.win = Panel("Win", canvas, "win");
 			for (int i = 1; i <= 3; i++)
 			{
-				Tween("Star" + i, Node("Star" + i, ui.win.transform));
+				Tween("Star" + i, UiObject("Star" + i, ui.win.transform));
 			}
-			GameObject winOver = Node("WinOver", ui.win.transform);
+			GameObject winOver = UiObject("WinOver", ui.win.transform);
 			Tween("winOver", winOver);
-			ui.nextlevelButton = Button("NextButton", winOver.transform, rule.OnNextLevel).gameObject;
-			ui.restartButton = Button("RestartButton", winOver.transform, rule.OnReset).gameObject;
-			Button("WinGarage", winOver.transform, rule.OnGarage);
-			Tween("RateOver", Node("RateOver", ui.win.transform));
-			GameObject winReward = Node("WinReward", ui.win.transform);
+			ui.nextlevelButton = UiButton("NextButton", winOver.transform, rule.OnNextLevel).gameObject;
+			ui.restartButton = UiButton("RestartButton", winOver.transform, rule.OnReset).gameObject;
+			UiButton("WinGarage", winOver.transform, rule.OnGarage);
+			Tween("RateOver", UiObject("RateOver", ui.win.transform));
+			GameObject winReward = UiObject("WinReward", ui.win.transform);
 			Tween("winReward", winReward);
-			ui.compareRootLevel = Node("Compare", winReward.transform);
+			ui.compareRootLevel = UiObject("Compare", winReward.transform);
 			ui.rewardBase = Rewards("RewardBase", ui.compareRootLevel.transform);
 			ui.rewardAdd = Rewards("RewardAdd", ui.compareRootLevel.transform);
 			AdButton("DoubleReward", ui.compareRootLevel.transform).finishWatchAdAction = () => ui.GetReward(true);
-			Button("NoThanks", ui.compareRootLevel.transform, () => ui.GetReward(false));
-			ui.rewardRootLevel = Node("Reward", winReward.transform);
+			UiButton("NoThanks", ui.compareRootLevel.transform, () => ui.GetReward(false));
+			ui.rewardRootLevel = UiObject("Reward", winReward.transform);
 			ui.rewardGet = Rewards("RewardGet", ui.rewardRootLevel.transform);
-			ui.watchAdItemLevel = Node("WatchAdItem", ui.rewardRootLevel.transform);
+			ui.watchAdItemLevel = UiObject("WatchAdItem", ui.rewardRootLevel.transform);
 
 			ui.result = Panel("Result", canvas, "result");
-			ui.compareRootCareer = Node("CareerCompare", ui.result.transform);
+			ui.compareRootCareer = UiObject("CareerCompare", ui.result.transform);
 			ui.rewardBaseCareer = Rewards("CareerBase", ui.compareRootCareer.transform);
 			ui.rewardAddCareer = Rewards("CareerAdd", ui.compareRootCareer.transform);
 			AdButton("CareerDouble", ui.compareRootCareer.transform).finishWatchAdAction = () => ui.GetCareerReward(true);
-			Button("CareerNoThanks", ui.compareRootCareer.transform, () => ui.GetCareerReward(false));
-			ui.rewardRootCareer = Node("CareerReward", ui.result.transform);
+			UiButton("CareerNoThanks", ui.compareRootCareer.transform, () => ui.GetCareerReward(false));
+			ui.rewardRootCareer = UiObject("CareerReward", ui.result.transform);
 			ui.rewardGetCareer = Rewards("CareerGet", ui.rewardRootCareer.transform);
-			ui.watchAdItemCareer = Node("CareerWatchAdItem", ui.rewardRootCareer.transform);
-			Button("ResultGarage", ui.result.transform, rule.OnGarage);
+			ui.watchAdItemCareer = UiObject("CareerWatchAdItem", ui.rewardRootCareer.transform);
+			UiButton("ResultGarage", ui.result.transform, rule.OnGarage);
 		}
 
 		// A level: the truck's and the loader's start points, a welcome tip on level 2, area F's steps, the win step;
@@ -224,28 +222,28 @@ public static partial class Scenes
 			StartPoint("LoaderPoint", root.transform, true, Vector3.zero);
 			if (level == 2)
 			{
-				TipNode welcome = Node("WelcomeTip", root.transform).AddComponent<TipNode>();
+				TipNode welcome = UiObject("WelcomeTip", root.transform).AddComponent<TipNode>();
 				welcome.nodeName = "WelcomeTip";
-				welcome.tip = Node("WelcomeTipText", welcome.transform);
+				welcome.tip = UiObject("WelcomeTipText", welcome.transform);
 				welcome.tip.AddComponent<Text>().text = "Welcome: drive the truck to the marked area";
 			}
 			AddLevelSteps(root, level);
-			Node("Success", root.transform).AddComponent<SuccessNode>().nodeName = "Success";
-			GameObject dead = Node("DeadZone", root.transform);
+			UiObject("Success", root.transform).AddComponent<SuccessNode>().nodeName = "Success";
+			GameObject dead = UiObject("DeadZone", root.transform);
 			dead.AddComponent<DeadZone>();
 			dead.transform.position = new Vector3(0f, -20f, 0f);
 			GameObject snowman = new GameObject("Snowman");
-			Node("SnowmanPlace", root.transform).AddComponent<Replace>().replaceObj = snowman;
-			Node("SkyDome", root.transform).AddComponent<SetParent>();
+			UiObject("SnowmanPlace", root.transform).AddComponent<Replace>().replaceObj = snowman;
+			UiObject("SkyDome", root.transform).AddComponent<SetParent>();
 			return root;
 		}
 
 		static void StartPoint(string name, Transform parent, bool isLoader, Vector3 position)
 		{
-			SetCarPositionNode node = Node(name, parent).AddComponent<SetCarPositionNode>();
+			SetCarPositionNode node = UiObject(name, parent).AddComponent<SetCarPositionNode>();
 			node.nodeName = name;
 			node.isLoader = isLoader;
-			node.view = Node(name + "View", node.transform);
+			node.view = UiObject(name + "View", node.transform);
 			node.transform.position = position;
 		}
 
@@ -253,7 +251,7 @@ public static partial class Scenes
 		{
 			GameObject truck = Vehicle(car);
 			truck.tag = "Player";
-			Node("ParkCube", truck.transform).AddComponent<Collider>();
+			UiObject("ParkCube", truck.transform).AddComponent<Collider>();
 			AddTruckParts(truck);
 			return truck;
 		}
@@ -266,7 +264,7 @@ public static partial class Scenes
 			Transform joint = loader.transform;
 			foreach (string name in new[] { "Crank", "Shovel", "ShovelTip" })
 			{
-				joint = Node(name, joint).transform;
+				joint = UiObject(name, joint).transform;
 				RotationItem item = joint.gameObject.AddComponent<RotationItem>();
 				item.minAngle = -30f;
 				item.maxAngle = 60f;
@@ -282,10 +280,10 @@ public static partial class Scenes
 			vehicle.AddComponent<RCCCarControllerV2>().maxspeed = 60f;
 			vehicle.AddComponent<CarMachine>();
 			vehicle.AddComponent<MiniMapPoint>();
-			Node("CameraTarget", vehicle.transform).transform.localPosition = new Vector3(0f, 2f, 0f);
+			UiObject("CameraTarget", vehicle.transform).transform.localPosition = new Vector3(0f, 2f, 0f);
 			foreach (bool right in new[] { false, true })
 			{
-				GameObject lamp = Node(right ? "BackLightRight" : "BackLightLeft", vehicle.transform);
+				GameObject lamp = UiObject(right ? "BackLightRight" : "BackLightLeft", vehicle.transform);
 				lamp.AddComponent<SpriteRenderer>();
 				lamp.AddComponent<BackLight>().isRight = right;
 			}
@@ -299,7 +297,7 @@ public static partial class Scenes
 			GameObject root = new GameObject("LevelTip" + name);
 			DelayShowTip show = root.AddComponent<DelayShowTip>();
 			show.delayTime = 0.5f;
-			show.tip = Node("Tip" + name, root.transform);
+			show.tip = UiObject("Tip" + name, root.transform);
 			show.tip.AddComponent<Text>().text = text;
 			if (name == "1_2")
 			{
@@ -312,23 +310,9 @@ public static partial class Scenes
 			return root;
 		}
 
-		static GameObject Node(string name, Transform parent)
-		{
-			GameObject go = new GameObject(name);
-			go.transform.SetParent(parent, false);
-			return go;
-		}
-
 		static T Add<T>(string name, Transform parent) where T : Component
 		{
-			return Node(name, parent).AddComponent<T>();
-		}
-
-		static Button Button(string name, Transform parent, UnityAction onClick)
-		{
-			Button button = Add<Button>(name, parent);
-			button.onClick.AddListener(onClick);
-			return button;
+			return UiObject(name, parent).AddComponent<T>();
 		}
 
 		// A UI tween on an always active holder, so it registers at the start whatever its target's state.
@@ -341,7 +325,7 @@ public static partial class Scenes
 
 		static GameObject Panel(string name, Transform parent, string tweenId)
 		{
-			GameObject panel = Node(name, parent);
+			GameObject panel = UiObject(name, parent);
 			panel.SetActive(false);
 			if (tweenId != null)
 			{
@@ -360,7 +344,7 @@ public static partial class Scenes
 
 		static ImageSlot Slots(string name, Transform parent, int count)
 		{
-			ImageSlot slot = Node(name, parent).AddComponent<ImageSlot>();
+			ImageSlot slot = UiObject(name, parent).AddComponent<ImageSlot>();
 			slot.slots = new Image[count];
 			for (int i = 0; i < count; i++)
 			{
@@ -371,7 +355,7 @@ public static partial class Scenes
 
 		static RewardInfo Rewards(string name, Transform parent)
 		{
-			Transform row = Node(name, parent).transform;
+			Transform row = UiObject(name, parent).transform;
 			return new RewardInfo
 			{
 				good1Price = Add<Text>(name + "Price1", row), good1Num = Add<Text>(name + "Num1", row), good1Total = Add<Text>(name + "Total1", row),

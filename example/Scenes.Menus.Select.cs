@@ -24,6 +24,7 @@ public static partial class Scenes
 		Widget(WidgetName.CompositeShops, CompositeShops);
 	}
 
+	// A widget's prefab, at the path the WidgetManager loads it from.
 	static void Widget(WidgetName id, System.Func<GameObject> build)
 	{
 		EngineHost.RegisterPrefab(wSingleton<WidgetManager>.Instance.GetWidgetPrefabPath(id), build);
@@ -88,10 +89,7 @@ public static partial class Scenes
 		button.copyLevel = LevelIconTemplate(levels.transform);
 
 		TopBar(canvas.transform);
-		MainBackButton back = UiObject("BackButton", canvas.transform).AddComponent<MainBackButton>();
-		back.backButton = back.gameObject.AddComponent<Button>();
-		back.backSceneName = "Cover";
-		back.checkifNeedItem = true;
+		BackButton(canvas.transform, "Cover").checkifNeedItem = true;
 		WidgetButton mode = UiObject("ModeButton", canvas.transform).AddComponent<WidgetButton>();
 		mode.widgetData = new WidgetPushData(WidgetName.ModesSelectPanel, true);
 		mode.button = mode.gameObject.AddComponent<Button>();
@@ -102,14 +100,15 @@ public static partial class Scenes
 		SpecialOffer(canvas.transform);
 	}
 
-	// A price panel (UnlockTypePanel) with "Coin", "Gold", "Dollar" and "Ad" buttons and their price texts.
-	static UnlockTypePanel PricePanel(string name, Transform parent)
+	// A price panel (UnlockTypePanel) with "<prefix>Coin", "<prefix>Gold", "<prefix>Dollar" and "<prefix>Ad" buttons
+	// and their price texts.
+	static UnlockTypePanel PricePanel(string name, Transform parent, string prefix = "")
 	{
 		UnlockTypePanel panel = UiObject(name, parent).AddComponent<UnlockTypePanel>();
-		panel.coinButton = UiButton("Coin", panel.transform, panel.OnCoinClick).gameObject;
-		panel.goldButton = UiButton("Gold", panel.transform, panel.OnGoldClick).gameObject;
-		panel.dollarButton = UiButton("Dollar", panel.transform, panel.OnDollarClick).gameObject;
-		panel.adButton = UiButton("Ad", panel.transform, panel.OnWatchAdClick).gameObject;
+		panel.coinButton = UiButton(prefix + "Coin", panel.transform, panel.OnCoinClick).gameObject;
+		panel.goldButton = UiButton(prefix + "Gold", panel.transform, panel.OnGoldClick).gameObject;
+		panel.dollarButton = UiButton(prefix + "Dollar", panel.transform, panel.OnDollarClick).gameObject;
+		panel.adButton = UiButton(prefix + "Ad", panel.transform, panel.OnWatchAdClick).gameObject;
 		panel.coinText = UiText("CoinPrice", panel.coinButton.transform);
 		panel.goldText = UiText("GoldPrice", panel.goldButton.transform);
 		panel.usdText = UiText("UsdPrice", panel.dollarButton.transform);
@@ -352,7 +351,8 @@ public static partial class Scenes
 	}
 }
 
-// The inspector binding of a mode button: ModeSelect.OnModeSelect with this button as its argument.
+// The inspector binding of a mode button: ModeSelect.OnModeSelect with this button as its argument. A component, not
+// a lambda, so that the panel's clone calls its own ModeSelect (Instantiate rebinds listeners on components).
 public class ModeClick : MonoBehaviour
 {
 	public ModeSelect select;

@@ -9,8 +9,8 @@ public static partial class Scenes
 	static partial void RegisterMenus()
 	{
 		EngineHost.RegisterScene("Shop", ShopScene);
-		EngineHost.RegisterPrefab(wSingleton<WidgetManager>.Instance.GetWidgetPrefabPath(WidgetName.ShopPanle), () => ShopPanel("ShopPanle"));
-		EngineHost.RegisterPrefab(wSingleton<WidgetManager>.Instance.GetWidgetPrefabPath(WidgetName.GoldShopPanel), () => ShopPanel("GoldShopPanel"));
+		Widget(WidgetName.ShopPanle, () => ShopPanel("ShopPanle"));
+		Widget(WidgetName.GoldShopPanel, () => ShopPanel("GoldShopPanel"));
 		RegisterMenusSelect();
 	}
 
@@ -28,9 +28,7 @@ public static partial class Scenes
 		UiButton("WatchVideo", UiTween("WatchAdPanel", canvas.transform, "WatchAd", false), watch.OnWatchVideo);
 		UiTween("NoAdPanel", canvas.transform, "NoAdToWatch", false);
 		watch.text = UiText("WaitMinutes", UiTween("WaitPanel", canvas.transform, "Wait", false));
-		MainBackButton back = UiObject("BackButton", canvas.transform).AddComponent<MainBackButton>();
-		back.backButton = back.gameObject.AddComponent<Button>();
-		back.backSceneName = "Garage";
+		BackButton(canvas.transform, "Garage");
 	}
 
 	// The coin shop widget (ShopW) with the packs: it hides the top bar's "CoinAdder" while it shows, and in "ingame"
@@ -55,15 +53,5 @@ public static partial class Scenes
 		pack.priceText = UiText("Price", pack.transform);
 		pack.hotFlag = UiObject("Hot", pack.transform);
 		shop.cashPackPrefab = pack;
-	}
-
-	public static Text UiText(string name, Transform parent)
-	{
-		return UiObject(name, parent).AddComponent<Text>();
-	}
-
-	public static Image UiImage(string name, Transform parent)
-	{
-		return UiObject(name, parent).AddComponent<Image>();
 	}
 }

@@ -1,7 +1,7 @@
 // Area G: the world. The road-track generator with its pieces (prefabs "Road/<piece>", the piece groups "Road/Loader",
 // the turn data "RoadMapData/0Road" and "90Road", the scenery "Road/Scenery"), the scenery skins "Skin/Tree", and
 // the weather, lighting and effects that dress a scene. "World" holds them: load it to try them.
-// The level scene "ingame" can use Weather(camera) for its lights and weather and RoadTrack(...) for a level root.
+// The level scene "ingame" uses Weather(camera) for its lights and weather.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -87,7 +87,7 @@ public static partial class Scenes
 
 	// A level root: the generator over the groups of "Road/Loader" (quotas 3 easy, 2 medium, 1 hard), rebuilding its
 	// recorded pieces at start when autoCreat, and its scenery node; the start piece is recorded at the origin.
-	public static RoadMapCreator RoadTrack(string name, bool autoCreat)
+	static RoadMapCreator RoadTrack(string name, bool autoCreat)
 	{
 		RoadMapCreator creator = new GameObject(name).AddComponent<RoadMapCreator>();
 		creator.loader = Resources.Load<GameObject>("Road/Loader").GetComponent<RoadLoader>();
@@ -152,25 +152,20 @@ public static partial class Scenes
 		return loader;
 	}
 
-	// A track's scenery: tree placeholders and a lamp whose projector follows its visibility.
+	// A track's scenery: placeholders "Tree1" and "Tree2" that take the scene's tree skin where ItemSkin swaps them,
+	// and a lamp whose projector follows its visibility.
 	static GameObject Scenery()
 	{
 		GameObject scenery = new GameObject("Scenery");
-		TreePlaceholders(scenery.transform);
-		GameObject lamp = UiObject("Lamp", scenery.transform);
-		lamp.AddComponent<LampCull>().light = UiObject("LampLight", lamp.transform).AddComponent<Projector>();
-		return scenery;
-	}
-
-	// Placeholders "Tree1" and "Tree2" that take the scene's tree skin where ItemSkin swaps them (the "Garage" scene).
-	public static void TreePlaceholders(Transform parent)
-	{
 		for (int i = 1; i <= 2; i++)
 		{
-			GameObject tree = UiObject("Tree" + i, parent);
+			GameObject tree = UiObject("Tree" + i, scenery.transform);
 			tree.transform.localPosition = new Vector3(20f * i, 0f, 0f);
 			tree.AddComponent<ItemSkin>();
 		}
+		GameObject lamp = UiObject("Lamp", scenery.transform);
+		lamp.AddComponent<LampCull>().light = UiObject("LampLight", lamp.transform).AddComponent<Projector>();
+		return scenery;
 	}
 
 	// The tree skins by SceneChanger.index: 0 "Snowy" (a snowy pine or fir, always), 1 "Bare" (half of the places).

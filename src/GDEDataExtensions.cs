@@ -70,9 +70,6 @@ public static class GDEDataExtensions
 
     public static void ToggleOjectActive(this GameObject go, bool active)
     {
-        if (go != null && go.activeSelf != active)
-        {
-            go.SetActive(active);
-        }
+        ModeSelectUISetter.ToggleOjectActive(go, active);
     }
 }

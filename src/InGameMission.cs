@@ -21,8 +21,6 @@ public class InGameMission : MonoBehaviour
         float nearestDistance = float.MaxValue;
         foreach (Transform target in lookOther ? otherTarget : mainTarget)
         {
-            if (target == null)
-                continue;
             float distance = Vector3.Distance(from.position, target.position);
             if (distance < nearestDistance)
             {

@@ -9,7 +9,7 @@ public class ToggleItem : MonoBehaviour
     {
         for (int i = 0; i < items.Length; i++)
         {
-            UnlockTypePanel.ToggleOjectActive(items[i].gameObject, show);
+            ModeSelectUISetter.ToggleOjectActive(items[i], show);
         }
     }
 }

@@ -142,23 +142,14 @@ public class UnlockTypePanel : SDKComponent
         }
     }
 
-    /// <summary>
-    /// Null entries are skipped; SetActive runs only when the state differs.
-    /// </summary>
     public static void ToggleOjectActive(GameObject obj, bool flag)
     {
-        if (obj != null && obj.activeSelf != flag)
-        {
-            obj.SetActive(flag);
-        }
+        ModeSelectUISetter.ToggleOjectActive(obj, flag);
     }
 
     public static void ToggleOjectActive(List<GameObject> list, bool flag)
     {
-        for (int i = 0; i < list.Count; i++)
-        {
-            ToggleOjectActive(list[i], flag);
-        }
+        ModeSelectUISetter.ToggleOjectActive(list, flag);
     }
 
     public static Sprite GetIcon(string path)

@@ -1,5 +1,4 @@
 // Area B data rules: records are read from the data file, progress is saved per field and outlives a reload.
-using System.Collections.Generic;
 using GameDataEditor;
 using UnityEngine;
 using Xunit;
@@ -31,30 +30,5 @@ public class AreaBDataTests
 		Assert.Equal("car2_Paint4", "car2".TryGetCustom<GDECarData>().nowpaint.Key);
 		Assert.Equal("scene2", "UserData".TryGetCustom<GDEUserDataData>().nowScene);
 		Assert.False(Main.Sington().GetNowLevelData(11).isCompleted);
-	}
-
-	[Fact]
-	public void LevelsAreListedInDataOrderAndAnAbsentLevelIsNull()
-	{
-		EngineHost.Reset();
-		Main.Sington();
-		List<string> keys = GDEDataExtensions.GetKeysList<GDELevelDataData>();
-		Assert.Equal(40, keys.Count);
-		Assert.Equal("level10", keys[9]);
-		Assert.Equal("scene4", Main.Sington().GetNowLevelData(40).belongscene);
-		Assert.Null(Main.Sington().GetNowLevelData(41));
-	}
-
-	[Fact]
-	public void ResetAllDropsTheSavedStockOfAnUnlockItem()
-	{
-		EngineHost.Reset();
-		Main.Sington();
-		GDEUnLockItemData item = "carUnlock2".TryGetCustom<GDEUnLockItemData>();
-		Main.SellUnlockItems(item);
-		Assert.Equal(0, "carUnlock2".TryGetCustom<GDEUnLockItemData>().goodCount);
-		item.ResetAll();
-		Assert.Equal(1, item.goodCount);
-		Assert.Equal(1, "carUnlock2".TryGetCustom<GDEUnLockItemData>().goodCount);
 	}
 }

@@ -1,31 +1,18 @@
-// Area B jobs: launch and cover, sound and music settings, help, the wallet and stock rules, mode state.
-using System.IO;
+// Area B jobs: launch and cover, sound and music settings, help, the wallet and stock rules.
 using DarkTonic.MasterAudio;
 using GameDataEditor;
 using milaTor.Widget;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static TestSetup;
 
 public class AreaBTests
 {
-	static void StartCover()
-	{
-		EngineHost.Reset();
-		Scenes.Register();
-		EngineHost.LoadScene("Cover");
-		EngineHost.Run(0.2f);
-	}
-
-	static bool Active(string name)
-	{
-		return EngineHost.Find(name).activeInHierarchy;
-	}
-
 	[Fact]
 	public void CoverLoadsTheDataChecksStockOnceAndPlaysItsMusic()
 	{
-		StartCover();
+		Start("Cover", 0.2f);
 		Assert.NotNull(EngineHost.Find("Main"));
 		Assert.True(Active("Title"));
 		Assert.Equal("Cover", MasterAudio.OnlyPlaylistController.PlaylistName);
@@ -43,7 +30,7 @@ public class AreaBTests
 	[Fact]
 	public void PlayOpensHelpUntilAControlIsChosenThenSceneSelect()
 	{
-		StartCover();
+		Start("Cover", 0.2f);
 		Commands.Run("click Play");
 		EngineHost.Run(1.9f);
 		Assert.Equal("Cover", Application.loadedLevelName);
@@ -59,29 +46,41 @@ public class AreaBTests
 	}
 
 	[Fact]
-	public void CoverTogglesSaveTheVolumesAndTheNextCoverStartsWithThem()
+	public void CoverTogglesAndMoneyAreSavedAndTheNextRunStartsWithThem()
 	{
-		StartCover();
-		Commands.Run("click SettingButton");
-		EngineHost.Run(0.6f);
-		Assert.True(Active("Setting"));
-		Commands.Run("click Sound");
-		Assert.Equal(0f, PersistentAudioSettings.MixerVolume);
-		Assert.Equal(1f, PersistentAudioSettings.MusicVolume);
-		Commands.Run("click Close");
-		EngineHost.Run(0.6f);
-		Assert.False(Active("Setting"));
+		string file = System.IO.Path.GetTempFileName();
+		EngineHost.PrefsFile = file;
+		try
+		{
+			Start("Cover", 0.2f);
+			Main.EarnMoney(250, false, false);
+			Commands.Run("click SettingButton");
+			EngineHost.Run(0.6f);
+			Assert.True(Active("Setting"));
+			Commands.Run("click Sound");
+			Assert.Equal(0f, PersistentAudioSettings.MixerVolume);
+			Assert.Equal(1f, PersistentAudioSettings.MusicVolume);
+			Commands.Run("click Close");
+			EngineHost.Run(0.6f);
+			Assert.False(Active("Setting"));
 
-		EngineHost.LoadScene("Cover");
-		EngineHost.Step(0.02f);
-		Assert.False(EngineHost.Find("Sound").GetComponent<Toggle>().isOn);
-		Assert.True(EngineHost.Find("Music").GetComponent<Toggle>().isOn);
+			// The next run reads the saved prefs back.
+			Start("Cover", 0.02f);
+			Assert.Equal(1250, Main.Sington().GetUserData().money);
+			Assert.False(EngineHost.Find("Sound").GetComponent<Toggle>().isOn);
+			Assert.True(EngineHost.Find("Music").GetComponent<Toggle>().isOn);
+		}
+		finally
+		{
+			EngineHost.PrefsFile = null;
+			System.IO.File.Delete(file);
+		}
 	}
 
 	[Fact]
 	public void SettingPanelMutesTheRegisteredSourcesAndPausesTheMusic()
 	{
-		StartCover();
+		Start("Cover", 0.2f);
 		wSingleton<WidgetManager>.Instance.Push(WidgetName.SettingPanel, true);
 		EngineHost.Step(0.02f);
 		AudioSource sound = EngineHost.Find("SoundSourcesSource").GetComponent<AudioSource>();
@@ -120,10 +119,7 @@ public class AreaBTests
 	[Fact]
 	public void HelpShowsItsPanelAndBackGoesToTheGarage()
 	{
-		EngineHost.Reset();
-		Scenes.Register();
-		EngineHost.LoadScene("Help");
-		EngineHost.Run(0.6f);
+		Start("Help", 0.6f);
 		Assert.True(Active("Help"));
 		string output = Commands.Run("click Back") + Commands.Run("tick 0.1");
 		Assert.Contains("Garage", output);
@@ -133,8 +129,7 @@ public class AreaBTests
 	[Fact]
 	public void CoinsAndGoldAreEarnedAndPaid()
 	{
-		StartCover();
-		GDEUserDataData user = Main.Sington().GetUserData();
+		GDEUserDataData user = Start("Cover", 0.2f);
 		int money = user.money;
 		int gold = user.gold;
 		Main.EarnMoney(100, true, false);
@@ -149,8 +144,7 @@ public class AreaBTests
 	[Fact]
 	public void ADebitBeyondTheBalanceIsRefusedAndChangesNothing()
 	{
-		StartCover();
-		GDEUserDataData user = Main.Sington().GetUserData();
+		GDEUserDataData user = Start("Cover", 0.2f);
 		int money = user.money;
 		int gold = user.gold;
 		GDEUnLockItemData car5 = "carUnlock5".TryGetCustom<GDEUnLockItemData>();
@@ -165,7 +159,7 @@ public class AreaBTests
 	[Fact]
 	public void SellingAlsoSellsTheFirstPurchaseLinkAndLeavesUnlimitedStock()
 	{
-		StartCover();
+		Start("Cover", 0.2f);
 		Main.SellUnlockItems("carUnlock4".TryGetCustom<GDEUnLockItemData>());
 		Assert.Equal(0, "carUnlock4".TryGetCustom<GDEUnLockItemData>().goodCount);
 		Assert.Equal(0, "carUnlock4_FirstPurchase".TryGetCustom<GDEUnLockItemData>().goodCount);
@@ -179,42 +173,5 @@ public class AreaBTests
 		Main.SellUnlockItems(upgrade);
 		Assert.Equal(-1, upgrade.goodCount);
 		Assert.True(Main.CheckUnlockItemsAvailable(upgrade));
-	}
-
-	[Fact]
-	public void ModeStateStartsInMissionModeAndIsSaved()
-	{
-		StartCover();
-		ModeInfo mode = ModeInfo.GetSington();
-		Assert.True(mode.IsInMissionMode);
-		Assert.False(mode.CareerIsUnlock);
-		mode.nowModeType = ModeTypes.Career;
-		mode.CareerIsUnlock = true;
-		Assert.Equal((int)ModeTypes.Career, PlayerPrefs.GetInt("NowTypeIndex", 0));
-		Assert.True(mode.IsInCareerMode);
-		Assert.False(mode.IsInMissionMode);
-		Assert.True(mode.CareerIsUnlock);
-	}
-
-	[Fact]
-	public void ProgressSavedInOneRunIsThereInTheNext()
-	{
-		string file = Path.GetTempFileName();
-		try
-		{
-			EngineHost.PrefsFile = file;
-			StartCover();
-			Main.EarnMoney(250, false, false);
-			Commands.Run("click SettingButton");
-			Commands.Run("click Music");
-			StartCover();
-			Assert.Equal(1250, Main.Sington().GetUserData().money);
-			Assert.False(EngineHost.Find("Music").GetComponent<Toggle>().isOn);
-		}
-		finally
-		{
-			EngineHost.PrefsFile = null;
-			File.Delete(file);
-		}
 	}
 }

@@ -5,26 +5,19 @@ using GameDataEditor;
 using milaTor.Widget;
 using UnityEngine;
 using Xunit;
+using static TestSetup;
 
 public class AreaCTests
 {
 	static Garage StartGarage()
 	{
-		EngineHost.Reset();
-		Scenes.Register();
-		EngineHost.LoadScene("Garage");
-		EngineHost.Run(0.6f);
+		Start("Garage", 0.6f);
 		return Garage.instanse;
 	}
 
 	static GDEUserDataData User
 	{
 		get { return Main.Sington().GetUserData(); }
-	}
-
-	static T Get<T>(string name) where T : Component
-	{
-		return EngineHost.Find(name).GetComponent<T>();
 	}
 
 	[Fact]
@@ -111,14 +104,7 @@ public class AreaCTests
 		Assert.True(EngineHost.Find("BuyAll").activeSelf);
 
 		SDKManager.PurchasesPay = true;
-		try
-		{
-			Commands.Run("click BuyAll");
-		}
-		finally
-		{
-			SDKManager.PurchasesPay = false;
-		}
+		Commands.Run("click BuyAll");
 		Assert.True(garage.cars.TrueForAll(c => c.isunlcok));
 		Assert.False(EngineHost.Find("BuyAll").activeSelf);
 		Assert.Equal(0, "carUnlock2".TryGetCustom<GDEUnLockItemData>().goodCount);

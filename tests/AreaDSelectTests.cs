@@ -5,34 +5,18 @@ using milaTor.Widget;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static TestSetup;
 
 public class AreaDSelectTests
 {
 	static GDEUserDataData StartSelect()
 	{
-		EngineHost.Reset();
-		SDKManager.PurchasesPay = false;
-		SDKManager.RewardAdReady = false;
-		Scenes.Register();
-		EngineHost.LoadScene("SceneSelect");
-		EngineHost.Run(0.2f);
-		return Main.Sington().GetUserData();
+		return Start("SceneSelect", 0.2f);
 	}
 
 	static WidgetManager Widgets
 	{
 		get { return wSingleton<WidgetManager>.Instance; }
-	}
-
-	static GameObject Find(string path)
-	{
-		GameObject go = EngineHost.Find(path.Split('/')[0]);
-		return path.Contains("/") ? go.transform.Find(path.Substring(path.IndexOf('/') + 1)).gameObject : go;
-	}
-
-	static bool Active(string path)
-	{
-		return Find(path).activeInHierarchy;
 	}
 
 	[Fact]

@@ -5,24 +5,14 @@ using milaTor.Widget;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static TestSetup;
 
 public class AreaDTests
 {
-	static GDEUserDataData Start(string scene)
-	{
-		EngineHost.Reset();
-		SDKManager.PurchasesPay = false;
-		SDKManager.RewardAdReady = false;
-		Scenes.Register();
-		EngineHost.LoadScene(scene);
-		EngineHost.Run(0.2f);
-		return Main.Sington().GetUserData();
-	}
-
 	[Fact]
 	public void ShopSellsAPackOnlyWhenThePurchaseIsPaid()
 	{
-		GDEUserDataData user = Start("Shop");
+		GDEUserDataData user = Start("Shop", 0.2f);
 		Assert.Equal("$3.99", EngineHost.Find("pack2").transform.Find("Price").GetComponent<Text>().text);
 		Assert.True(EngineHost.Find("pack3").transform.Find("Hot").gameObject.activeSelf);
 		Commands.Run("call pack2 BuyCashButton.ClickBuy");
@@ -36,7 +26,7 @@ public class AreaDTests
 	[Fact]
 	public void AWatchedAdGivesCoinsAndTheThirdStartsTheWait()
 	{
-		GDEUserDataData user = Start("Shop");
+		GDEUserDataData user = Start("Shop", 0.2f);
 		Assert.True(EngineHost.Find("NoAdPanel").activeSelf);
 		Commands.Run("call WatchAd ShopWacthAd.OnWatchVideo");
 		Assert.Equal(1000, user.money);
@@ -59,7 +49,7 @@ public class AreaDTests
 	[Fact]
 	public void RemoveAdsLeadsToTheShopOnlyWhileAdsShowAndInTheLevelTheShopTakesItsPlace()
 	{
-		Start("Garage");
+		Start("Garage", 0.2f);
 		Assert.Equal(0.5f, EngineHost.Find("RemoveAd").GetComponent<Image>().color.r);
 		Commands.Run("click RemoveAd");
 		EngineHost.Run(2.5f);
@@ -70,7 +60,7 @@ public class AreaDTests
 		SDKManager.Instance().isAdmobInterstitialOpen = false;
 		Assert.Equal("Shop", Application.loadedLevelName);
 
-		Start("ingame");
+		Start("ingame", 0.2f);
 		Commands.Run("click Cash");
 		EngineHost.Run(1f);
 		Assert.True(wSingleton<WidgetManager>.Instance.CheckTopWidget(WidgetName.ShopPanle));
@@ -81,7 +71,7 @@ public class AreaDTests
 	[Fact]
 	public void TheGaragesLevelPanelCreditsAFinishedLevelsCoinsAndGoldOnceAfterEachClaim()
 	{
-		GDEUserDataData user = Start("Cover");
+		GDEUserDataData user = Start("Cover", 0.2f);
 		"level10".TryGetCustom<GDELevelDataData>().isCompleted = true;
 		EngineHost.LoadScene("Garage");
 		EngineHost.Run(0.2f);
@@ -115,7 +105,7 @@ public class AreaDTests
 	[Fact]
 	public void ALevelRewardIconIsFittedInItsSlot()
 	{
-		Start("SceneSelect");
+		Start("SceneSelect", 0.2f);
 		wSingleton<WidgetManager>.Instance.Push(WidgetName.LevelSelectPanel, true);
 		EngineHost.Run(0.1f);
 		// The 100 x 100 placeholder sprite in a 96 x 64 slot: scaled by the smaller ratio.

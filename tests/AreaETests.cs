@@ -5,26 +5,10 @@ using GameDataEditor;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static TestSetup;
 
 public class AreaETests
 {
-	static CarParkGameRule Play(int level, ModeTypes mode = ModeTypes.Level)
-	{
-		EngineHost.Reset();
-		SDKManager.RewardAdReady = false;
-		Scenes.Register();
-		Main.Sington().GetUserData().nowlevel = level;
-		ModeInfo.GetSington().nowModeType = mode;
-		EngineHost.LoadScene("ingame");
-		EngineHost.Run(0.5f);
-		return CarParkGameRule.single;
-	}
-
-	static bool Active(string name)
-	{
-		return EngineHost.Find(name).activeInHierarchy;
-	}
-
 	static string Text(string name)
 	{
 		return EngineHost.Find(name).GetComponent<Text>().text;

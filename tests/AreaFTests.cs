@@ -3,31 +3,10 @@
 // rest on. Physics is the test's part: it moves objects and sends the triggers.
 using UnityEngine;
 using Xunit;
+using static TestSetup;
 
 public class AreaFTests
 {
-	static CarParkGameRule Play(ModeTypes mode = ModeTypes.Level)
-	{
-		EngineHost.Reset();
-		SDKManager.RewardAdReady = false;
-		Scenes.Register();
-		Main.Sington().GetUserData().nowlevel = 3;
-		ModeInfo.GetSington().nowModeType = mode;
-		EngineHost.LoadScene("ingame");
-		EngineHost.Run(0.5f);
-		return CarParkGameRule.single;
-	}
-
-	static GameObject Find(string name)
-	{
-		return EngineHost.Find(name);
-	}
-
-	static T Get<T>(string name) where T : Component
-	{
-		return Find(name).GetComponent<T>();
-	}
-
 	static void Enter(string trigger, GameObject other)
 	{
 		EngineHost.Trigger(Find(trigger), other, true);
@@ -62,7 +41,7 @@ public class AreaFTests
 	[Fact]
 	public void TheOpenClearerClearsTheSnowAreaAndFillsTheShovel()
 	{
-		CarParkGameRule rule = Play();
+		CarParkGameRule rule = Play(3);
 		ParkForLoading(rule);
 		bool relayed = false;
 		Get<FactoryArrowNotification>("FactoryArrows").loaderClearMissionOverEvent.AddListener(() => relayed = true);
@@ -92,7 +71,7 @@ public class AreaFTests
 	[Fact]
 	public void TheFullShovelTippedOverTheTruckFillsItThenTheLoaderDrivesAgain()
 	{
-		CarParkGameRule rule = Play();
+		CarParkGameRule rule = Play(3);
 		ShovelOverTheTruck(rule);
 		Assert.True(rule.loaderShovelArea.inDumpArea);
 		Assert.False(rule.userLoader.canControl);
@@ -112,7 +91,7 @@ public class AreaFTests
 	[Fact]
 	public void TheTruckParkedAtTheFinalPointDumpsItsLoadAndTheLevelIsWon()
 	{
-		CarParkGameRule rule = Play();
+		CarParkGameRule rule = Play(3);
 		ParkForLoading(rule);
 		Assert.Equal(new Vector3(0, 0, 30), rule.userCar.transform.position);
 		SkipLoading();
@@ -149,7 +128,7 @@ public class AreaFTests
 	[Fact]
 	public void TheArrowFollowsTheNearestTargetAndGuidePointsPayOnTheTruck()
 	{
-		CarParkGameRule rule = Play();
+		CarParkGameRule rule = Play(3);
 		EngineHost.Run(1f);
 		Assert.Equal(Find("LoadPark").transform, rule.arrow.lookTarget);
 		Assert.True(Find("LoadParkArea").GetComponentsInChildren<ArrowControl>()[0].arrow.mainTextureOffset.y > 0);
@@ -183,7 +162,7 @@ public class AreaFTests
 	[Fact]
 	public void PickupsGiveTheTruckCashAndFuel()
 	{
-		CarParkGameRule rule = Play();
+		CarParkGameRule rule = Play(3);
 		int money = Main.Sington().GetUserData().money;
 		OilAdder.GetSington().oilPercent = 50;
 		GameObject cashEffect = Find("Cash1").transform.Find("effect").gameObject;
@@ -201,7 +180,7 @@ public class AreaFTests
 	[Fact]
 	public void PassengersBoardAtTheBusStopAndTheRideKeysToggleTheParkedBus()
 	{
-		CarParkGameRule rule = Play();
+		CarParkGameRule rule = Play(3);
 		rule.ChangeToTruck();
 		BusParkMission stop = Get<BusParkMission>("BusStopArea");
 		Assert.InRange(stop.list.Count, 2, 3);
@@ -226,7 +205,7 @@ public class AreaFTests
 	[Fact]
 	public void SnowIsClearedOnlyByTheOpenClearerOnItsOwnArea()
 	{
-		CarParkGameRule rule = Play();
+		CarParkGameRule rule = Play(3);
 		ParkForLoading(rule);
 		GameObject snow = Find("Snow1");
 		rule.userLoader.transform.position = new Vector3(0, 0, 7);
@@ -249,7 +228,7 @@ public class AreaFTests
 	[Fact]
 	public void TheShovelLeavesTheTruckOnlyWhollyOutOfRangeAndThenDrivesWithItsLoad()
 	{
-		CarParkGameRule rule = Play();
+		CarParkGameRule rule = Play(3);
 		ShovelOverTheTruck(rule);
 		Commands.Run("click ShovelDown");
 		EngineHost.Run(1f);
@@ -272,7 +251,7 @@ public class AreaFTests
 	[Fact]
 	public void ParkAreasCountTheStayAcrossVisitsAndFinalPointsCheckTheAlignment()
 	{
-		CarParkGameRule rule = Play();
+		CarParkGameRule rule = Play(3);
 		ParkArea area = Get<ParkArea>("BusStopArea");
 		GameObject cube = Find("ParkCube");
 		Enter("BusStopCenter", cube);
@@ -300,7 +279,7 @@ public class AreaFTests
 	[Fact]
 	public void APickupIsEatenOnceByThePlayerOnlyAndNotAfterAFail()
 	{
-		CarParkGameRule rule = Play();
+		CarParkGameRule rule = Play(3);
 		Enter("Cash1", rule.userLoader.gameObject);
 		Enter("Cash1", rule.userCar.gameObject);
 		Enter("Cash1", rule.userCar.gameObject);
@@ -314,7 +293,7 @@ public class AreaFTests
 	[Fact]
 	public void InACareerRunTheLoadParkHandsNothingOver()
 	{
-		CarParkGameRule rule = Play(ModeTypes.Career);
+		CarParkGameRule rule = Play(3, ModeTypes.Career);
 		ParkForLoading(rule);
 		Assert.True(Get<SandMissionNode>("SnowMission").isActive);
 		Assert.False(rule.userLoader.canControl);

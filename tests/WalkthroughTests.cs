@@ -1,6 +1,7 @@
 // The game as one whole: a new player's way through the scenes by their own buttons, as the README's walk does.
 using UnityEngine;
 using Xunit;
+using static TestSetup;
 
 public class WalkthroughTests
 {
@@ -17,12 +18,8 @@ public class WalkthroughTests
 	[Fact]
 	public void ANewPlayerGoesThroughHelpAndTheGarageIntoALevelAndThenThroughTheMaps()
 	{
-		EngineHost.Reset();
-		SDKManager.PurchasesPay = false;
-		SDKManager.RewardAdReady = false;
-		Scenes.Register();
-		EngineHost.LoadScene("Cover");
-		Assert.Contains("scene Help", Run("tick 0.2", "click Play", "tick 2.1"));
+		Start("Cover", 0.2f);
+		Assert.Contains("scene Help", Run("click Play", "tick 2.1"));
 		Assert.Contains("scene Garage", Run("click Back", "tick 0.1"));
 		Run("click Play", "tick 0.1", "click ModesSelectPanel(Clone)/Level", "click ModesSelectPanel(Clone)/Play", "tick 0.1");
 		Assert.Contains("scene ingame", Run("click level1", "tick 0.5"));
