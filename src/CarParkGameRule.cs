@@ -391,6 +391,7 @@ public class CarParkGameRule : MonoBehaviour
 		userLoader.canControl = true;
 		userCar.canControl = false;
 		userLoaderMapPoint = userLoader.gameObject.GetComponent<MiniMapPoint>();
+		SetCameraTarget(userLoader);
 
 		uiCtrl.InitLoaderSlider();
 		// A null note is accepted here; this only marks the shovel as empty.

@@ -60,6 +60,7 @@ public class AreaBTests
 			Commands.Run("click Sound");
 			Assert.Equal(0f, PersistentAudioSettings.MixerVolume);
 			Assert.Equal(1f, PersistentAudioSettings.MusicVolume);
+			Assert.Equal(0f, MasterAudio.Instance.MasterVolumeLevel);
 			Commands.Run("click Close");
 			EngineHost.Run(0.6f);
 			Assert.False(Active("Setting"));
@@ -69,6 +70,8 @@ public class AreaBTests
 			Assert.Equal(1250, Main.Sington().GetUserData().money);
 			Assert.False(EngineHost.Find("Sound").GetComponent<Toggle>().isOn);
 			Assert.True(EngineHost.Find("Music").GetComponent<Toggle>().isOn);
+			Assert.Equal(0f, MasterAudio.Instance.MasterVolumeLevel);
+			Assert.Equal(1f, MasterAudio.Instance.PlaylistMasterVolume);
 		}
 		finally
 		{

@@ -35,6 +35,7 @@ public class AreaETests
 		Assert.Equal("car1(Clone)", rule.userCar.name);
 		Assert.True(rule.userLoader.canControl);
 		Assert.False(rule.userCar.canControl);
+		Assert.Equal(rule.userLoader.transform.Find("CameraTarget"), rule.followCamera.target);
 		Assert.Equal(new Vector3(0, 0, 20), rule.userCar.transform.position);
 		Assert.InRange(rule.time, 179f, 180f);
 		Assert.Equal("LEVEL1", Text("LevelText"));

@@ -13,6 +13,10 @@ namespace DarkTonic.MasterAudio
 		/// <summary>Host side: the names of the sounds played, in order (delayed ones once their delay has passed).</summary>
 		public static readonly List<string> PlayedSounds = new List<string>();
 
+		/// <summary>The master (mixer) and playlist volumes: the saved ones when made, then each one PersistentAudioSettings is given.</summary>
+		public float MasterVolumeLevel = 1;
+		public float PlaylistMasterVolume = 1;
+
 		/// <summary>Made on first use and kept across scenes, as the game's persistent Master Audio object.</summary>
 		public static MasterAudio Instance
 		{
@@ -32,6 +36,12 @@ namespace DarkTonic.MasterAudio
 		public static PlaylistController OnlyPlaylistController
 		{
 			get { return Instance.GetComponent<PlaylistController>(); }
+		}
+
+		void Awake()
+		{
+			MasterVolumeLevel = PersistentAudioSettings.MixerVolume ?? 1;
+			PlaylistMasterVolume = PersistentAudioSettings.MusicVolume ?? 1;
 		}
 
 		void OnDestroy()
@@ -124,19 +134,27 @@ namespace DarkTonic.MasterAudio
 	{
 	}
 
-	/// <summary>Volumes kept in PlayerPrefs, so they last across scenes and runs; null = never set.</summary>
+	/// <summary>Volumes kept in PlayerPrefs, so they last across scenes and runs (null = never set), and applied to Master Audio.</summary>
 	public static class PersistentAudioSettings
 	{
 		public static float? MixerVolume
 		{
 			get { return Get("MA_mixerVolume"); }
-			set { Set("MA_mixerVolume", value); }
+			set
+			{
+				Set("MA_mixerVolume", value);
+				MasterAudio.Instance.MasterVolumeLevel = value ?? 1;
+			}
 		}
 
 		public static float? MusicVolume
 		{
 			get { return Get("MA_musicVolume"); }
-			set { Set("MA_musicVolume", value); }
+			set
+			{
+				Set("MA_musicVolume", value);
+				MasterAudio.Instance.PlaylistMasterVolume = value ?? 1;
+			}
 		}
 
 		static float? Get(string key)
