@@ -41,12 +41,15 @@ public static partial class Scenes
 	// "UpgradeBar", "SpeedBar", "HandleBar"; "UpgradePanel" (tween UpgradePanel) with price panel "Upgrade" (button
 	// "UpgradeCoin") and "UpgradeFull"; "PaintPanel" and "WheelPanel" with rows "PaintScroller" and "WheelScroller";
 	// "BuyAll" and "BuyAllText", "UnlockAllCars" (UnlockAllItems_Cars "UnlockAll"); the info window "InfoWindow" (buttons "InfoYes", "InfoNo", "InfoOk", "InfoAd").
+	// "Tree" marks where ItemSkin puts the tree skin; "Play" is CarLock's hidden part (gone while a car is locked); the
+	// speed bars are full at 105, the fastest car fully upgraded.
 	static void GarageScene()
 	{
 		Main.Sington();
 		GameObject floor = new GameObject("Floor");
 		floor.AddComponent<AutoRotation>();
 		Transform busSpace = UiObject("BusSpace", floor.transform).transform;
+		new GameObject("Tree").AddComponent<ItemSkin>();
 		GameObject rig = new GameObject("CameraRig");
 		CameraTouchCtrl touch = rig.AddComponent<CameraTouchCtrl>();
 		GameObject cam = UiObject("Main Camera", rig.transform);
@@ -77,7 +80,7 @@ public static partial class Scenes
 		garage.CarControl = GarageRow<BuyCarControl>("CarScroller", canvas, UiObject("CarCell", canvas).AddComponent<EnhancedScrollerCellView>());
 		garage.hideInDetailStateUI = new[] { GarageToggle(UiButton("Left", canvas, garage.OnLeft)), GarageToggle(UiButton("Right", canvas, garage.OnRight)) };
 		garage.hideInCustomStateUI = new[] { GarageToggle(UiButton("Custom", canvas, garage.OnCustomClick)) };
-		UiButton("Play", canvas, garage.Play);
+		Button play = UiButton("Play", canvas, garage.Play);
 		UiButton("Area", canvas, garage.AreaClickDown);
 		UiButton("DetailButton", canvas, garage.Detail);
 		UiButton("CustomBack", canvas, garage.CustomMenu);
@@ -86,11 +89,13 @@ public static partial class Scenes
 		BackButton(canvas, "SceneSelect");
 
 		Transform carLock = UiTween("CarLock", canvas, "CarLock", false);
+		carLock.parent.GetComponent<UITween>().hiddenPart = play.gameObject;
 		garage.unlockPanel = PricePanel("Unlock", carLock, "Unlock");
 		garage._UnlockAnimate = UiObject("LockIcon", carLock).AddComponent<UnlockAnimate>();
 		Transform detail = UiTween("Detail", canvas, "Detail", false);
 		garage.detailTween = detail.parent.GetComponent<UITween>();
 		garage.detailTweens = new List<UITween>();
+		garage.fullSpeedValue = 105;
 		garage.upgradeProperty.Add(GarageBar("UpgradeBar", detail));
 		garage.speedProperty.Add(GarageBar("SpeedBar", detail));
 		garage.handleProperty.Add(GarageBar("HandleBar", detail));

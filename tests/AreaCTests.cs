@@ -24,6 +24,9 @@ public class AreaCTests
 	public void BrowsingShowsTheCarItsBarsLockAndCamera()
 	{
 		Garage garage = StartGarage();
+		// The stat bars show from the start; the tree placeholder took its skin.
+		Assert.True(Get<UITween>("DetailTween").isShow);
+		Assert.NotNull(EngineHost.Find("SnowPine(Clone)") ?? EngineHost.Find("SnowFir(Clone)"));
 		// The touch pad turns the camera rig.
 		Commands.Run("axis TX 1");
 		EngineHost.Run(1f);
@@ -36,8 +39,20 @@ public class AreaCTests
 		Assert.False(EngineHost.Find("car1(Clone)").activeSelf);
 		Assert.True(Get<UITween>("CarLockTween").isShow);
 		Assert.Equal(60f, Get<RCCCarControllerV2>("car2(Clone)").maxspeed);
-		Assert.Equal(60f / 70f, Get<PropertyDisplayer>("SpeedBar").bar.fillAmount, 3);
+		Assert.Equal(60f / 105f, Get<PropertyDisplayer>("SpeedBar").bar.fillAmount, 3);
 		Assert.Equal(32f / 60f, Get<PropertyDisplayer>("HandleBar").bar.fillAmount, 3);
+		// A show or hide asked for while the other plays ends as asked last.
+		Commands.Run("click Left");
+		Commands.Run("click Right");
+		EngineHost.Run(0.6f);
+		Assert.True(Get<UITween>("CarLockTween").isShow);
+		Commands.Run("click Left");
+		EngineHost.Run(0.6f);
+		Commands.Run("click Right");
+		Commands.Run("click Left");
+		EngineHost.Run(0.6f);
+		Assert.True(Get<UITween>("CarLockTween").isHide);
+		Commands.Run("click Right");
 
 		Commands.Run("call CarScroller EnhancedScroller.Drag -2");
 		Assert.Equal(7, garage.nowCar);
@@ -159,7 +174,13 @@ public class AreaCTests
 		Assert.True(WidgetManager.Instance.CheckTopWidget(WidgetName.DailyPanel));
 		WidgetManager.Instance.Pop();
 
+		// A locked car cannot be played: the lock takes Play away.
 		Commands.Run("click Right");
+		Commands.Run("click Play");
+		Assert.Equal("car1", User.nowcar);
+		Main.EarnMoney(3000, false, false);
+		Commands.Run("click UnlockCoin");
+		EngineHost.Run(0.6f);
 		garage.GetNowCar().nowLevel = 2;
 		Commands.Run("click Play");
 		Assert.Equal("car2", User.nowcar);

@@ -8,7 +8,8 @@ namespace milaTor.Widget
     /// A named show and hide of a UI part. Every UITween registers under its id while it exists, and
     /// the static calls act on all tweens with that id. Showing switches the target on at once and
     /// counts as shown after showTime; hiding switches it off after showTime. Both run on real time,
-    /// so they finish while the game is paused. A tween starts shown or hidden as its target is.
+    /// so they finish while the game is paused. A show or hide asked for while the other plays takes
+    /// its place. A tween starts shown or hidden as its target is.
     /// </summary>
     public class UITween : MonoBehaviour
     {
@@ -20,11 +21,18 @@ namespace milaTor.Widget
         /// </summary>
         public GameObject target;
         public float showTime = 0.5f;
+        /// <summary>
+        /// A part shown only while the tween is hidden: a show takes it away at once, a hide gives it
+        /// back at its end.
+        /// </summary>
+        public GameObject hiddenPart;
 
         public bool isShow;
         public bool isHide;
 
         int playCount;
+        // The state asked for last, where a playing show or hide ends.
+        bool shown;
 
         void Awake()
         {
@@ -49,11 +57,12 @@ namespace milaTor.Widget
         void Play(bool show)
         {
             int play = ++playCount;
+            shown = show;
             isShow = false;
             isHide = false;
             if (show)
             {
-                target.SetActive(true);
+                Activate(true);
             }
             DOVirtual.DelayedCall(showTime, () =>
             {
@@ -68,9 +77,19 @@ namespace milaTor.Widget
         void SetState(bool show)
         {
             playCount++;
+            shown = show;
             isShow = show;
             isHide = !show;
+            Activate(show);
+        }
+
+        void Activate(bool show)
+        {
             target.SetActive(show);
+            if (hiddenPart != null)
+            {
+                hiddenPart.SetActive(!show);
+            }
         }
 
         /// <summary>
@@ -101,12 +120,12 @@ namespace milaTor.Widget
         }
 
         /// <summary>
-        /// Plays the show of the tweens that are fully hidden; ignorePreState plays it whatever their
-        /// state.
+        /// Plays the show of the tweens that are hidden or hiding; ignorePreState plays it whatever
+        /// their state.
         /// </summary>
         public static void ShowTween(string id, bool ignorePreState = false)
         {
-            ForEach(id, t => { if (ignorePreState || t.isHide) t.Play(true); });
+            ForEach(id, t => { if (ignorePreState || !t.shown) t.Play(true); });
         }
 
         public static void ShowTween(List<string> ids, bool ignorePreState)
@@ -115,12 +134,12 @@ namespace milaTor.Widget
         }
 
         /// <summary>
-        /// Plays the hide of the tweens that are fully shown; ignorePreState plays it whatever their
-        /// state.
+        /// Plays the hide of the tweens that are shown or showing; ignorePreState plays it whatever
+        /// their state.
         /// </summary>
         public static void HideTween(string id, bool ignorePreState = false)
         {
-            ForEach(id, t => { if (ignorePreState || t.isShow) t.Play(false); });
+            ForEach(id, t => { if (ignorePreState || t.shown) t.Play(false); });
         }
 
         public static void HideTween(List<string> ids, bool ignorePreState)
@@ -149,14 +168,13 @@ namespace milaTor.Widget
         }
 
         /// <summary>
-        /// Resets the tweens to the start of their show, which for a plain show is hidden, so that
-        /// the next ShowTween plays it again.
+        /// Jumps the tweens to shown, without the tween.
         /// </summary>
         public static void SetTweenShow(params string[] ids)
         {
             foreach (string id in ids)
             {
-                SetTweenHide(id);
+                SetTweenTarget(id);
             }
         }
 
