@@ -16,7 +16,7 @@ public static class Commands
 {
 	const BindingFlags Members = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
-	public const string Usage = "commands: tick <seconds> | call <object> <Component>.<Method> [args] | click <object> | enter <trigger> <other> | exit <trigger> <other> | key <KeyCode> | mouse | gui <button label> | axis <name> <value> | get <object> <Component>.<member> | scene | load <scene> | quit\n"
+	public const string Usage = "commands: tick <seconds> | call <object> <Component>.<Method> [args] | click <object> | enter <trigger> <other> | exit <trigger> <other> | visible <object> | invisible <object> | key <KeyCode> | mouse | gui <button label> | axis <name> <value> | get <object> <Component>.<member> | scene | load <scene> | quit\n"
 		+ "objects by name or path a/b/c; quote names with spaces: \"Main Camera\"";
 
 	public static string Run(string line)
@@ -64,6 +64,10 @@ public static class Commands
 			case "enter":
 			case "exit":
 				EngineHost.Trigger(Find(a[1]), Find(a[2]), a[0] == "enter");
+				break;
+			case "visible":
+			case "invisible":
+				EngineHost.SetVisible(Find(a[1]), a[0] == "visible");
 				break;
 			case "key":
 				EngineHost.KeyDown((KeyCode)Enum.Parse(typeof(KeyCode), a[1], true));
@@ -161,6 +165,11 @@ public static class Commands
 		if (method == null)
 		{
 			throw new ArgumentException("no method " + member);
+		}
+		// Only the store and the ad network call these back: a purchase paid, an ad watched to the end.
+		if (method.GetBaseDefinition().DeclaringType == typeof(SDKComponent))
+		{
+			throw new ArgumentException(member + " is called only by the store or the ad network");
 		}
 		ParameterInfo[] ps = method.GetParameters();
 		object[] values = new object[ps.Length];

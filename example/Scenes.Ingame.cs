@@ -58,6 +58,8 @@ public static partial class Scenes
 			InfoWindow();
 			GameObject cameraObject = new GameObject("FollowCamera");
 			cameraObject.AddComponent<Camera>();
+			// Small props (layer 8) are culled beyond 150 units, the other layers at the far clip plane.
+			cameraObject.AddComponent<CameraCullByDistanceWithLayer>().cullDistance[8] = 150f;
 			rule.followCamera = cameraObject.AddComponent<SmoothFollow>();
 			Weather(cameraObject.transform);
 			foreach (string view in new[] { "Camera1", "Camera2", "Camera3", "Camera5", "Dead", "TruckFirstPerson", "LoaderFirstPerson" })
@@ -256,7 +258,7 @@ public static partial class Scenes
 			return truck;
 		}
 
-		// The loader: three joints, [0] the crank (arm), [1] and [2] the shovel.
+		// The loader: three joints, [0] the crank (arm), [1] and [2] the shovel; the crank's ram follows the crank.
 		public static GameObject Loader()
 		{
 			GameObject loader = Vehicle("Loader");
@@ -269,6 +271,13 @@ public static partial class Scenes
 				item.minAngle = -30f;
 				item.maxAngle = 60f;
 			}
+			// The crank's ram, from its mount on the body to its pin on the crank, stretched between them.
+			LookTarget ram = UiObject("CrankRam", loader.transform).AddComponent<LookTarget>();
+			ram.positionTarget = UiObject("RamMount", loader.transform).transform;
+			ram.positionTarget.localPosition = new Vector3(0f, -1f, 0f);
+			ram.target = UiObject("RamPin", loader.transform.Find("Crank")).transform;
+			ram.target.localPosition = new Vector3(0f, 0f, 2f);
+			ram.scaleZ = true;
 			AddLoaderParts(loader);
 			return loader;
 		}

@@ -1,7 +1,8 @@
 // Area F's part of the scenes: the mission steps and pickups of the level prefabs, the load parts of the truck and
 // the loader (whose prefabs Scenes.Ingame.cs builds), and the park progress bar "ParkInfo". The route lies on the
 // line x = 0, facing +z: loader start z 0, snow z 8..12, truck start z 20, load park z 30, cash z 38, oil z 46,
-// guide points z 56 and 66 (red), bus stop z 80, final park z 100; a parked bus with ride triggers beside it.
+// guide points z 56 and 66 (red), bus stop z 80, final park z 100; a parked bus with ride triggers and a colour-
+// cycling door beside it.
 // Physics is the player's part: triggers are typed as enter/exit commands.
 using System.Collections.Generic;
 using UnityEngine;
@@ -107,6 +108,7 @@ public static partial class Scenes
 
 		GameObject bus = MissionPart(root, "ParkedBus", 8f, 20f);
 		bus.AddComponent<VehicleController>();
+		MissionPart<Renderer>(bus, "Door", -1.5f, 0f).gameObject.AddComponent<ColorDoor>();
 		MissionPart<RideTriger>(bus, "RideDoor", -1.5f, 0f).car = bus;
 		MissionPart<GoUpTriger>(bus, "GoUpStep", -1.5f, -2f).car = bus;
 
@@ -160,11 +162,14 @@ public static partial class Scenes
 		item.effectItem.SetActive(false);
 	}
 
-	// A bus stop: a park area whose BusParkMission walks the waiting dancers into the parked car, then goes.
+	// A bus stop: a park area whose BusParkMission walks the waiting dancers into the parked car, then goes; its sign
+	// pulses and a light cycles its colours over the dancers.
 	static void BusStop(GameObject root, float z)
 	{
 		GameObject stop = MissionPart(root, "BusStop", 0f, z);
 		ParkArea area = NewParkArea(stop, "BusStop");
+		MissionPart<Renderer>(stop, "StopSign", 4f, 0f).gameObject.AddComponent<Pai>();
+		MissionPart<Light>(stop, "DanceLight", -4f, 0f).gameObject.AddComponent<LightChange>();
 		BusParkMission mission = area.gameObject.AddComponent<BusParkMission>();
 		mission.list = new List<DancePeople>();
 		for (int i = 0; i < 6; i++)

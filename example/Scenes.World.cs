@@ -30,7 +30,8 @@ public static partial class Scenes
 	}
 
 	// The camera, the weather and lights, "Level1" rebuilding its recorded track at start (a straight,
-	// a right curve, a straight; then its scenery) and "Level2", empty, for the random and career tracks.
+	// a right curve, a straight; then its scenery) and "Level2", empty, for the random and career tracks; on
+	// Level1's first straight a traffic car heads for its road points (they remove themselves at start).
 	static void World()
 	{
 		Camera camera = new GameObject("Main Camera").AddComponent<Camera>();
@@ -43,6 +44,13 @@ public static partial class Scenes
 		level.endMapPosition = new Vector3(260f, 0f, 260f);
 		level.endMapAngle = new Vector3(0f, 270f, 0f);
 		RoadTrack("Level2", false);
+		AICar car = new GameObject("TrafficCar").AddComponent<AICar>();
+		car.gameObject.AddComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionY;
+		car.transform.position = new Vector3(4f, 0f, 20f);
+		car.point = new GameObject("RoadPoint1").AddComponent<RoadPoint>();
+		car.point.transform.position = new Vector3(4f, 0f, 60f);
+		car.point.next = new GameObject("RoadPoint2").AddComponent<RoadPoint>();
+		car.point.next.transform.position = new Vector3(4f, 0f, 120f);
 	}
 
 	// "Directional light"; "SceneChanger" with the shared materials Road, Cliff, Two, Ground, Bottom; "Weather"
@@ -153,7 +161,7 @@ public static partial class Scenes
 	}
 
 	// A track's scenery: placeholders "Tree1" and "Tree2" that take the scene's tree skin where ItemSkin swaps them,
-	// and a lamp whose projector follows its visibility.
+	// and a lamp whose projector follows its renderer's visibility.
 	static GameObject Scenery()
 	{
 		GameObject scenery = new GameObject("Scenery");
@@ -164,6 +172,7 @@ public static partial class Scenes
 			tree.AddComponent<ItemSkin>();
 		}
 		GameObject lamp = UiObject("Lamp", scenery.transform);
+		lamp.AddComponent<Renderer>();
 		lamp.AddComponent<LampCull>().light = UiObject("LampLight", lamp.transform).AddComponent<Projector>();
 		return scenery;
 	}

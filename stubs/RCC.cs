@@ -18,8 +18,9 @@ public class RCCCarControllerV2 : MonoBehaviour
 		get { return GetComponent<Rigidbody>(); }
 	}
 
-	// No physics engine runs here, so the controller also moves the car. "Vertical" is the throttle (-1 reverse .. 1),
-	// "Horizontal" the steering; the speed along the heading changes by up to 10 m/s² toward throttle × maxspeed.
+	// The controller sets the body's velocity (the host's physics step moves the car). "Vertical" is the throttle
+	// (-1 reverse .. 1), "Horizontal" the steering; the speed along the heading changes by up to 10 m/s² toward
+	// throttle × maxspeed. Without control the handbrake holds the car.
 	void FixedUpdate()
 	{
 		Rigidbody body = Rigidbody;
@@ -29,7 +30,10 @@ public class RCCCarControllerV2 : MonoBehaviour
 			transform.Rotate(0, CrossPlatformInputManager.GetAxis("Horizontal") * steerAngle * Mathf.Clamp(forwardSpeed / 5, -1, 1) * Time.deltaTime, 0);
 			float targetSpeed = CrossPlatformInputManager.GetAxis("Vertical") * maxspeed / 3.6f;
 			body.velocity = transform.forward * Mathf.MoveTowards(forwardSpeed, targetSpeed, 10 * Time.deltaTime);
-			transform.position += body.velocity * Time.deltaTime;
+		}
+		else
+		{
+			body.velocity = Vector3.zero;
 		}
 		speed = body.velocity.magnitude * 3.6f;
 	}

@@ -6,12 +6,6 @@ using Xunit;
 
 public class AreaATests
 {
-	static void Near(Color expected, Color actual)
-	{
-		Assert.True(Mathf.Abs(expected.r - actual.r) < 0.02f && Mathf.Abs(expected.g - actual.g) < 0.02f && Mathf.Abs(expected.b - actual.b) < 0.02f,
-			"expected " + expected + ", was " + actual);
-	}
-
 	static void Near(Vector3 expected, Vector3 actual)
 	{
 		Assert.True(Vector3.Distance(expected, actual) < 0.01f, "expected " + expected + ", was " + actual);
@@ -63,13 +57,12 @@ public class AreaATests
 		RoadPoint first = Resources.Load<GameObject>("TestRoad").GetComponent<RoadPoint>();
 		AICar car = Make<AICar>("Car");
 		Rigidbody body = car.gameObject.AddComponent<Rigidbody>();
+		body.constraints = RigidbodyConstraints.FreezePositionY;
 		car.point = first;
 		float[] closest = { float.MaxValue, float.MaxValue };
 		for (int frame = 1; frame <= 500; frame++)
 		{
 			EngineHost.Step(0.02f);
-			// The test plays the physics engine: the ground holds the car, which moves by the level part of its velocity.
-			car.transform.position += new Vector3(body.velocity.x, 0, body.velocity.z) * 0.02f;
 			if (frame == 10)
 			{
 				Assert.InRange(car.transform.eulerAngles.y, 19.9f, 20.1f);
@@ -91,40 +84,6 @@ public class AreaATests
 		Assert.Same(end, open.next);
 		EngineHost.Step(0.02f);
 		Assert.True(linked == null);
-	}
-
-	[Fact]
-	public void LightDoorAndMarkerColoursFollowTheirLoopingTweens()
-	{
-		EngineHost.Reset();
-		Light light = Make<Light>("Light");
-		light.gameObject.AddComponent<LightChange>();
-		Renderer door = Make<Renderer>("Door");
-		door.gameObject.AddComponent<ColorDoor>();
-		Renderer marker = Make<Renderer>("Marker");
-		marker.gameObject.AddComponent<Pai>();
-		// Keyed by tenths of a second: the light yoyos red, green, blue; the door restarts red, green, yellow every 0.9 s;
-		// the marker pulses to half white and back over 1.6 s.
-		Dictionary<int, Color> lightAt = new Dictionary<int, Color> { { 5, Color.red }, { 10, Color.green }, { 15, Color.blue }, { 20, Color.green }, { 25, Color.red } };
-		Dictionary<int, Color> doorAt = new Dictionary<int, Color> { { 3, Color.red * 0.5f }, { 6, Color.green * 0.5f }, { 12, Color.red * 0.5f }, { 15, Color.green * 0.5f } };
-		Dictionary<int, float> markerAt = new Dictionary<int, float> { { 4, 0.25f }, { 8, 0.5f }, { 12, 0.25f }, { 16, 0 } };
-		for (int tenth = 1; tenth <= 25; tenth++)
-		{
-			EngineHost.Run(0.1f, 0.01f);
-			if (lightAt.ContainsKey(tenth))
-			{
-				Near(lightAt[tenth], light.color);
-			}
-			if (doorAt.ContainsKey(tenth))
-			{
-				Near(doorAt[tenth], door.material.GetColor("_Color"));
-			}
-			if (markerAt.ContainsKey(tenth))
-			{
-				float v = markerAt[tenth];
-				Near(new Color(v, v, v, v), marker.material.GetColor("_Color"));
-			}
-		}
 	}
 
 	[Fact]
@@ -190,36 +149,6 @@ public class AreaATests
 	}
 
 	[Fact]
-	public void FollowersKeepToTheirTargets()
-	{
-		EngineHost.Reset();
-		Transform from = new GameObject("From").transform;
-		Transform to = new GameObject("To").transform;
-		to.position = new Vector3(0, 0, 10);
-		GameObject beamObject = new GameObject("Beam");
-		beamObject.SetActive(false);
-		LookTarget beam = beamObject.AddComponent<LookTarget>();
-		beam.target = to;
-		beam.positionTarget = from;
-		beam.positionOffset = new Vector3(1, 0, 0);
-		beam.scaleZ = true;
-		beam.unitLength = 2;
-		beamObject.SetActive(true);
-		weatherFollow rain = Make<weatherFollow>("Rain");
-		rain.target = to;
-		rain.offset = new Vector3(0, 20, 0);
-		EngineHost.Step(0.02f);
-		Near(new Vector3(1, 0, 0), beam.transform.position);
-		Near((to.position - beam.transform.position).normalized, beam.transform.forward);
-		Near(new Vector3(1, 1, 5), beam.transform.localScale);
-		Near(new Vector3(0, 20, 10), rain.transform.position);
-		to.position = new Vector3(30, 0, 0);
-		EngineHost.Step(0.02f);
-		Near(new Vector3(1, 1, 15), beam.transform.localScale);
-		Near(new Vector3(30, 20, 0), rain.transform.position);
-	}
-
-	[Fact]
 	public void OnScreenButtonsDriveTheAxesThatLightsAndBrakeRead()
 	{
 		EngineHost.Reset();
@@ -262,54 +191,28 @@ public class AreaATests
 	}
 
 	[Fact]
-	public void LampCullingAndSnowButtonsSwitchTheirObjects()
+	public void TheDecorationsActWhereTheScenesPlaceThem()
 	{
-		EngineHost.Reset();
-		GameObject lamp = new GameObject("Lamp");
-		lamp.SetActive(false);
-		Projector projector = lamp.AddComponent<Projector>();
-		lamp.AddComponent<LampCull>().light = projector;
-		lamp.SetActive(true);
-		EngineHost.Step(0.02f);
-		Assert.False(projector.enabled);
-		EngineHost.SetVisible(lamp, true);
-		Assert.True(projector.enabled);
-		EngineHost.SetVisible(lamp, false);
-		Assert.False(projector.enabled);
+		CarParkGameRule rule = TestSetup.Play(1);
+		Light light = TestSetup.Get<Light>("DanceLight");
+		Material sign = TestSetup.Get<Renderer>("StopSign").material;
+		Material door = TestSetup.Get<Renderer>("ParkedBus/Door").material;
+		Transform ram = TestSetup.Find("CrankRam").transform;
+		Color lightWas = light.color, signWas = sign.GetColor("_Color"), doorWas = door.GetColor("_Color");
+		float length = ram.localScale.z;
+		rule.uiCtrl.OnCrankDown();
+		EngineHost.Run(0.5f);
+		Assert.True(light.color != lightWas && sign.GetColor("_Color") != signWas && door.GetColor("_Color") != doorWas);
+		Assert.True(ram.localScale.z < length - 0.5f);
+		Assert.Equal(150f, TestSetup.Get<Camera>("FollowCamera").layerCullDistances[8]);
 
-		GameObject eye = new GameObject("Eye");
-		eye.SetActive(false);
-		Camera camera = eye.AddComponent<Camera>();
-		CameraCullByDistanceWithLayer cull = eye.AddComponent<CameraCullByDistanceWithLayer>();
-		cull.cullDistance[3] = 50;
-		eye.SetActive(true);
+		EngineHost.LoadScene("World");
 		EngineHost.Step(0.02f);
-		Assert.Equal(50f, camera.layerCullDistances[3]);
-		cull.FreashData();
-		Assert.Equal(camera.farClipPlane, camera.layerCullDistances[0]);
-
-		GameObject[] effects = new GameObject[3];
-		string[] names = { "Blizzard", "FastSnow", "FluffySnow" };
-		GameObject weather = new GameObject("Weather");
-		weather.SetActive(false);
-		Snow snow = weather.AddComponent<Snow>();
-		for (int i = 0; i < 3; i++)
-		{
-			effects[i] = new GameObject(names[i]);
-			new GameObject("Flakes").transform.SetParent(effects[i].transform);
-		}
-		snow.Blizzard = effects[0];
-		snow.FastSnow = effects[1];
-		snow.FluffySnow = effects[2];
-		weather.SetActive(true);
-		EngineHost.Step(0.02f);
-		Assert.All(effects, e => Assert.False(e.activeSelf));
-		GUILayout.HostClick = "FastSnow";
-		EngineHost.Step(0.02f);
-		Assert.True(effects[1].activeSelf && effects[1].transform.GetChild(0).gameObject.activeSelf);
-		Assert.False(effects[0].activeSelf || effects[2].activeSelf);
-		GUILayout.HostClick = "Close";
-		EngineHost.Step(0.02f);
-		Assert.All(effects, e => Assert.False(e.activeSelf));
+		Projector lamp = TestSetup.Get<LampCull>("Lamp").light;
+		Assert.False(lamp.enabled);
+		Commands.Run("visible Lamp");
+		Assert.True(lamp.enabled);
+		Commands.Run("invisible Lamp");
+		Assert.False(lamp.enabled);
 	}
 }

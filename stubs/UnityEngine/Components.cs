@@ -1,4 +1,5 @@
-// Stand-in for Unity's built-in components the game touches: plain data, no physics, sound, animation or light.
+// Stand-in for Unity's built-in components the game touches: plain data (the host moves a Rigidbody by its velocity),
+// no sound, animation or light.
 namespace UnityEngine
 {
 	public class Light : Behaviour
@@ -63,10 +64,17 @@ namespace UnityEngine
 
 		public Vector3 centerOfMass { get; set; }
 
+		public RigidbodyConstraints constraints { get; set; }
+
 		// A force over one 0.02 s physics step on a body of mass 1.
 		public void AddForce(Vector3 force)
 		{
 			velocity += force * 0.02f;
 		}
+	}
+
+	public enum RigidbodyConstraints
+	{
+		FreezePositionY = 4
 	}
 }

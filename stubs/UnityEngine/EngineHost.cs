@@ -1,6 +1,7 @@
 // Host side, not part of Unity's API: stands in for the Unity player. It keeps the scene's objects, sends the
 // messages (Awake, OnEnable, Start, FixedUpdate, Update, LateUpdate, OnGUI, OnDisable, OnDestroy, triggers),
-// runs Invoke timers and coroutines, destroys, instantiates, loads registered scenes and builds registered prefabs.
+// moves rigidbodies by their velocity, runs Invoke timers and coroutines, destroys, instantiates, loads registered
+// scenes and builds registered prefabs.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -158,6 +159,7 @@ namespace UnityEngine
 			if (Time.timeScale > 0f)
 			{
 				Broadcast("FixedUpdate");
+				MoveBodies();
 			}
 			Starts();
 			Broadcast("Update");
@@ -172,6 +174,22 @@ namespace UnityEngine
 			if (sceneToLoad != null)
 			{
 				LoadScene(sceneToLoad);
+			}
+		}
+
+		// The physics step: each active non-kinematic body moves by its velocity (no colliders stop it; a frozen Y keeps
+		// its height).
+		static void MoveBodies()
+		{
+			foreach (GameObject go in objects)
+			{
+				Rigidbody body = go.GetComponent<Rigidbody>();
+				if (body != null && !body.isKinematic && go.activeInHierarchy)
+				{
+					Vector3 move = body.velocity * Time.deltaTime;
+					move.y = (body.constraints & RigidbodyConstraints.FreezePositionY) != 0 ? 0f : move.y;
+					go.transform.position += move;
+				}
 			}
 		}
 
