@@ -214,8 +214,8 @@ public class TopBarW : Widget
 
     public void SetAllUnchoosed()
     {
-        // Only these six buttons are cleared; news and info are not in the list.
-        ThreeStateButton.SetChoosed(false, dailyButton, dailySpinButton, settingButton, firstPuechaseButton, outletsButton, photosButton);
+        // Every bar button is cleared.
+        ThreeStateButton.SetChoosed(false, dailyButton, dailySpinButton, settingButton, firstPuechaseButton, outletsButton, photosButton, newsButton, infoButton);
     }
 
     public void ChechTweenOverButtonState()

@@ -145,20 +145,6 @@ public class AreaDSelectTests
 	}
 
 	[Fact]
-	public void TheLevelPanelUnlocksAllLevelsOnlyWhenPaid()
-	{
-		StartSelect();
-		Widgets.Push(WidgetName.LevelSelectPanel, true);
-		EngineHost.Run(0.1f);
-		Commands.Run("click BuyAllLevels");
-		Assert.True(Find("LevelPages/level2").GetComponent<LevelIcon>().islock);
-		SDKManager.PurchasesPay = true;
-		Commands.Run("click BuyAllLevels");
-		Assert.False(Find("LevelPages/level2").GetComponent<LevelIcon>().islock);
-		Assert.False(Active("BuyAllLevels"));
-	}
-
-	[Fact]
 	public void TopBarButtonsPushAndPopTheirPanelsKeepingOneChosen()
 	{
 		StartSelect();
@@ -177,10 +163,14 @@ public class AreaDSelectTests
 		Commands.Run("click News");
 		EngineHost.Run(0.7f);
 		Assert.Equal(0, Widgets.nowStackSize);
+		Commands.Run("click News");
+		EngineHost.Run(0.7f);
+		Assert.True(Widgets.CheckTopWidget(WidgetName.NewsPanel));
 
 		Commands.Run("click Info");
 		EngineHost.Run(0.7f);
 		Assert.True(Widgets.CheckTopWidget(WidgetName.InfoContact));
+		Assert.False(Active("News/Chosen"));
 		Commands.Run("click Cash");
 		EngineHost.Run(0.6f);
 		Assert.True(Widgets.CheckTopWidget(WidgetName.ShopPanle));

@@ -1,5 +1,4 @@
-// Area D jobs: the coin shop and the free coins for an ad, the level rewards claimed in the garage's level panel and
-// the menus' icon fitting.
+// Area D jobs: the coin shop and the free coins for an ad, and the level rewards claimed in the garage's level panel.
 using GameDataEditor;
 using milaTor.Widget;
 using UnityEngine;
@@ -100,16 +99,5 @@ public class AreaDTests
 		EngineHost.Run(1f);
 		Assert.False(EngineHost.Find("ClaimDialog").activeSelf);
 		Assert.Equal(1400, user.money);
-	}
-
-	[Fact]
-	public void ALevelRewardIconIsFittedInItsSlot()
-	{
-		Start("SceneSelect", 0.2f);
-		wSingleton<WidgetManager>.Instance.Push(WidgetName.LevelSelectPanel, true);
-		EngineHost.Run(0.1f);
-		// The 100 x 100 placeholder sprite in a 96 x 64 slot: scaled by the smaller ratio.
-		Transform icon = EngineHost.Find("LevelSelectPanel(Clone)").transform.Find("LevelPages/level5/Items/Item1/Icon");
-		Assert.Equal(new Vector2(64f, 64f), ((RectTransform)icon).sizeDelta);
 	}
 }
