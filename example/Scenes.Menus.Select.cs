@@ -1,6 +1,7 @@
 // Area D: the map picker ("SceneSelect" scene) with the top bar, the back button, the mode button and the special
-// offer, and the widgets they open: ModesSelectPanel, LevelSelectPanel, DailyPanel, the news/info/photo panels,
-// OutletsTipPanel, FirstPurchaseTipPanel, CompositeShops (the offer tab) and UnlockAniamtion.
+// offer, and the widgets they open: ModesSelectPanel, LevelSelectPanel, DailyPanel, the news/info/photo/spin/outlets
+// panels, the first-purchase offer, OutletsTipPanel, FirstPurchaseTipPanel, CompositeShops (the offer tab) and
+// UnlockAniamtion.
 using System.Collections.Generic;
 using GameDataEditor;
 using milaTor.Widget;
@@ -18,6 +19,9 @@ public static partial class Scenes
 		Widget(WidgetName.NewsPanel, () => TopBarPanel("NewsPanel"));
 		Widget(WidgetName.InfoContact, () => TopBarPanel("InfoContact"));
 		Widget(WidgetName.PhotoPanel, () => TopBarPanel("PhotoPanel"));
+		Widget(WidgetName.SpinPrizeWheelPanel, () => TopBarPanel("SpinPrizeWheelPanel"));
+		Widget(WidgetName.OutletsPanel, () => TopBarPanel("OutletsPanel"));
+		Widget(WidgetName.FirstPurchasePanel, FirstPurchasePanel);
 		Widget(WidgetName.UnlockAniamtion, () => new GameObject("UnlockAniamtion").AddComponent<Widget>().gameObject);
 		Widget(WidgetName.OutletsTipPanel, () => TipPanel<ItemsTipW>("OutletsTipPanel"));
 		Widget(WidgetName.FirstPurchaseTipPanel, () => TipPanel<FirstPurchaseTipW>("FirstPurchaseTipPanel"));
@@ -33,8 +37,9 @@ public static partial class Scenes
 	// "SceneSelect": "SceneList" (LevelListMaker: "SceneButton1".."SceneButton4" from the hidden "SceneButton", each
 	// with its "Unlock" price panel (UnlockTypePanel), "Lock", "Outline", "TapText", its "Levels" (one LevelIcon a
 	// level of that map, named by the level key) and "SceneUnlock"), "Tiles" (SelectType1, two tiles a page: the
-	// SceneButtonShow clones), "Dots" (PagePoint1), buttons "Back", "Next", "AllMaps", "AllLevels"; "TopBar",
-	// "BackButton" (MainBackButton to "Cover"), "ModeButton" (WidgetButton: ModesSelectPanel) and "SpecialOffer".
+	// SceneButtonShow clones, buttons), "Dots" (PagePoint1), buttons "Back", "Next", "AllMaps", "AllLevels"; "TopBar"
+	// (its "FirstPurchase" button holds the FirstPurchaseSingleton), "BackButton" (MainBackButton to "Cover"),
+	// "ModeButton" (WidgetButton: ModesSelectPanel) and "SpecialOffer".
 	static void SceneSelectScene()
 	{
 		Main.Sington();
@@ -57,6 +62,7 @@ public static partial class Scenes
 		select.page = pager;
 		SceneButtonShow show = UiObject("SceneShow", tiles.transform).AddComponent<SceneButtonShow>();
 		show.gameObject.AddComponent<RectTransform>();
+		show.gameObject.AddComponent<Button>().onClick.AddListener(show.Topage);
 		show.mapName = UiText("MapName", show.transform);
 		show.unlockImg = UiImage("UnlockImg", show.transform);
 		show.bg = UiImage("Bg", show.transform);
@@ -89,6 +95,7 @@ public static partial class Scenes
 		button.copyLevel = LevelIconTemplate(levels.transform);
 
 		TopBar(canvas.transform);
+		canvas.transform.Find("TopBar/FirstPurchase").gameObject.AddComponent<FirstPurchaseSingleton>();
 		BackButton(canvas.transform, "Cover").checkifNeedItem = true;
 		WidgetButton mode = UiObject("ModeButton", canvas.transform).AddComponent<WidgetButton>();
 		mode.widgetData = new WidgetPushData(WidgetName.ModesSelectPanel, true);
@@ -195,6 +202,14 @@ public static partial class Scenes
 		return panel;
 	}
 
+	// FirstPurchasePanel: a top-bar panel with the offer's "FirstPurchasePrice" panel (FirstPurchaseOffer).
+	static GameObject FirstPurchasePanel()
+	{
+		GameObject panel = TopBarPanel("FirstPurchasePanel");
+		panel.AddComponent<FirstPurchaseOffer>().unlockPanel = PricePanel("FirstPurchasePrice", panel.transform);
+		return panel;
+	}
+
 	// "SpecialOffer" (SpecialOfferScroll): "OfferTimer" with "TimeLeft" and the "OpenOffer" button, "OfferItems"
 	// with the offer's "Buy" panel (opens CompositeShops).
 	static void SpecialOffer(Transform parent)
@@ -230,9 +245,11 @@ public static partial class Scenes
 		return shops;
 	}
 
-	// ModesSelectPanel (ModeSelect over "Level", "Career", "FreeRide", chosen by their buttons; "Play"): the career
-	// mode has its "CareerPrice" panel (careerModeUnlock) and "CareerLock"/"CareerOpen" marks (ModeUnlockStateItems);
-	// "LevelModeUI"/"CareerModeUI" follow the saved mode (ModeSelectUISetter); tween "ModelPanel".
+	// ModesSelectPanel (ModeSelect over "Level", "Career", "FreeRide", chosen by their buttons, each with a "Selected"
+	// flag; "Play", shown while the chosen mode is unlocked): the chosen career mode shows "CareerLock" with its
+	// "CareerPrice" panel (careerModeUnlock) or "CareerOpen"; the chosen free ride its "FreeRidePrice" panel
+	// (freeRideModeUnlock, no price); "LevelModeUI"/"CareerModeUI" follow the saved mode (ModeSelectUISetter); tween
+	// "ModelPanel".
 	static GameObject ModesSelectPanel()
 	{
 		Main.Sington();
@@ -244,17 +261,17 @@ public static partial class Scenes
 		ModeSelect_Level level = ModeButton<ModeSelect_Level>("Level", panel.transform, select);
 		ModeSelect_Career career = ModeButton<ModeSelect_Career>("Career", panel.transform, select);
 		ModeSelect_FreeRide free = ModeButton<ModeSelect_FreeRide>("FreeRide", panel.transform, select);
-		career.unLockType = PricePanel("CareerPrice", career.transform);
+		GameObject careerLock = UiObject("CareerLock", career.selectFlags[0].transform);
+		career.unLockType = PricePanel("CareerPrice", careerLock.transform);
 		career.unLockItemPrice = "careerModeUnlock".TryGetCustom<GDEUnLockItemData>();
-		career.lockStateItems.Add(UiObject("CareerLock", career.transform));
-		career.hasUnLockStateItems.Add(UiObject("CareerOpen", career.transform));
-		free.unLockType = PricePanel("FreeRidePrice", free.transform);
-		free.unLockItemPrice = "careerModeUnlock".TryGetCustom<GDEUnLockItemData>();
+		career.lockStateItems.Add(careerLock);
+		career.hasUnLockStateItems.Add(UiObject("CareerOpen", career.selectFlags[0].transform));
+		free.unLockType = PricePanel("FreeRidePrice", free.selectFlags[0].transform);
+		free.unLockItemPrice = "freeRideModeUnlock".TryGetCustom<GDEUnLockItemData>();
 		select.modeList = new List<ModeSelectBaseButton> { level, career, free };
 		SetField(select, "initWithLastMode", true);
-		UiButton("Play", panel.transform, select.OnPlayCurrentSeelctMode);
-		ModeUnlockStateItems states = panel.AddComponent<ModeUnlockStateItems>();
-		states.modeList.Add(career);
+		GameObject play = UiButton("Play", panel.transform, select.OnPlayCurrentSeelctMode).gameObject;
+		select.modeList.ForEach(mode => mode.hasUnLockStateItems.Add(play));
 		ModeSelectUISetter setter = panel.AddComponent<ModeSelectUISetter>();
 		setter.modeItems.Add(ModeItems(level, UiObject("LevelModeUI", panel.transform)));
 		setter.modeItems.Add(ModeItems(career, UiObject("CareerModeUI", panel.transform)));

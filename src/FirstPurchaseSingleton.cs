@@ -7,7 +7,7 @@ using UnityEngine;
 public class FirstPurchaseSingleton : MonoBehaviour
 {
     public static FirstPurchaseSingleton instance;
-    public string offerItem = "carUnlock_gift";
+    public string offerItem = "firstPurchaseGift";
 
     void Awake()
     {

@@ -26,18 +26,26 @@ public class AreaDSelectTests
 		Commands.Run("click ModeButton");
 		EngineHost.Run(0.5f);
 		Assert.True(Widgets.CheckTopWidget(WidgetName.ModesSelectPanel));
+		Assert.True(Active("ModesSelectPanel(Clone)/Play"));
 		Commands.Run("click Career");
 		Assert.True(Active("CareerLock"));
+		Assert.False(Active("ModesSelectPanel(Clone)/Play"));
 		Commands.Run("click CareerPrice/Coin");
 		Assert.False(ModeInfo.GetSington().CareerIsUnlock);
 		Assert.Equal(1000, user.money);
 
+		// Free ride is always locked and offers no price.
 		Main.EarnMoney(5000, false, false);
+		Commands.Run("click FreeRide");
+		Commands.Run("call FreeRidePrice UnlockTypePanel.OnCoinClick");
+		Assert.False(Active("FreeRidePrice/Coin") || Active("ModesSelectPanel(Clone)/Play"));
+		Assert.Equal(6000, user.money);
+
+		Commands.Run("click Career");
 		Commands.Run("click CareerPrice/Coin");
 		Assert.True(ModeInfo.GetSington().CareerIsUnlock);
 		Assert.Equal(1000, user.money);
-		EngineHost.Run(0.1f);
-		Assert.True(Active("CareerOpen"));
+		Assert.True(Active("CareerOpen") && !Active("CareerPrice"));
 		Commands.Run("click Play");
 		EngineHost.Run(0.6f);
 		Assert.Equal(ModeTypes.Career, ModeInfo.GetSington().nowModeType);
@@ -52,7 +60,10 @@ public class AreaDSelectTests
 		GDEUserDataData user = StartSelect();
 		Assert.Equal(2, EngineHost.Find("Tiles").GetComponent<SelectType1>().maxPage);
 		Assert.Equal(2, EngineHost.Find("Dots").GetComponent<PagePoint1>().points.Count);
-		Commands.Run("call SceneButton3 SceneButton.OnClick");
+		// The third map's tile (after the hidden template) turns to its page and picks it.
+		Find("Tiles").transform.GetChild(3).GetComponent<Button>().onClick.Invoke();
+		Assert.Equal(1, EngineHost.Find("Tiles").GetComponent<SelectType1>().nowPage);
+		Assert.Equal("scene3", user.nowScene);
 		Commands.Run("click Next");
 		Assert.Equal("SceneSelect", Application.loadedLevelName);
 
@@ -231,7 +242,15 @@ public class AreaDSelectTests
 	public void TheFirstPurchaseGiftGivesCoinsAndTheGiftCarOnce()
 	{
 		GDEUserDataData user = StartSelect();
-		Widgets.Push(WidgetName.FirstPurchaseTipPanel, true);
+		Commands.Run("click FirstPurchase");
+		EngineHost.Run(0.7f);
+		Commands.Run("click FirstPurchasePrice/Dollar");
+		Assert.True(Widgets.CheckTopWidget(WidgetName.FirstPurchasePanel));
+		SDKManager.PurchasesPay = true;
+		Commands.Run("click FirstPurchasePrice/Dollar");
+		Assert.True(Widgets.CheckTopWidget(WidgetName.FirstPurchaseTipPanel));
+		Assert.Equal(1, Widgets.nowStackSize);
+		Assert.False(FirstPurchaseSingleton.instance.CheckButtonState());
 		EngineHost.Run(1f);
 		Assert.True(Active("GlowEffect"));
 		EngineHost.Run(4f);
@@ -241,5 +260,9 @@ public class AreaDSelectTests
 		Assert.Equal(101000, user.money);
 		Assert.True("car8".TryGetCustom<GDECarData>().isunlcok);
 		Assert.False("car2".TryGetCustom<GDECarData>().isunlcok);
+		Commands.Run("click FirstPurchase");
+		EngineHost.Run(0.7f);
+		Assert.True(Widgets.CheckTopWidget(WidgetName.FirstPurchasePanel));
+		Assert.False(Active("FirstPurchasePrice/Dollar"));
 	}
 }
