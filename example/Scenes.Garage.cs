@@ -70,7 +70,6 @@ public static partial class Scenes
 				allowCameraAutoRotation = states[i] == GarageState.Overview, allowFloorAutoRotation = states[i] != GarageState.Detail
 			});
 		}
-		new GameObject("FirstPurchase").AddComponent<FirstPurchaseSingleton>();
 
 		Transform canvas = new GameObject("Canvas").transform;
 		Garage garage = new GameObject("Garage").AddComponent<Garage>();

@@ -37,9 +37,8 @@ public static partial class Scenes
 	// "SceneSelect": "SceneList" (LevelListMaker: "SceneButton1".."SceneButton4" from the hidden "SceneButton", each
 	// with its "Unlock" price panel (UnlockTypePanel), "Lock", "Outline", "TapText", its "Levels" (one LevelIcon a
 	// level of that map, named by the level key) and "SceneUnlock"), "Tiles" (SelectType1, two tiles a page: the
-	// SceneButtonShow clones, buttons), "Dots" (PagePoint1), buttons "Back", "Next", "AllMaps", "AllLevels"; "TopBar"
-	// (its "FirstPurchase" button holds the FirstPurchaseSingleton), "BackButton" (MainBackButton to "Cover"),
-	// "ModeButton" (WidgetButton: ModesSelectPanel) and "SpecialOffer".
+	// SceneButtonShow clones, buttons), "Dots" (PagePoint1), buttons "Back", "Next", "AllMaps", "AllLevels"; "TopBar",
+	// "BackButton" (MainBackButton to "Cover"), "ModeButton" (WidgetButton: ModesSelectPanel) and "SpecialOffer".
 	static void SceneSelectScene()
 	{
 		Main.Sington();
@@ -95,7 +94,6 @@ public static partial class Scenes
 		button.copyLevel = LevelIconTemplate(levels.transform);
 
 		TopBar(canvas.transform);
-		canvas.transform.Find("TopBar/FirstPurchase").gameObject.AddComponent<FirstPurchaseSingleton>();
 		BackButton(canvas.transform, "Cover").checkifNeedItem = true;
 		WidgetButton mode = UiObject("ModeButton", canvas.transform).AddComponent<WidgetButton>();
 		mode.widgetData = new WidgetPushData(WidgetName.ModesSelectPanel, true);
@@ -159,8 +157,8 @@ public static partial class Scenes
 	}
 
 	// "TopBar" (TopBarW): ThreeStateButtons "Daily", "DailySpin", "Photos", "Outlets", "FirstPurchase", "Info",
-	// "Setting", "News" (each with a "Chosen" look, "Daily" with a "Light"), buttons "Cash" and "Gold", and the
-	// "CoinAdder" tween.
+	// "Setting", "News" (each with a "Chosen" look, "Daily" with a "Light", "FirstPurchase" holding the scene's
+	// FirstPurchaseSingleton), buttons "Cash" and "Gold", and the "CoinAdder" tween.
 	static void TopBar(Transform parent)
 	{
 		GameObject bar = UiObject("TopBar", parent);
@@ -172,6 +170,7 @@ public static partial class Scenes
 		top.photosButton = BarButton("Photos", bar.transform);
 		top.outletsButton = BarButton("Outlets", bar.transform);
 		top.firstPuechaseButton = BarButton("FirstPurchase", bar.transform);
+		top.firstPuechaseButton.gameObject.AddComponent<FirstPurchaseSingleton>();
 		top.infoButton = BarButton("Info", bar.transform);
 		top.settingButton = BarButton("Setting", bar.transform);
 		top.newsButton = BarButton("News", bar.transform);
