@@ -245,10 +245,10 @@ public static partial class Scenes
 	}
 
 	// ModesSelectPanel (ModeSelect over "Level", "Career", "FreeRide", chosen by their buttons, each with a "Selected"
-	// flag; "Play", shown while the chosen mode is unlocked): the chosen career mode shows "CareerLock" with its
+	// flag holding its "Play", shown while the mode is unlocked): the chosen career mode shows "CareerLock" with its
 	// "CareerPrice" panel (careerModeUnlock) or "CareerOpen"; the chosen free ride its "FreeRidePrice" panel
-	// (freeRideModeUnlock, no price); "LevelModeUI"/"CareerModeUI" follow the saved mode (ModeSelectUISetter); tween
-	// "ModelPanel".
+	// (freeRideModeUnlock, no price); ModeUnlockStateItems keeps the modes' lock marks; "LevelModeUI"/"CareerModeUI"
+	// follow the saved mode (ModeSelectUISetter); tween "ModelPanel".
 	static GameObject ModesSelectPanel()
 	{
 		Main.Sington();
@@ -269,8 +269,7 @@ public static partial class Scenes
 		free.unLockItemPrice = "freeRideModeUnlock".TryGetCustom<GDEUnLockItemData>();
 		select.modeList = new List<ModeSelectBaseButton> { level, career, free };
 		SetField(select, "initWithLastMode", true);
-		GameObject play = UiButton("Play", panel.transform, select.OnPlayCurrentSeelctMode).gameObject;
-		select.modeList.ForEach(mode => mode.hasUnLockStateItems.Add(play));
+		panel.AddComponent<ModeUnlockStateItems>().modeList.AddRange(select.modeList);
 		ModeSelectUISetter setter = panel.AddComponent<ModeSelectUISetter>();
 		setter.modeItems.Add(ModeItems(level, UiObject("LevelModeUI", panel.transform)));
 		setter.modeItems.Add(ModeItems(career, UiObject("CareerModeUI", panel.transform)));
@@ -287,6 +286,7 @@ public static partial class Scenes
 		click.mode = mode;
 		mode.gameObject.AddComponent<Button>().onClick.AddListener(click.Click);
 		mode.selectFlags.Add(UiObject("Selected", mode.transform));
+		mode.hasUnLockStateItems.Add(UiButton("Play", mode.selectFlags[0].transform, select.OnPlayCurrentSeelctMode).gameObject);
 		return mode;
 	}
 

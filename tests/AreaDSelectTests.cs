@@ -26,10 +26,12 @@ public class AreaDSelectTests
 		Commands.Run("click ModeButton");
 		EngineHost.Run(0.5f);
 		Assert.True(Widgets.CheckTopWidget(WidgetName.ModesSelectPanel));
-		Assert.True(Active("ModesSelectPanel(Clone)/Play"));
+		Assert.NotNull(Find("ModesSelectPanel(Clone)").GetComponent<ModeUnlockStateItems>());
+		Assert.True(Active("Level/Selected/Play"));
 		Commands.Run("click Career");
 		Assert.True(Active("CareerLock"));
-		Assert.False(Active("ModesSelectPanel(Clone)/Play"));
+		Commands.Run("click Career/Selected/Play");
+		Assert.True(Widgets.CheckTopWidget(WidgetName.ModesSelectPanel));
 		Commands.Run("click CareerPrice/Coin");
 		Assert.False(ModeInfo.GetSington().CareerIsUnlock);
 		Assert.Equal(1000, user.money);
@@ -38,15 +40,16 @@ public class AreaDSelectTests
 		Main.EarnMoney(5000, false, false);
 		Commands.Run("click FreeRide");
 		Commands.Run("call FreeRidePrice UnlockTypePanel.OnCoinClick");
-		Assert.False(Active("FreeRidePrice/Coin") || Active("ModesSelectPanel(Clone)/Play"));
+		Assert.False(Active("FreeRidePrice/Coin") || Active("FreeRide/Selected/Play"));
 		Assert.Equal(6000, user.money);
 
 		Commands.Run("click Career");
 		Commands.Run("click CareerPrice/Coin");
 		Assert.True(ModeInfo.GetSington().CareerIsUnlock);
 		Assert.Equal(1000, user.money);
+		EngineHost.Run(0.1f);
 		Assert.True(Active("CareerOpen") && !Active("CareerPrice"));
-		Commands.Run("click Play");
+		Commands.Run("click Career/Selected/Play");
 		EngineHost.Run(0.6f);
 		Assert.Equal(ModeTypes.Career, ModeInfo.GetSington().nowModeType);
 		Assert.Equal(1, PlayerPrefs.GetInt("LastChooseModeIndex", 0));

@@ -77,7 +77,7 @@ public class AreaDTests
 		Commands.Run("click Play");
 		EngineHost.Run(1f);
 		Commands.Run("click Level");
-		Commands.Run("click ModesSelectPanel(Clone)/Play");
+		Commands.Run("click Level/Selected/Play");
 		EngineHost.Run(1f);
 		GameObject dialog = EngineHost.Find("ClaimDialog");
 		Assert.Equal("400 coins", dialog.transform.Find("Text").GetComponent<Text>().text);

@@ -21,7 +21,7 @@ public class WalkthroughTests
 		Start("Cover", 0.2f);
 		Assert.Contains("scene Help", Run("click Play", "tick 2.1"));
 		Assert.Contains("scene Garage", Run("click Back", "tick 0.1"));
-		Run("click Play", "tick 0.1", "click ModesSelectPanel(Clone)/Level", "click ModesSelectPanel(Clone)/Play", "tick 0.1");
+		Run("click Play", "tick 0.1", "click ModesSelectPanel(Clone)/Level", "click Level/Selected/Play", "tick 0.1");
 		Assert.Contains("scene ingame", Run("click level1", "tick 0.5"));
 		Assert.NotNull(EngineHost.Find("Level1(Clone)"));
 
