@@ -14,7 +14,7 @@ public class ArrowControl : MonoBehaviour
     /// </summary>
     public static  List<Material> arrowMaterialList = new List<Material>();
 
-    void Awake()
+    void OnEnable()
     {
     	// Only the first instance per material animates it. Others leave moveMaterial false.
     	if(!arrowMaterialList.Contains(arrow)){
@@ -49,6 +49,7 @@ public class ArrowControl : MonoBehaviour
 	        	}
         	// The starting offset is restored so the shared material is not left shifted.
         	arrow.mainTextureOffset=saveOffset;
+        	moveMaterial = false;
         }
     }
 }

@@ -83,7 +83,7 @@ public class AutoRotation : MonoBehaviour {
 
             // Starts from the current pose so re-enabling does not snap the object back to an old
             // angle.
-            angle = transform.eulerAngles;
+            angle = transform.localEulerAngles;
             
             ClampAngle();
 

@@ -65,11 +65,9 @@ public class Cover : MonoBehaviour
     }
 
 
-    /// <summary>
-    /// Does not reset isSettingOpen, so the next OnSetting call may try to hide the panel again.
-    /// </summary>
     public void OnCloseSetting()
     {
+        isSettingOpen = false;
         UITween.HideTween("Setting");
     }
 

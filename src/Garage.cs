@@ -266,13 +266,13 @@ public class Garage : SDKComponent
         PropertyDisplayer.Fill(upgradeProperty, GetNowCar().nowLevel);
 
         var speed = cars[nowCar].speed + cars[nowCar].nowLevel * cars[nowCar].speedAdd;
-        var maxSpeed = cars[nowCar].speed + 5 * cars[nowCar].speedAdd;
+        var maxSpeed = cars[nowCar].speed + cars[nowCar].maxLevel * cars[nowCar].speedAdd;
 
         PropertyDisplayer.SetFullValue(this.speedProperty, fullSpeedValue);
         PropertyDisplayer.Fill(this.speedProperty, speed, maxSpeed);
 
         var handle = cars[nowCar].handl + cars[nowCar].nowLevel * cars[nowCar].handlAdd;
-        var maxHandle = cars[nowCar].handl + 5 * cars[nowCar].handlAdd;
+        var maxHandle = cars[nowCar].handl + cars[nowCar].maxLevel * cars[nowCar].handlAdd;
 
         PropertyDisplayer.SetFullValue(this.handleProperty, fullHandleValue);
         PropertyDisplayer.Fill(this.handleProperty, handle, maxHandle);

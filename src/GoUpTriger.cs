@@ -16,14 +16,13 @@ public class GoUpTriger : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		{
-			// V and C are read every frame with no check of havePeople, so a key press rides or
-			// leaves regardless of who is in the trigger.
-			if(Input.GetKeyDown(KeyCode.V))
+			// V and C ride or leave only while someone is in the trigger.
+			if(havePeople && Input.GetKeyDown(KeyCode.V))
 			{
 					FadeEffect.DoFade(1,gameObject,"DoRide",0.5f);
 					 DarkTonic.MasterAudio.MasterAudio.PlaySound("Ride");
 			}
-			if(Input.GetKeyDown(KeyCode.C))
+			if(havePeople && Input.GetKeyDown(KeyCode.C))
 			{
 				FadeEffect.DoFade(1,gameObject,"DoUnRide",0.5f);
 				 DarkTonic.MasterAudio.MasterAudio.PlaySound("Ride");

@@ -79,7 +79,10 @@ public class ImageSpriteSizeSetter : MonoBehaviour
     {
         // Remembering the sprite here stops Update from resizing right after enabling unless the
         // sprite changes.
-        preSprite = view.sprite;
+        if (view != null)
+        {
+            preSprite = view.sprite;
+        }
     }
 
     void Awake()
@@ -150,7 +153,7 @@ public class ImageSpriteSizeSetter : MonoBehaviour
     [ContextMenu("UpdateViewSizeize")]
     public void UpdateViewSizeize()
     {
-        if (view == null)
+        if (_view == null)
         {
             return;
         }

@@ -144,6 +144,7 @@ public class ItemBuyButton : MonoBehaviour {
         {
             color = Color.white * 0.5f;
             color.a = 1.0f;
+            paintColor.color = color;
             // The board icon keeps its current sprite here; only its size is reset.
             paintColor.SetNativeSize();
         }

@@ -205,12 +205,13 @@ public class ItemsTipW : Widget
 
     protected virtual void PlayItemAnimFinish()
     {
+        // Closed first, so a tip that backAction pushes stays on top.
+        CloseTip();
+
         if (backAction != null)
         {
             backAction.Invoke();
         }
-
-        CloseTip();
     }
 
     public void CloseTip()

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 using UnityStandardAssets.CrossPlatformInput;
 
 /// <summary>
@@ -13,6 +14,8 @@ public class MobileButtonDirHandle : MonoBehaviour
 	
 	bool isDown = false;
 	CrossPlatformInputManager.VirtualAxis m_Axis;
+	// Enabled buttons per axis name, so a shared axis stays until its last button is disabled.
+	static Dictionary<string, int> axisUsers = new Dictionary<string, int>();
 
 	public float nowValue;
 	bool isAdd = false;
@@ -33,6 +36,7 @@ public class MobileButtonDirHandle : MonoBehaviour
 		{
 			m_Axis = CrossPlatformInputManager.VirtualAxisReference(axisName);
 		}
+		axisUsers[axisName] = axisUsers.ContainsKey(axisName) ? axisUsers[axisName] + 1 : 1;
 	}
 
 	void Awake()
@@ -67,8 +71,9 @@ public class MobileButtonDirHandle : MonoBehaviour
 
 	void OnDisable()
 	{
-		// remove the axis from the cross platform input
-		m_Axis.Remove();
+		// remove the axis from the cross platform input once no other button uses it
+		if (--axisUsers[axisName] == 0)
+			m_Axis.Remove();
 	}
 
 

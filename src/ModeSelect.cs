@@ -91,8 +91,8 @@ public class ModeSelect : MonoBehaviour
 		}
 		else if(initWithLastMode)
 		{
-			// A saved index at or beyond modeList.Count throws here.
-			InitSelectButton=modeList[LastChooseModeIndex];
+			// A saved index at or beyond modeList.Count falls back to the rightmost mode.
+			InitSelectButton=modeList[Mathf.Min(LastChooseModeIndex, modeList.Count-1)];
 		}
 		// This is static, so "first show" is counted once per app run, not once per panel.
 		isFirstShowUp=false;

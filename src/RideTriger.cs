@@ -15,13 +15,12 @@ public class RideTriger : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// V mounts and C dismounts after a 0.5 s fade; both keys work whether or not havePeople is
-		// set.
-		if(Input.GetKeyDown(KeyCode.V)){
+		// V mounts and C dismounts after a 0.5 s fade, only while havePeople is set.
+		if(havePeople && Input.GetKeyDown(KeyCode.V)){
 			FadeEffect.DoFade(1,gameObject,"DoRide",0.5f);
 			MasterAudio.PlaySound("Ride");
 		}
-		if(Input.GetKeyDown(KeyCode.C)){
+		if(havePeople && Input.GetKeyDown(KeyCode.C)){
 			FadeEffect.DoFade(1,gameObject,"DoUnRide",0.5f);
 			MasterAudio.PlaySound("Ride");
 		}

@@ -192,6 +192,11 @@ public class RoadMapCreator : MonoBehaviour
 			maps = loader.GetMap(scenename).roads;
 		}
 		int index = Random.Range(0, maps.Count);
+		// Nothing is spent on a piece unless every quota it is flagged for has room.
+		if (maps[index].GetComponent<Map>().easy && easyCountSave <= 0 || maps[index].GetComponent<Map>().medium && mediumCountSave <= 0 || maps[index].GetComponent<Map>().hard && hardCountSave <= 0)
+		{
+			return;
+		}
 		if (maps[index].GetComponent<Map>().easy)
 		{
 			if (easyCountSave <= 0)

@@ -217,27 +217,27 @@ public class SceneSelect : SDKComponent
 	{
 		List<GDEUnLockItemData> rewardList = LevelIcon.GetRewardList(levelData);
 		int rewardListIndex = 0;
-		// Only the first two rewards ever show: with three or more, items after the second are
-		// skipped, and an empty list would throw.
+		// Each reward shows after the one before it, then backAction runs; an empty list would
+		// throw.
 		if (rewardListIndex < rewardList.Count - 1)
 		{
 			// The level is marked as rewarded before the animation plays, so closing the dialog
 			// early still counts as claimed.
 			levelData.hadRewarded = true;
 			rewardLevelIcon.SetRewardState();
-			OnRewardAnimation(rewardList[rewardListIndex], delegate
+			UnityAction showNext = null;
+			showNext = delegate
 			{
 				rewardListIndex++;
-				OnRewardAnimation(rewardList[rewardListIndex], backAction);
-			});
+				OnRewardAnimation(rewardList[rewardListIndex], rewardListIndex < rewardList.Count - 1 ? showNext : backAction);
+			};
+			OnRewardAnimation(rewardList[rewardListIndex], showNext);
 		}
 		else
 		{
 			levelData.hadRewarded = true;
 			rewardLevelIcon.SetRewardState();
-			// The single-item branch passes no callback, so the chain started by GetLevelReward
-			// stops here.
-			OnRewardAnimation(rewardList[rewardListIndex]);
+			OnRewardAnimation(rewardList[rewardListIndex], backAction);
 		}
 	}
 
@@ -267,9 +267,8 @@ public class SceneSelect : SDKComponent
 			itemsTipW.SetIcons(true, data);
 			itemsTipW.SetText(text);
 			itemsTipW.backAction = backAction;
-			// Only this path hands out the item; the claim dialog path above shows it and does not
-			// grant it.
-			FirstPurchaseControl.RewardItem(this, itemData, string.Empty, true);
 		}
+		// Both paths hand out the item.
+		FirstPurchaseControl.RewardItem(this, itemData, string.Empty, true);
 	}
 }

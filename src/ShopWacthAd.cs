@@ -63,9 +63,9 @@ public class ShopWacthAd : SDKComponent {
         }
         if (wait)
         {
-            // Seconds left, measured as day of year times 86400 plus seconds into the day, the
-            // same scale LastReTime is stored in.
-            var num = this.lastTime - (System.DateTime.Now.DayOfYear * 86400 + System.DateTime.Now.TimeOfDay.TotalSeconds);
+            // Seconds left, counted as seconds since year 1 (DateTime ticks / 1e7), the same scale
+            // LastReTime is stored in, so a wait runs on across New Year.
+            var num = this.lastTime - System.DateTime.Now.Ticks / 1e7;
 
             // This shows whole minutes, rounded up: 540 s left shows 9, and 30 s shows 1.
             int waitTime = (int)Mathf.Ceil((float)num / 60);
@@ -105,7 +105,7 @@ public class ShopWacthAd : SDKComponent {
         Debug.Log(name + "OnRewardAdCompleted -> Add Coin Count :" + this.coinCount);
         this.ChangeCoin(this.coinCount);
         // The deadline is 600 s (10 minutes) after this reward.
-        PlayerPrefs.SetString("LastReTime", (System.DateTime.Now.DayOfYear * 86400 + System.DateTime.Now.TimeOfDay.TotalSeconds + 600d).ToString());
+        PlayerPrefs.SetString("LastReTime", (System.DateTime.Now.Ticks / 1e7 + 600d).ToString());
         PlayerPrefs.SetInt("CanWatchTimes", PlayerPrefs.GetInt("CanWatchTimes", 0) + 1);
         // The third reward locks watching and resets the count.
         if(PlayerPrefs.GetInt("CanWatchTimes",0)>=3){

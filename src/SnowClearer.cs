@@ -81,6 +81,7 @@ public class SnowClearer : MonoBehaviour
 
 	public void Awake ()
 	{
+		nowSnowTarget = transform;
 		GetSceneInfo ();
 		ConfigureSnowRoad ();
 		UpdateSnowParticles ();

@@ -59,7 +59,8 @@ public class TopBarW : Widget
         NotificationCenter.DefaultCenter.AddObserver(this, "FreshRedPointSymbol");
         NotificationCenter.DefaultCenter.AddObserver(this, "FreshDailySpinButton");
 
-        // Subscribed to a static event, so the handler is held by the daily bonus control.
+        // Subscribed to a static event, so the handler is held by the daily bonus control until
+        // OnDestroy.
         DailyBonusControl.OnGetReward += FreshRedPointSymbol;
         FreshDailyLightState();
         FreshDailySpinButton();
@@ -106,6 +107,7 @@ public class TopBarW : Widget
         RemoveListener(settingButton, OnSettingClick);
 
         RemoveListener(cashButton, OnCashClick);
+        DailyBonusControl.OnGetReward -= FreshRedPointSymbol;
         DestroyWidget();
     }
 

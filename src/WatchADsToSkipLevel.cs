@@ -53,7 +53,7 @@ public class WatchADsToSkipLevel : MonoBehaviour
 			// The button shows only while a next level exists and is locked. Scale zero hides it
 			// but keeps Update running, which deactivating would stop.
 			var nextLevelData = Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel + 1);
-			if(nextLevelData == null || nextLevelData.isunlcok)
+			if(nextLevelData == null || nextLevelData.isunlcok || Main.Sington().GetUserData().nowlevel + 1 > 40)
 			{
 				if(transform.localScale != Vector3.zero)
 				transform.localScale = Vector3.zero;

@@ -126,7 +126,7 @@ public class WhetherChange : MonoBehaviour
 
     public void SetBigSnow()
     {
-        sky.SetFloat("_Exposure", 0.83f);
+        RenderSettings.skybox.SetFloat("_Exposure", 0.83f);
     }
 
     public void FreashScene()

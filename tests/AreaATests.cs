@@ -184,7 +184,16 @@ public class AreaATests
 		EngineHost.Run(0.1f);
 		Assert.Equal(Vector3.zero, machine.Rigid.velocity);
 
-		// A button's end takes its axis away: the light fades.
+		// A second button on the same axis leaves it to the first when disabled.
+		GameObject twin = new GameObject("Vertical2");
+		twin.SetActive(false);
+		twin.AddComponent<MobileButtonDirHandle>().axisName = "Vertical";
+		twin.SetActive(true);
+		twin.SetActive(false);
+		EngineHost.Run(0.1f);
+		Assert.Equal(1f, CrossPlatformInputManager.GetAxis("Vertical"));
+
+		// The last button's end takes its axis away: the light fades.
 		handles[0].gameObject.SetActive(false);
 		EngineHost.Run(1f);
 		Assert.True(right.color.a < 0.1f);

@@ -66,6 +66,14 @@ public class AreaCTests
 		Assert.Equal(GarageState.Detail, garage.currentState);
 		Assert.Equal(GarageState.Detail, garage.garageCamera.targetState);
 		Assert.False(EngineHost.Find("Left").activeSelf);
+
+		// Handed back under a turned parent, the floor turns on from its own pose.
+		Transform floor = EngineHost.Find("Floor").transform;
+		floor.SetParent(new GameObject("Turntable").transform, false);
+		floor.parent.eulerAngles = new Vector3(0, 90, 0);
+		Commands.Run("click OverviewButton");
+		EngineHost.Run(1f);
+		Assert.InRange(floor.localEulerAngles.y, 0f, 10f);
 	}
 
 	[Fact]

@@ -99,6 +99,9 @@ public class AreaDSelectTests
 		Assert.True(Find("LevelPages/level2").GetComponent<LevelIcon>().islock);
 		Find("LevelPages/level2").GetComponent<LevelIcon>().OnClick();
 		Assert.Equal("SceneSelect", Application.loadedLevelName);
+		// A size setter on an object with no Image has no view and leaves the object be.
+		new GameObject("BareIcon").AddComponent<ImageSpriteSizeSetter>();
+		Assert.Equal("", Commands.Run("call BareIcon ImageSpriteSizeSetter.OnEnable"));
 		one.OnClick();
 		Assert.Equal(1, user.nowlevel);
 		Assert.Equal("Loading", Application.loadedLevelName);
@@ -111,15 +114,33 @@ public class AreaDSelectTests
 		EngineHost.LoadScene("Cover");
 		GDELevelDataData level5 = "level5".TryGetCustom<GDELevelDataData>();
 		level5.isCompleted = true;
+		// The next finished level's rewards follow, each in turn.
+		"level10".TryGetCustom<GDELevelDataData>().isCompleted = true;
 		EngineHost.LoadScene("SceneSelect");
 		EngineHost.Run(0.2f);
 		Assert.True(Widgets.CheckTopWidget(WidgetName.OutletsTipPanel));
 		Assert.Equal(1200, user.money);
 		EngineHost.Run(7f);
+		Assert.Equal(1600, user.money);
+		EngineHost.Run(7f);
+		Assert.Equal(30, user.gold);
+		EngineHost.Run(7f);
 		Assert.Null(Widgets.GetWidget(WidgetName.OutletsTipPanel));
 		EngineHost.LoadScene("SceneSelect");
 		EngineHost.Run(0.2f);
-		Assert.Equal(1200, user.money);
+		Assert.Equal(1600, user.money);
+
+		// With a claim dialog the reward is credited as well.
+		EngineHost.LoadScene("Cover");
+		"level15".TryGetCustom<GDELevelDataData>().isCompleted = true;
+		EngineHost.LoadScene("SceneSelect");
+		LotteryItemClaimDialog dialog = new GameObject("LevelClaim").AddComponent<LotteryItemClaimDialog>();
+		dialog.icon = new GameObject("LevelClaimIcon").AddComponent<Image>();
+		dialog.info = new GameObject("LevelClaimText").AddComponent<Text>();
+		Get<SceneSelect>("SceneSelect").rewardClaimDialog = dialog;
+		EngineHost.Run(0.2f);
+		Assert.Equal("600 coins", dialog.info.text);
+		Assert.Equal(2200, user.money);
 	}
 
 	[Fact]
@@ -206,8 +227,11 @@ public class AreaDSelectTests
 	public void TheModeButtonChoosesItselfWhileItsPanelIsOnTop()
 	{
 		StartSelect();
+		// A saved choice beyond the panel's modes opens it on the last one.
+		PlayerPrefs.SetInt("LastChooseModeIndex", 3);
 		Commands.Run("click ModeButton");
 		EngineHost.Run(0.5f);
+		Assert.Equal(2, PlayerPrefs.GetInt("LastChooseModeIndex", 0));
 		Assert.True(EngineHost.Find("ModeButton").GetComponent<ThreeStateButton>().choosed);
 		Commands.Run("click ModeButton");
 		EngineHost.Run(0.5f);

@@ -66,6 +66,15 @@ public class AreaFTests
 		Assert.Equal(1, rule.ingameMission.nowmMissionNumber);
 		Assert.Contains(rule.userDumpArea.transfer, rule.ingameMission.mainTarget);
 		Assert.True(relayed);
+
+		// A clearer that wakes with the rule set, while the truck drives, places its particle from the start.
+		SnowClearer template = Resources.Load<GameObject>("Bus/Loader").GetComponent<SnowClearer>();
+		template.gameRule = rule;
+		template.snowParticlePrefab = new GameObject("SnowParticle").AddComponent<ParticleSystem>();
+		rule.ChangeToTruck();
+		SnowClearer woken = Object.Instantiate(template);
+		Assert.Equal(woken.transform, woken.nowSnowTarget);
+		Assert.NotNull(woken.snowParticle);
 	}
 
 	[Fact]
@@ -194,6 +203,10 @@ public class AreaFTests
 		Assert.Equal(-1, rule.missionCount);
 
 		VehicleController bus = Get<VehicleController>("ParkedBus");
+		Commands.Run("key V");
+		EngineHost.Run(0.6f);
+		Assert.False(bus.isCanUse);
+		Enter("RideDoor", Find("ParkCube"));
 		Commands.Run("key V");
 		EngineHost.Run(0.6f);
 		Assert.True(bus.isCanUse);

@@ -41,6 +41,11 @@ namespace UnityEngine
 			return m;
 		}
 
+		public static int Min(int a, int b)
+		{
+			return a < b ? a : b;
+		}
+
 		public static float MoveTowards(float current, float target, float maxDelta)
 		{
 			if (Abs(target - current) <= maxDelta)
