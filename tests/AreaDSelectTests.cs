@@ -114,21 +114,27 @@ public class AreaDSelectTests
 		EngineHost.LoadScene("Cover");
 		GDELevelDataData level5 = "level5".TryGetCustom<GDELevelDataData>();
 		level5.isCompleted = true;
-		// The next finished level's rewards follow, each in turn.
-		"level10".TryGetCustom<GDELevelDataData>().isCompleted = true;
 		EngineHost.LoadScene("SceneSelect");
 		EngineHost.Run(0.2f);
 		Assert.True(Widgets.CheckTopWidget(WidgetName.OutletsTipPanel));
 		Assert.Equal(1200, user.money);
 		EngineHost.Run(7f);
-		Assert.Equal(1600, user.money);
-		EngineHost.Run(7f);
-		Assert.Equal(30, user.gold);
-		EngineHost.Run(7f);
 		Assert.Null(Widgets.GetWidget(WidgetName.OutletsTipPanel));
 		EngineHost.LoadScene("SceneSelect");
 		EngineHost.Run(0.2f);
+		Assert.Equal(1200, user.money);
+
+		// A level's two rewards show one after the other.
+		EngineHost.LoadScene("Cover");
+		"level10".TryGetCustom<GDELevelDataData>().isCompleted = true;
+		EngineHost.LoadScene("SceneSelect");
+		EngineHost.Run(0.2f);
 		Assert.Equal(1600, user.money);
+		EngineHost.Run(7f);
+		Assert.Equal(30, user.gold);
+		Assert.True(Widgets.CheckTopWidget(WidgetName.OutletsTipPanel));
+		EngineHost.Run(7f);
+		Assert.Null(Widgets.GetWidget(WidgetName.OutletsTipPanel));
 
 		// With a claim dialog the reward is credited as well.
 		EngineHost.LoadScene("Cover");
