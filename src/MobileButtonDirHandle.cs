@@ -73,7 +73,9 @@ public class MobileButtonDirHandle : MonoBehaviour
 	{
 		// remove the axis from the cross platform input once no other button uses it
 		if (--axisUsers[axisName] == 0)
+		{
 			m_Axis.Remove();
+		}
 	}
 
 
