@@ -1,4 +1,4 @@
-// Area C: the "Garage" scene, the show cars ShowBus/car1..car8 and the first garage tip "Garege_Tip1".
+// The "Garage" scene, the show cars ShowBus/car1..car8 and the first garage tip "Garege_Tip1".
 using System.Collections.Generic;
 using milaTor.Widget;
 using UnityEngine;

@@ -1,6 +1,6 @@
-// The in-game level (area E): the "ingame" scene, the level prefabs "Level/Level<n>" and "Level/Career<scene>",
+// The in-game level: the "ingame" scene, the level prefabs "Level/Level<n>" and "Level/Career<scene>",
 // the vehicles "Bus/car1".."Bus/car8" and "Bus/Loader", and the tutorial tips "LevelTip<level>_<i>". The mission
-// parts inside levels and vehicles come from area F (example/Scenes.Missions.cs).
+// parts inside levels and vehicles come from example/Scenes.Missions.cs.
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -214,7 +214,7 @@ public static partial class Scenes
 			UiButton("ResultGarage", ui.result.transform, rule.OnGarage);
 		}
 
-		// A level: the truck's and the loader's start points, a welcome tip on level 2, area F's steps, the win step;
+		// A level: the truck's and the loader's start points, a welcome tip on level 2, the mission steps, the win step;
 		// beside the chain a crash zone, a decoration placeholder (Replace) and an object lifted out of the level
 		// (SetParent).
 		public static GameObject Level(string name, int level)

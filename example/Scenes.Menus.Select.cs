@@ -1,4 +1,4 @@
-// Area D: the map picker ("SceneSelect" scene) with the top bar, the back button, the mode button and the special
+// The map picker ("SceneSelect" scene) with the top bar, the back button, the mode button and the special
 // offer, and the widgets they open: ModesSelectPanel, LevelSelectPanel, DailyPanel, the news/info/photo/spin/outlets
 // panels, the first-purchase offer, OutletsTipPanel, FirstPurchaseTipPanel, CompositeShops (the offer tab) and
 // UnlockAniamtion.

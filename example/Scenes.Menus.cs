@@ -1,4 +1,4 @@
-// Area D: the coin shop ("Shop" scene, ShopPanle and GoldShopPanel widgets) and the free coins for an ad. The map,
+// The coin shop ("Shop" scene, ShopPanle and GoldShopPanel widgets) and the free coins for an ad. The map,
 // mode and level pickers and the top bar are in Scenes.Menus.Select.cs.
 using milaTor.Widget;
 using UnityEngine;

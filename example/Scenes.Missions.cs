@@ -1,4 +1,4 @@
-// Area F's part of the scenes: the mission steps and pickups of the level prefabs, the load parts of the truck and
+// The missions' part of the scenes: the mission steps and pickups of the level prefabs, the load parts of the truck and
 // the loader (whose prefabs Scenes.Ingame.cs builds), and the park progress bar "ParkInfo". The route lies on the
 // line x = 0, facing +z: loader start z 0, snow z 8..12, truck start z 20, load park z 30, cash z 38, oil z 46,
 // guide points z 56 and 66 (red), bus stop z 80, final park z 100; a parked bus with ride triggers and a colour-

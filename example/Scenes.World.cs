@@ -1,4 +1,4 @@
-// Area G: the world. The road-track generator with its pieces (prefabs "Road/<piece>", the piece groups "Road/Loader",
+// The world: the road-track generator with its pieces (prefabs "Road/<piece>", the piece groups "Road/Loader",
 // the turn data "RoadMapData/0Road" and "90Road", the scenery "Road/Scenery"), the scenery skins "Skin/Tree", and
 // the weather, lighting and effects that dress a scene. "World" holds them: load it to try them.
 // The level scene "ingame" uses Weather(camera) for its lights and weather.

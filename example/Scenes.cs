@@ -1,5 +1,6 @@
 // The scenes and prefabs the game loads, composed in code in place of Unity's scene and prefab files (only what
-// the jobs touch). Each area adds its own in example/Scenes.<Area>.cs, implementing its Register method below.
+// the jobs touch). Each part of the game adds its own in example/Scenes.<Part>.cs, implementing its Register
+// method below.
 using UnityEngine;
 
 public static partial class Scenes

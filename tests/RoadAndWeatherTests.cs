@@ -1,11 +1,11 @@
-// Area G jobs: the road-track generator (recorded, random and career tracks, tile turns, batching) and the weather,
+// Jobs: the road-track generator (recorded, random and career tracks, tile turns, batching) and the weather,
 // lighting and scenery that follow the scene's data.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class AreaGTests
+public class RoadAndWeatherTests
 {
 	static RoadMapCreator StartWorld(string scene)
 	{

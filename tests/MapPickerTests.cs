@@ -1,4 +1,4 @@
-// Area D jobs on the map picker: modes, maps, levels, rewards, unlock all, the top bar and panels, the gift tip.
+// The map picker's jobs: modes, maps, levels, rewards, unlock all, the top bar and panels, the gift tip.
 using System.Collections.Generic;
 using GameDataEditor;
 using milaTor.Widget;
@@ -7,7 +7,7 @@ using UnityEngine.UI;
 using Xunit;
 using static TestSetup;
 
-public class AreaDSelectTests
+public class MapPickerTests
 {
 	static GDEUserDataData StartSelect()
 	{

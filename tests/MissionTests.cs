@@ -1,11 +1,11 @@
-// Area F jobs, played in the example's level (level 3: no tutorial tips): clear snow with the loader, load the
+// The missions, played in the example's level (level 3: no tutorial tips): clear snow with the loader, load the
 // truck, park and dump at the final point, guidance, pickups, bus passengers and ride keys; then the rules those
 // rest on. Physics is the test's part: it moves objects and sends the triggers.
 using UnityEngine;
 using Xunit;
 using static TestSetup;
 
-public class AreaFTests
+public class MissionTests
 {
 	static void Enter(string trigger, GameObject other)
 	{

@@ -1,10 +1,10 @@
-// Area A jobs: the fly-through camera, the AI traffic car and the decorative behaviours, run by the engine host.
+// Jobs: the fly-through camera, the AI traffic car and the decorative behaviours, run by the engine host.
 using System.Collections.Generic;
 using UnityEngine;
 using UnityStandardAssets.CrossPlatformInput;
 using Xunit;
 
-public class AreaATests
+public class FlyThroughTrafficAndDecorTests
 {
 	static void Near(Vector3 expected, Vector3 actual)
 	{

@@ -1,4 +1,4 @@
-// Area B jobs: launch and cover, sound and music settings, help, the wallet and stock rules.
+// Jobs: launch and cover, sound and music settings, help, the wallet and stock rules.
 using DarkTonic.MasterAudio;
 using GameDataEditor;
 using milaTor.Widget;
@@ -7,7 +7,7 @@ using UnityEngine.UI;
 using Xunit;
 using static TestSetup;
 
-public class AreaBTests
+public class CoverSettingsAndWalletTests
 {
 	[Fact]
 	public void CoverLoadsTheDataChecksStockOnceAndPlaysItsMusic()

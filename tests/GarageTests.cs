@@ -1,4 +1,4 @@
-// Area C jobs: browse the cars, unlock and upgrade them, buy them all, customise paint and wheels, leave to play;
+// Jobs: browse the cars, unlock and upgrade them, buy them all, customise paint and wheels, leave to play;
 // then the unlock rules' refusals.
 using DarkTonic.MasterAudio;
 using GameDataEditor;
@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 using static TestSetup;
 
-public class AreaCTests
+public class GarageTests
 {
 	static Garage StartGarage()
 	{

@@ -1,4 +1,4 @@
-// Area E jobs: the in-game level's set-up, driving and cameras, tips, timer and stars, pause, fail and save-me,
+// Jobs: the in-game level's set-up, driving and cameras, tips, timer and stars, pause, fail and save-me,
 // win and reward, career runs and skipping a level; then the rules those rest on.
 using DarkTonic.MasterAudio;
 using GameDataEditor;
@@ -7,7 +7,7 @@ using UnityEngine.UI;
 using Xunit;
 using static TestSetup;
 
-public class AreaETests
+public class LevelTests
 {
 	static string Text(string name)
 	{

@@ -1,4 +1,4 @@
-// Area D jobs: the coin shop and the free coins for an ad, and the level rewards claimed in the garage's level panel.
+// Jobs: the coin shop and the free coins for an ad, and the level rewards claimed in the garage's level panel.
 using GameDataEditor;
 using milaTor.Widget;
 using UnityEngine;
@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 using static TestSetup;
 
-public class AreaDTests
+public class ShopTests
 {
 	[Fact]
 	public void ShopSellsAPackOnlyWhenThePurchaseIsPaid()

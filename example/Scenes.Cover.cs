@@ -1,6 +1,6 @@
-// Area B: the cover (over the fly-through), the help and loading screens and the settings panel widget.
-// The helpers below (UiObject, UiText, UiImage, UiButton, UiToggle, UiTween, BackButton) are shared with the other
-// areas' scenes.
+// The cover (over the fly-through), the help and loading screens and the settings panel widget.
+// The helpers below (UiObject, UiText, UiImage, UiButton, UiToggle, UiTween, BackButton) are shared with the
+// other scenes.
 using milaTor.Widget;
 using UnityEngine;
 using UnityEngine.Events;
