@@ -221,8 +221,7 @@ public class SnowClearer : MonoBehaviour
 	{
 		// This is the forward speed in the loader's own space, so reversing gives a negative z and
 		// no clearing.
-		bool isInClearProcesss = userCar.canControl && inOpen && transform.InverseTransformVector (targetRigidbody.velocity).z >= minSpeed;
-		return isInClearProcesss;
+		return userCar.canControl && inOpen && transform.InverseTransformVector (targetRigidbody.velocity).z >= minSpeed;
 	}
 
 
@@ -259,8 +258,7 @@ public class SnowClearer : MonoBehaviour
 	Vector3 GetGroundPosition (Vector3 targetPosition)
 	{
 		// The LayerMask is passed as its int bitmask, and the search reaches detectDistance.
-		Vector3 validPosition = SetGroundPosition.GetGroundPosition (targetPosition, detectDistance, (int)groundLayer, SetGroundPosition.GroundPositionType.Both);
-		return validPosition;
+		return SetGroundPosition.GetGroundPosition (targetPosition, detectDistance, (int)groundLayer, SetGroundPosition.GroundPositionType.Both);
 	}
 
 
