@@ -56,8 +56,8 @@ public class WidgetConflictDetect : MonoBehaviour
     public void SetState()
     {
         // Records the applied state so the Update check runs only on change.
-        bool flag = preStateFlag = stateFlag;
-        SetState(flag);
+        bool available = preStateFlag = stateFlag;
+        SetState(available);
     }
 
     public void SetState(bool flag)
