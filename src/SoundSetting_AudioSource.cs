@@ -18,8 +18,7 @@ public class SoundSetting_AudioSource : MonoBehaviour {
 	void Reset () {
 		// Reset runs in the editor on adding or resetting the component, filling items with every
 		// child source, inactive ones too.
-		AudioSource[] list = GetComponentsInChildren<AudioSource> (true);
-		items.AddRange (list);
+		items.AddRange (GetComponentsInChildren<AudioSource> (true));
 	}
 	void Start () {
 		AddToTargetList (items);
