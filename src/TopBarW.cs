@@ -27,7 +27,7 @@ public class TopBarW : Widget
 
     protected override void Awake()
     {
-        // A second top bar only logs a conflict; line 543 still makes the latest Awake the
+        // A second top bar only logs a conflict; the last line still makes the latest Awake the
         // instance.
         if (instance == null)
         {
