@@ -52,15 +52,15 @@ public class Garage : SDKComponent
         var keys= GDEDataExtensions.GetKeysList<GDECarData>();
         for (int i=0;i<keys.Count;i++)
         {
-            GDECarData temp;
-            GDEDataManager.DataDictionary.TryGetCustom(keys[i], out temp);
-            cars.Add(temp);
+            GDECarData car;
+            GDEDataManager.DataDictionary.TryGetCustom(keys[i], out car);
+            cars.Add(car);
         }
         for (int i = 0; i < cars.Count; i++)
         {
-            GameObject obj = (GameObject)Instantiate(Resources.Load("ShowBus/" + cars[i].toshow));
-            obj.transform.SetParent(busSpace, false);
-            carShows.Add(obj);
+            GameObject carShow = (GameObject)Instantiate(Resources.Load("ShowBus/" + cars[i].toshow));
+            carShow.transform.SetParent(busSpace, false);
+            carShows.Add(carShow);
             if(cars[i].Key== Main.Sington().GetUserData().nowcar)
             {
                 nowCar = i;
