@@ -630,8 +630,8 @@ public class Garage : SDKComponent
 
     public int GetNowPaintNumber()
     {
-        int num = GetNowCar().paint_list.GetElementIndex(GetNowCar().nowpaint);
-        return num == -1 ? 0 : num;
+        int index = GetNowCar().paint_list.GetElementIndex(GetNowCar().nowpaint);
+        return index == -1 ? 0 : index;
     }
     public void PaintClick()
     {
@@ -640,8 +640,8 @@ public class Garage : SDKComponent
     }
     public int GetNowWheelNumber()
     {
-        int num = GetNowCar().wheel_list.GetElementIndex(GetNowCar().nowwheel);
-        return num == -1 ? 0 : num;
+        int index = GetNowCar().wheel_list.GetElementIndex(GetNowCar().nowwheel);
+        return index == -1 ? 0 : index;
     }
     public void WheelClick()
     {
