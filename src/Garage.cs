@@ -322,16 +322,16 @@ public class Garage : SDKComponent
 
     public void SetUnlockTextState()
     {
-        bool flag = false;
+        bool anyCoinAndDollarCarOwned = false;
         for (int i = 0; i < cars.Count; i++)
         {
             if ((cars[i].isunlcok) && cars[i].unLockItem.unlockType.Key == "CoinAndDollar")
             {
-                flag = true;
+                anyCoinAndDollarCarOwned = true;
                 break;
             }
         }
-        buyAllText.gameObject.SetActive(!flag);
+        buyAllText.gameObject.SetActive(!anyCoinAndDollarCarOwned);
     }
     public override void BuySucceeded()
     {
