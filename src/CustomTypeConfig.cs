@@ -29,7 +29,7 @@ public class CustomTypeConfig
     public static void ChangeToState(List<CustomTypeConfig> customTypes, GarageState targetCustomType)
     {
         bool withoutTweenFlag = false;
-        bool ignoreSandFlag = false;
+        bool ignorePreStateFlag = false;
 
 
         List<ThreeStateButton> buttonsToShow = new List<ThreeStateButton>();
@@ -40,26 +40,26 @@ public class CustomTypeConfig
 
         for (int i = 0; i < customTypes.Count; i++)
         {
-            bool controlFlag = customTypes[i].customType == targetCustomType;
-            if (controlFlag)
+            bool isTarget = customTypes[i].customType == targetCustomType;
+            if (isTarget)
             {
                 // The tween flags come from the entry matching the target; they stay false when no
                 // entry matches.
                 withoutTweenFlag = customTypes[i].withoutTween;
-                ignoreSandFlag = customTypes[i].ignorePreState;
+                ignorePreStateFlag = customTypes[i].ignorePreState;
 
             }
 
 
             if (customTypes[i].customButton != null)
-                AddToList(ref buttonsToShow, ref buttonsToHide, controlFlag, customTypes[i].customButton);
+                AddToList(ref buttonsToShow, ref buttonsToHide, isTarget, customTypes[i].customButton);
 
             if (!string.IsNullOrEmpty(customTypes[i].customPanelTweenId))
-                AddToList(ref tweenIDsToShow, ref tweenIDsToHide, controlFlag, customTypes[i].customPanelTweenId);
+                AddToList(ref tweenIDsToShow, ref tweenIDsToHide, isTarget, customTypes[i].customPanelTweenId);
 
             // The target's own button tween is never added to either list.
-            if (!controlFlag && !string.IsNullOrEmpty(customTypes[i].customButtonTweenId))
-                AddToList(ref tweenIDsToShow, ref tweenIDsToHide, !controlFlag, customTypes[i].customButtonTweenId);
+            if (!isTarget && !string.IsNullOrEmpty(customTypes[i].customButtonTweenId))
+                AddToList(ref tweenIDsToShow, ref tweenIDsToHide, !isTarget, customTypes[i].customButtonTweenId);
 
         }
         ThreeStateButton.SetChoosed(buttonsToShow, true);
@@ -67,8 +67,8 @@ public class CustomTypeConfig
 
         if (!withoutTweenFlag)
         {
-            UITween.ShowTween(tweenIDsToShow, ignoreSandFlag);
-            UITween.HideTween(tweenIDsToHide, ignoreSandFlag);
+            UITween.ShowTween(tweenIDsToShow, ignorePreStateFlag);
+            UITween.HideTween(tweenIDsToHide, ignorePreStateFlag);
         }
         else
         {
@@ -99,8 +99,8 @@ public class CustomTypeConfig
     {
         for (int i = 0; i < customTypes.Count; i++)
         {
-            bool controlFlag = customTypes[i].customType == targetCustomType;
-            if (controlFlag)
+            bool isTarget = customTypes[i].customType == targetCustomType;
+            if (isTarget)
             {
                 return customTypes[i];
             }
