@@ -89,9 +89,9 @@ public class CustomTypeConfig
         return result;
     }
 
-    public static void AddToList<T>(ref List<T> showList, ref List<T> hideList, bool flag, T item)
+    public static void AddToList<T>(ref List<T> showList, ref List<T> hideList, bool toShow, T item)
     {
-        List<T> targetList = flag ? showList : hideList;
+        List<T> targetList = toShow ? showList : hideList;
         targetList.Add(item);
     }
 
