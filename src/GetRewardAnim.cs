@@ -12,7 +12,7 @@ public class GetRewardAnim : MonoBehaviour
 
     public void PlayAnim()
     {
-        GameObject fly = (GameObject)Instantiate(gameObject, transform.position, transform.rotation);
+        GameObject fly = Instantiate(gameObject, transform.position, transform.rotation);
         fly.transform.SetParent(transform.parent);
         fly.SetActive(true);
         fly.transform.DOMove(target.position, animTime);
