@@ -132,8 +132,8 @@ public class CameraTouchCtrl : MonoBehaviour {
     /// </summary>
     public void ToggleCameraControl(bool _touchRotation,bool _autoRotation)
     {
-        bool flag = _touchRotation || _autoRotation;
-        if(flag) {
+        bool controlEnabled = _touchRotation || _autoRotation;
+        if(controlEnabled) {
 
             angle = transform.localEulerAngles;
             
@@ -146,7 +146,7 @@ public class CameraTouchCtrl : MonoBehaviour {
         this.touchRotation = _touchRotation;
         this.autoRotation = _autoRotation;
 
-        this.enabled = flag;
+        this.enabled = controlEnabled;
     }
 
 }
