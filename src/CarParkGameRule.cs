@@ -976,8 +976,8 @@ public class CarParkGameRule : MonoBehaviour
 		{
 			nowCameraIndex = 0;
 		}
-		SmoothFollowData csfd = followCamera.ReturnCamera(cameraList[nowCameraIndex]);
-		if (csfd == null)
+		SmoothFollowData viewData = followCamera.ReturnCamera(cameraList[nowCameraIndex]);
+		if (viewData == null)
 		{ // 没有相关摄像机
 			// A view that the follow camera does not know is skipped by stepping on to the next
 			// one.
@@ -986,14 +986,14 @@ public class CarParkGameRule : MonoBehaviour
 		}
 		// First-person views of the truck or loader are skipped while that vehicle is not
 		// controllable.
-		if (csfd.isFirstPerson)
+		if (viewData.isFirstPerson)
 		{ // 如果是是第一人称 同时是否对应载具可控
-			if (!userCar.canControl && csfd.name.Contains("Truck"))
+			if (!userCar.canControl && viewData.name.Contains("Truck"))
 			{ // 如果不是卡车控制 则 
 				CameraNextChange();
 			}
 
-			if (!userLoader.canControl && csfd.name.Contains("Loader"))
+			if (!userLoader.canControl && viewData.name.Contains("Loader"))
 			{
 				CameraNextChange();
 			}
