@@ -567,7 +567,7 @@ public class CarParkGameRule : MonoBehaviour
 	{
 		// The save-me panel opens once money is at least 4000 or an ad is available. Until then
 		// this re-checks every 0.5 s.
-		if (Main.Sington().GetUserData().money >= 4000 || savemePanel.HasAd)
+		if (Main.Sington().GetUserData().money >= SavemePanel.price || savemePanel.HasAd)
 		{
 			savemePanel.ShowPanel();
 		}
