@@ -27,10 +27,10 @@ public class BusParkMission : MonoBehaviour {
     /// Runs when the bus is parked; sends the first passenger along the road's points and then one
     /// more every two seconds.
     /// </summary>
-    void ParkOK(GameObject obj)
+    void ParkOK(GameObject parkedObject)
     {
         detect = true;
-        info = obj.GetComponent<BusRoadInfo>();
+        info = parkedObject.GetComponent<BusRoadInfo>();
         list[nowindex].WalkToTarget(info.list);
         
         UITween.ShowTween("OpenBusDoor", true);
