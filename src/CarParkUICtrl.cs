@@ -27,13 +27,13 @@ public class RewardInfo
     /// <summary>
     /// Prices and counts are shown with an "x" prefix, totals as bare numbers.
     /// </summary>
-    public void SetValue(int _good1Price = 0, int _good1Num = 0, int _good1Total = 0, int _goood2Price = 0, int _good2Num = 0, int _good2Total = 0, int _rewardTotal = 0)
+    public void SetValue(int _good1Price = 0, int _good1Num = 0, int _good1Total = 0, int _good2Price = 0, int _good2Num = 0, int _good2Total = 0, int _rewardTotal = 0)
     {
         if (good1Price != null) good1Price.text = "x" + _good1Price;
         if (good1Num != null) good1Num.text = "x" + _good1Num;
         if (good1Total != null) good1Total.text = "" + _good1Total;
 
-        if (good2Price != null) good2Price.text = "x" + _goood2Price;
+        if (good2Price != null) good2Price.text = "x" + _good2Price;
         if (good2Num != null) good2Num.text = "x" + _good2Num;
         if (good2Total != null) good2Total.text = "" + _good2Total;
 
