@@ -44,17 +44,17 @@ public class RewardInfo
     /// Copies only the displayed text, so the source's fields must all be assigned even where this
     /// instance's are not.
     /// </summary>
-    public void CopyValue(RewardInfo targetvalue)
+    public void CopyValue(RewardInfo source)
     {
-        if (good1Price != null) good1Price.text = targetvalue.good1Price.text;
-        if (good1Num != null) good1Num.text = targetvalue.good1Num.text;
-        if (good1Total != null) good1Total.text = targetvalue.good1Total.text;
+        if (good1Price != null) good1Price.text = source.good1Price.text;
+        if (good1Num != null) good1Num.text = source.good1Num.text;
+        if (good1Total != null) good1Total.text = source.good1Total.text;
         
-        if (good2Price != null) good2Price.text = targetvalue.good2Price.text;
-        if (good2Num != null) good2Num.text = targetvalue.good2Num.text;
-        if (good2Total != null) good2Total.text = targetvalue.good2Total.text;
+        if (good2Price != null) good2Price.text = source.good2Price.text;
+        if (good2Num != null) good2Num.text = source.good2Num.text;
+        if (good2Total != null) good2Total.text = source.good2Total.text;
 
-        if (rewardTotal != null) rewardTotal.text = targetvalue.rewardTotal.text;
+        if (rewardTotal != null) rewardTotal.text = source.rewardTotal.text;
     }
 }
 /// <summary>
