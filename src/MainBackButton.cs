@@ -36,11 +36,11 @@ public class MainBackButton : MonoBehaviour
     {
         if (checkifNeedItem)
         {
-            bool flag = NeedBackButton(backSceneName);
+            bool showBackButton = NeedBackButton(backSceneName);
             // Scaled to zero rather than deactivated, so this script keeps updating.
-            transform.localScale = flag ? Vector3.one : Vector3.zero;
+            transform.localScale = showBackButton ? Vector3.one : Vector3.zero;
             // Conflicting items show only while the back button is hidden.
-            UnlockTypePanel.ToggleOjectActive(conflitItems, !flag);
+            UnlockTypePanel.ToggleOjectActive(conflitItems, !showBackButton);
         }
     }
 
