@@ -132,9 +132,9 @@ public class ModeSelect : MonoBehaviour
 
 		for (int i = 0; i < modeList.Count; i++)
 		{
-			bool flag = (modeList[i] == evt);
+			bool isChosen = (modeList[i] == evt);
 
-			if (flag)
+			if (isChosen)
 			{
 				LastChooseModeIndex = i;
 			}
@@ -142,7 +142,7 @@ public class ModeSelect : MonoBehaviour
 			{
 				// Only the other buttons are cleared here; the chosen one is set after the loop so
 				// its info refresh runs once.
-				modeList[i].FreshSelectState(flag);
+				modeList[i].FreshSelectState(isChosen);
 			}
 		}
 		evt.FreshSelectState (true);
