@@ -73,14 +73,14 @@ public class ModeSelectUISetter : MonoBehaviour
 		for (int i = 0; i < modeItems.Count; i++)
 		{
 			// With all set, every row is treated as current; a missing flag counts as false.
-			bool flag = all ? true : (i < flags.Count ? flags[i] : false);
+			bool isCurrent = all ? true : (i < flags.Count ? flags[i] : false);
 			// The lists are passed swapped, so the items of current modes go into cullItems and
 			// the rest into showItems.
-			AddTOItemList (ref cullItems, ref showItems, flag, modeItems[i].items);
+			AddTOItemList (ref cullItems, ref showItems, isCurrent, modeItems[i].items);
 
 			if (all == false)
 			{
-				if(flag)
+				if(isCurrent)
 				{
 					modeItems[i].InvokeInit ();
 				}
