@@ -33,14 +33,14 @@ public class ItemListCtrl : MonoBehaviour {
             plane.sizeDelta = new Vector2(datas.Count * itemSize.x, itemSize.y);
             for (int i = 0; i < datas.Count; i++)
             {
-                var temp = GameObject.Instantiate(copyobj);
-                temp.transform.SetParent(plane);
+                var tile = GameObject.Instantiate(copyobj);
+                tile.transform.SetParent(plane);
 
-                temp.transform.localScale = Vector3.one;
-                temp.SetActive(true);
-                temp.GetComponent<RectTransform>().anchoredPosition = new Vector2(50 + i * 63, 0);
-                temp.GetComponent<ItemBuyButton>().LoadData(datas[i]);
-                list.Add(temp);
+                tile.transform.localScale = Vector3.one;
+                tile.SetActive(true);
+                tile.GetComponent<RectTransform>().anchoredPosition = new Vector2(50 + i * 63, 0);
+                tile.GetComponent<ItemBuyButton>().LoadData(datas[i]);
+                list.Add(tile);
             }
         }else
         {
