@@ -37,10 +37,10 @@ public class LevelSelectRewardTypes : AnalyticsEvent
     {
         if (nowRewardLevel.data.levelRewardItems.Count > 0)
         {
-            var currentRewardItemDataID = nowRewardLevel.data.levelRewardItems[0];
+            var currentRewardItem = nowRewardLevel.data.levelRewardItems[0];
             nowRewardLevel.data.levelRewardItems.RemoveAt(0);
             nowRewardLevel.data.Set_levelRewardItems();
-            OnReward(currentRewardItemDataID, NextMission);
+            OnReward(currentRewardItem, NextMission);
         }else
         {
             nowRewardLevel.FreshData(nowRewardLevel.data);
