@@ -16,7 +16,7 @@ public class Map : MonoBehaviour {
 	public bool easy;
 	public bool medium;
 	public bool hard;
-	Renderer [] list;
+	Renderer [] renderers;
 	public MapData[] mapDatas;
 	public bool is90;
 	public Vector2 outMapVec;
@@ -24,7 +24,7 @@ public class Map : MonoBehaviour {
 	
 	// Use this for initialization
 	void Awake () {
-		list = GetComponentsInChildren<Renderer>();
+		renderers = GetComponentsInChildren<Renderer>();
 		// Batching is delayed so other scripts can place or rotate the tile first; combined
 		// objects can no longer be moved.
 		Invoke("BatchObj",0.1f);
@@ -37,9 +37,9 @@ public class Map : MonoBehaviour {
 	}
 
 	void SetDisVisibal(){
-		for(int i =0;i<list.Length;i++)
+		for(int i =0;i<renderers.Length;i++)
 		{
-			list[i].enabled = false;
+			renderers[i].enabled = false;
 		}
 	}
 	
@@ -58,9 +58,9 @@ public class Map : MonoBehaviour {
 		for(int i =0;i<mapDatas.Length;i++)
 		{
 			if(mapDatas[i].inMap == mapVec){
-				int ran = Random.Range(0,mapDatas[i].outMap.Length);
-				transform.eulerAngles = new Vector3(0, mapDatas[i].outRotate[ran],0);
-				outMapVec = mapDatas[i].outMap[ran];
+				int exitIndex = Random.Range(0,mapDatas[i].outMap.Length);
+				transform.eulerAngles = new Vector3(0, mapDatas[i].outRotate[exitIndex],0);
+				outMapVec = mapDatas[i].outMap[exitIndex];
 				return;
 			}
 		}
@@ -68,9 +68,9 @@ public class Map : MonoBehaviour {
 	
 	void SetVisibal()
 	{
-		for(int i =0;i<list.Length;i++)
+		for(int i =0;i<renderers.Length;i++)
 		{
-			list[i].enabled = true;
+			renderers[i].enabled = true;
 		}
 	}
 }
