@@ -91,8 +91,7 @@ public class Main : MonoBehaviour
     }
     public static bool PayMoeny(GDEUnLockItemData item, bool playSoundEffect, bool isGoldMoney)
     {
-        var result = PayMoeny((isGoldMoney ? item.gold : item.coin), playSoundEffect, isGoldMoney);
-        return result;
+        return PayMoeny((isGoldMoney ? item.gold : item.coin), playSoundEffect, isGoldMoney);
     }
     public static bool PayMoeny(int count, bool playSoundEffect, bool isGoldMoney)
     {
