@@ -235,10 +235,10 @@ public class Main : MonoBehaviour
     {
         if (_Sington == null)
         {
-            var temp = new GameObject();
-            temp.name = "Main";
-            GameObject.DontDestroyOnLoad(temp);
-            _Sington = temp.AddComponent<Main>();
+            var mainObject = new GameObject();
+            mainObject.name = "Main";
+            GameObject.DontDestroyOnLoad(mainObject);
+            _Sington = mainObject.AddComponent<Main>();
             
             GDEDataExtensions.InitGDEDataManager();
             //物品解锁次数
