@@ -70,7 +70,7 @@ public class ModeInfo : MonoBehaviour
 		get
 		{
 			// Mode value 0 is also the default when nothing has been saved yet.
-			return (int)nowModeType ==0?true:false;
+			return nowModeType ==ModeTypes.Level?true:false;
 		}
 	}
 	
