@@ -121,12 +121,12 @@ public class ItemsTipW : Widget
     /// <summary>
     /// icons must hold at least as many entries as targetIcons.
     /// </summary>
-    public void SetIcons(bool setnatise, params Sprite[] targetIcons)
+    public void SetIcons(bool setNativeSize, params Sprite[] targetIcons)
     {
         for (int i = 0; i < targetIcons.Length; i++)
         {
             icons[i].sprite = targetIcons[i];
-            if (setnatise)
+            if (setNativeSize)
             {
                 icons[i].SetNativeSize();
             }
