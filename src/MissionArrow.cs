@@ -12,7 +12,7 @@ public class MissionArrow : MonoBehaviour
     public Vector3 angleOffset; // 指定偏移量
     public Material arrowMat;
     private Vector3 point; // 目标当前朝向向量在XZ平面上的投影
-    private Vector3 point2; // 箭头向量在XZ平面上的投影
+    private Vector3 arrowForward; // 箭头向量在XZ平面上的投影
 
     public float value1 = 15;
     public float value2 = 20;
@@ -66,13 +66,13 @@ public class MissionArrow : MonoBehaviour
         point.y = 0;
         point = point.normalized;
 
-        point2 = transform.forward;
-        point2.y = 0;
-        point2 = point2.normalized;
+        arrowForward = transform.forward;
+        arrowForward.y = 0;
+        arrowForward = arrowForward.normalized;
 
         // Zero when target's forward and the arrow are at right angles; ±90 when parallel or
         // opposite.
-        float angle = Vector3.Angle(point, point2) - 90;
+        float angle = Vector3.Angle(point, arrowForward) - 90;
 
         // Example: 30° between them gives |30-90|/90 ≈ 0.67, so x tilt ≈ 0.67*value1 and z tilt ≈
         // 0.33*value2.
