@@ -38,8 +38,8 @@ public class LevelSelect : MonoBehaviour
             List<string> alldatalist = new List<string>();
             foreach (var key in keys)
             {
-                GDELevelDataData temp;
-                Main.Sington().GetGameDate().TryGetCustom(key,out temp);
+                GDELevelDataData levelData;
+                Main.Sington().GetGameDate().TryGetCustom(key,out levelData);
                 alldatalist.Add(key);
             }
             levelDatas.Clear();
