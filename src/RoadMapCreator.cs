@@ -76,14 +76,14 @@ public class RoadMapCreator : MonoBehaviour
 			{
 				if (mapsName[i] == maps[j].name)
 				{
-					GameObject gameObject = (GameObject)(object)Instantiate(maps[j], mapsPosition[i], Quaternion.Euler(mapsAnlge[i]));
+					GameObject gameObject = Instantiate(maps[j], mapsPosition[i], Quaternion.Euler(mapsAnlge[i]));
 					gameObject.transform.parent = base.transform;
 				}
 			}
 		}
-		GameObject gameObject2 = (GameObject)(object)Instantiate(startMap, startMapPosition, Quaternion.Euler(startMapAngle));
+		GameObject gameObject2 = Instantiate(startMap, startMapPosition, Quaternion.Euler(startMapAngle));
 		gameObject2.transform.parent = base.transform;
-		GameObject gameObject3 = (GameObject)(object)Instantiate(endMap, endMapPosition, Quaternion.Euler(endMapAngle));
+		GameObject gameObject3 = Instantiate(endMap, endMapPosition, Quaternion.Euler(endMapAngle));
 		gameObject3.transform.parent = base.transform;
 	}
 
@@ -123,7 +123,7 @@ public class RoadMapCreator : MonoBehaviour
 		}
 		// The start piece is made after the body and put at index 0, so loadmap runs start, body
 		// pieces, end, in track order.
-		Map component = ((GameObject)(object)Instantiate(loader.GetMap(Main.Sington().GetNowLevelData(int.Parse(base.gameObject.name.Remove(0, 5))).belongscene).startRoad, new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f))).GetComponent<Map>();
+		Map component = Instantiate(loader.GetMap(Main.Sington().GetNowLevelData(int.Parse(base.gameObject.name.Remove(0, 5))).belongscene).startRoad, new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f)).GetComponent<Map>();
 		loadmap.Insert(0, component);
 		component.transform.parent = base.transform;
 		startMapPosition = component.transform.position;
@@ -131,7 +131,7 @@ public class RoadMapCreator : MonoBehaviour
 		// Steps one more cell past the last body piece along its exit direction to place the end
 		// piece, e.g. last cell (2,3) with exit (1,0) puts it at (3,3), which is (390, 0, 390).
 		nowVec += loadmap[loadmap.Count - 1].outMapVec;
-		component = ((GameObject)(object)Instantiate(loader.GetMap(Main.Sington().GetNowLevelData(int.Parse(base.gameObject.name.Remove(0, 5))).belongscene).endRoad, new Vector3(nowVec.x * 130f, 0f, nowVec.y * 130f), Quaternion.Euler(0f, 0f, 0f))).GetComponent<Map>();
+		component = Instantiate(loader.GetMap(Main.Sington().GetNowLevelData(int.Parse(base.gameObject.name.Remove(0, 5))).belongscene).endRoad, new Vector3(nowVec.x * 130f, 0f, nowVec.y * 130f), Quaternion.Euler(0f, 0f, 0f)).GetComponent<Map>();
 		// Turns the end piece to face the incoming exit; if the exit had both a non-zero x and a
 		// non-zero y, the y test would win because it runs last.
 		if (loadmap[loadmap.Count - 1].outMapVec.x == 1f)
@@ -233,7 +233,7 @@ public class RoadMapCreator : MonoBehaviour
 			inVec = loadmap[loadmap.Count - 1].outMapVec;
 		}
 		nowVec += inVec;
-		Map component = ((GameObject)(object)Instantiate(maps[index], new Vector3(nowVec.x * 130f, 0f, nowVec.y * 130f), Quaternion.Euler(0f, 0f, 0f))).GetComponent<Map>();
+		Map component = Instantiate(maps[index], new Vector3(nowVec.x * 130f, 0f, nowVec.y * 130f), Quaternion.Euler(0f, 0f, 0f)).GetComponent<Map>();
 		component.gameObject.name = maps[index].name;
 		// The rotation is picked after placement from the entry direction, and the later outMapVec
 		// reads of this piece depend on it.
@@ -267,13 +267,13 @@ public class RoadMapCreator : MonoBehaviour
 		{
 			CreateCareerOne();
 		}
-		Map component = ((GameObject)(object)Instantiate(loader.GetMap(scenename).startRoad, new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f))).GetComponent<Map>();
+		Map component = Instantiate(loader.GetMap(scenename).startRoad, new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f)).GetComponent<Map>();
 		loadmap.Insert(0, component);
 		component.transform.parent = base.transform;
 		startMapPosition = component.transform.position;
 		startMapAngle = component.transform.eulerAngles;
 		nowVec += loadmap[loadmap.Count - 1].outMapVec;
-		component = ((GameObject)(object)Instantiate(loader.GetMap(scenename).endRoad, new Vector3(nowVec.x * 130f, 0f, nowVec.y * 130f), Quaternion.Euler(0f, 0f, 0f))).GetComponent<Map>();
+		component = Instantiate(loader.GetMap(scenename).endRoad, new Vector3(nowVec.x * 130f, 0f, nowVec.y * 130f), Quaternion.Euler(0f, 0f, 0f)).GetComponent<Map>();
 		if (loadmap[loadmap.Count - 1].outMapVec.x == 1f)
 		{
 			component.transform.localEulerAngles = new Vector3(0f, 270f, 0f);
@@ -312,7 +312,7 @@ public class RoadMapCreator : MonoBehaviour
 			inVec = loadmap[loadmap.Count - 1].outMapVec;
 		}
 		nowVec += inVec;
-		Map component = ((GameObject)(object)Instantiate(maps[index], new Vector3(nowVec.x * 130f, 0f, nowVec.y * 130f), Quaternion.Euler(0f, 0f, 0f))).GetComponent<Map>();
+		Map component = Instantiate(maps[index], new Vector3(nowVec.x * 130f, 0f, nowVec.y * 130f), Quaternion.Euler(0f, 0f, 0f)).GetComponent<Map>();
 		component.gameObject.name = maps[index].name;
 		component.ChooseRotateRandom(inVec);
 		component.transform.parent = base.transform;
