@@ -76,28 +76,28 @@ public class RoadMapCreator : MonoBehaviour
 			{
 				if (mapsName[i] == maps[j].name)
 				{
-					GameObject gameObject = Instantiate(maps[j], mapsPosition[i], Quaternion.Euler(mapsAnlge[i]));
-					gameObject.transform.parent = base.transform;
+					GameObject piece = Instantiate(maps[j], mapsPosition[i], Quaternion.Euler(mapsAnlge[i]));
+					piece.transform.parent = base.transform;
 				}
 			}
 		}
-		GameObject gameObject2 = Instantiate(startMap, startMapPosition, Quaternion.Euler(startMapAngle));
-		gameObject2.transform.parent = base.transform;
-		GameObject gameObject3 = Instantiate(endMap, endMapPosition, Quaternion.Euler(endMapAngle));
-		gameObject3.transform.parent = base.transform;
+		GameObject startPiece = Instantiate(startMap, startMapPosition, Quaternion.Euler(startMapAngle));
+		startPiece.transform.parent = base.transform;
+		GameObject endPiece = Instantiate(endMap, endMapPosition, Quaternion.Euler(endMapAngle));
+		endPiece.transform.parent = base.transform;
 	}
 
 	[ContextMenu("清空关卡")]
 	public void ClearAllChild()
 	{
-		Transform[] componentsInChildren = base.transform.GetComponentsInChildren<Transform>();
-		for (int i = 0; i < componentsInChildren.Length; i++)
+		Transform[] children = base.transform.GetComponentsInChildren<Transform>();
+		for (int i = 0; i < children.Length; i++)
 		{
 			// The null check is needed because destroying a parent earlier in the loop also
 			// destroys its children that are still in the array.
-			if (componentsInChildren[i] != null && componentsInChildren[i] != base.transform)
+			if (children[i] != null && children[i] != base.transform)
 			{
-				DestroyImmediate(componentsInChildren[i].gameObject);
+				DestroyImmediate(children[i].gameObject);
 			}
 		}
 	}
@@ -109,51 +109,51 @@ public class RoadMapCreator : MonoBehaviour
 		easyCountSave = easyCount;
 		mediumCountSave = mediumCount;
 		hardCountSave = hardCount;
-		int num = 20;
+		int attemptsLeft = 20;
 		// Stops after 20 attempts, because attempts that draw a piece whose difficulty quota is
 		// used up add nothing and could otherwise loop forever.
 		while (easyCountSave >= 0 && mediumCountSave >= 0 && hardCountSave >= 0)
 		{
 			CreatOne();
-			num--;
-			if (num <= 0)
+			attemptsLeft--;
+			if (attemptsLeft <= 0)
 			{
 				break;
 			}
 		}
 		// The start piece is made after the body and put at index 0, so loadmap runs start, body
 		// pieces, end, in track order.
-		Map component = Instantiate(loader.GetMap(Main.Sington().GetNowLevelData(int.Parse(base.gameObject.name.Remove(0, 5))).belongscene).startRoad, new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f)).GetComponent<Map>();
-		loadmap.Insert(0, component);
-		component.transform.parent = base.transform;
-		startMapPosition = component.transform.position;
-		startMapAngle = component.transform.eulerAngles;
+		Map piece = Instantiate(loader.GetMap(Main.Sington().GetNowLevelData(int.Parse(base.gameObject.name.Remove(0, 5))).belongscene).startRoad, new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f)).GetComponent<Map>();
+		loadmap.Insert(0, piece);
+		piece.transform.parent = base.transform;
+		startMapPosition = piece.transform.position;
+		startMapAngle = piece.transform.eulerAngles;
 		// Steps one more cell past the last body piece along its exit direction to place the end
 		// piece, e.g. last cell (2,3) with exit (1,0) puts it at (3,3), which is (390, 0, 390).
 		nowVec += loadmap[loadmap.Count - 1].outMapVec;
-		component = Instantiate(loader.GetMap(Main.Sington().GetNowLevelData(int.Parse(base.gameObject.name.Remove(0, 5))).belongscene).endRoad, new Vector3(nowVec.x * 130f, 0f, nowVec.y * 130f), Quaternion.Euler(0f, 0f, 0f)).GetComponent<Map>();
+		piece = Instantiate(loader.GetMap(Main.Sington().GetNowLevelData(int.Parse(base.gameObject.name.Remove(0, 5))).belongscene).endRoad, new Vector3(nowVec.x * 130f, 0f, nowVec.y * 130f), Quaternion.Euler(0f, 0f, 0f)).GetComponent<Map>();
 		// Turns the end piece to face the incoming exit; if the exit had both a non-zero x and a
 		// non-zero y, the y test would win because it runs last.
 		if (loadmap[loadmap.Count - 1].outMapVec.x == 1f)
 		{
-			component.transform.localEulerAngles = new Vector3(0f, 270f, 0f);
+			piece.transform.localEulerAngles = new Vector3(0f, 270f, 0f);
 		}
 		if (loadmap[loadmap.Count - 1].outMapVec.x == -1f)
 		{
-			component.transform.localEulerAngles = new Vector3(0f, 90f, 0f);
+			piece.transform.localEulerAngles = new Vector3(0f, 90f, 0f);
 		}
 		if (loadmap[loadmap.Count - 1].outMapVec.y == 1f)
 		{
-			component.transform.localEulerAngles = new Vector3(0f, 180f, 0f);
+			piece.transform.localEulerAngles = new Vector3(0f, 180f, 0f);
 		}
 		if (loadmap[loadmap.Count - 1].outMapVec.y == -1f)
 		{
-			component.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
+			piece.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
 		}
-		loadmap.Add(component);
-		component.transform.parent = base.transform;
-		endMapPosition = component.transform.position;
-		endMapAngle = component.transform.eulerAngles;
+		loadmap.Add(piece);
+		piece.transform.parent = base.transform;
+		endMapPosition = piece.transform.position;
+		endMapAngle = piece.transform.eulerAngles;
 		// Target time allows 13 seconds per body piece, e.g. 10 pieces give 130.
 		BestTime = mapsName.Count * 13;
 	}
@@ -233,17 +233,17 @@ public class RoadMapCreator : MonoBehaviour
 			inVec = loadmap[loadmap.Count - 1].outMapVec;
 		}
 		nowVec += inVec;
-		Map component = Instantiate(maps[index], new Vector3(nowVec.x * 130f, 0f, nowVec.y * 130f), Quaternion.Euler(0f, 0f, 0f)).GetComponent<Map>();
-		component.gameObject.name = maps[index].name;
+		Map piece = Instantiate(maps[index], new Vector3(nowVec.x * 130f, 0f, nowVec.y * 130f), Quaternion.Euler(0f, 0f, 0f)).GetComponent<Map>();
+		piece.gameObject.name = maps[index].name;
 		// The rotation is picked after placement from the entry direction, and the later outMapVec
 		// reads of this piece depend on it.
-		component.ChooseRotateRandom(inVec);
-		component.transform.parent = base.transform;
-		loadmap.Add(component);
+		piece.ChooseRotateRandom(inVec);
+		piece.transform.parent = base.transform;
+		loadmap.Add(piece);
 		mapIndex.Add(nowVec);
-		mapsName.Add(component.gameObject.name);
-		mapsPosition.Add(component.transform.position);
-		mapsAnlge.Add(component.transform.eulerAngles);
+		mapsName.Add(piece.gameObject.name);
+		mapsPosition.Add(piece.transform.position);
+		mapsAnlge.Add(piece.transform.eulerAngles);
 		nowIndex++;
 	}
 
@@ -267,33 +267,33 @@ public class RoadMapCreator : MonoBehaviour
 		{
 			CreateCareerOne();
 		}
-		Map component = Instantiate(loader.GetMap(scenename).startRoad, new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f)).GetComponent<Map>();
-		loadmap.Insert(0, component);
-		component.transform.parent = base.transform;
-		startMapPosition = component.transform.position;
-		startMapAngle = component.transform.eulerAngles;
+		Map piece = Instantiate(loader.GetMap(scenename).startRoad, new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f)).GetComponent<Map>();
+		loadmap.Insert(0, piece);
+		piece.transform.parent = base.transform;
+		startMapPosition = piece.transform.position;
+		startMapAngle = piece.transform.eulerAngles;
 		nowVec += loadmap[loadmap.Count - 1].outMapVec;
-		component = Instantiate(loader.GetMap(scenename).endRoad, new Vector3(nowVec.x * 130f, 0f, nowVec.y * 130f), Quaternion.Euler(0f, 0f, 0f)).GetComponent<Map>();
+		piece = Instantiate(loader.GetMap(scenename).endRoad, new Vector3(nowVec.x * 130f, 0f, nowVec.y * 130f), Quaternion.Euler(0f, 0f, 0f)).GetComponent<Map>();
 		if (loadmap[loadmap.Count - 1].outMapVec.x == 1f)
 		{
-			component.transform.localEulerAngles = new Vector3(0f, 270f, 0f);
+			piece.transform.localEulerAngles = new Vector3(0f, 270f, 0f);
 		}
 		if (loadmap[loadmap.Count - 1].outMapVec.x == -1f)
 		{
-			component.transform.localEulerAngles = new Vector3(0f, 90f, 0f);
+			piece.transform.localEulerAngles = new Vector3(0f, 90f, 0f);
 		}
 		if (loadmap[loadmap.Count - 1].outMapVec.y == 1f)
 		{
-			component.transform.localEulerAngles = new Vector3(0f, 180f, 0f);
+			piece.transform.localEulerAngles = new Vector3(0f, 180f, 0f);
 		}
 		if (loadmap[loadmap.Count - 1].outMapVec.y == -1f)
 		{
-			component.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
+			piece.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
 		}
-		loadmap.Add(component);
-		component.transform.parent = base.transform;
-		endMapPosition = component.transform.position;
-		endMapAngle = component.transform.eulerAngles;
+		loadmap.Add(piece);
+		piece.transform.parent = base.transform;
+		endMapPosition = piece.transform.position;
+		endMapAngle = piece.transform.eulerAngles;
 	}
 
 	public void CreateCareerOne()
@@ -312,15 +312,15 @@ public class RoadMapCreator : MonoBehaviour
 			inVec = loadmap[loadmap.Count - 1].outMapVec;
 		}
 		nowVec += inVec;
-		Map component = Instantiate(maps[index], new Vector3(nowVec.x * 130f, 0f, nowVec.y * 130f), Quaternion.Euler(0f, 0f, 0f)).GetComponent<Map>();
-		component.gameObject.name = maps[index].name;
-		component.ChooseRotateRandom(inVec);
-		component.transform.parent = base.transform;
-		loadmap.Add(component);
+		Map piece = Instantiate(maps[index], new Vector3(nowVec.x * 130f, 0f, nowVec.y * 130f), Quaternion.Euler(0f, 0f, 0f)).GetComponent<Map>();
+		piece.gameObject.name = maps[index].name;
+		piece.ChooseRotateRandom(inVec);
+		piece.transform.parent = base.transform;
+		loadmap.Add(piece);
 		mapIndex.Add(nowVec);
-		mapsName.Add(component.gameObject.name);
-		mapsPosition.Add(component.transform.position);
-		mapsAnlge.Add(component.transform.eulerAngles);
+		mapsName.Add(piece.gameObject.name);
+		mapsPosition.Add(piece.transform.position);
+		mapsAnlge.Add(piece.transform.eulerAngles);
 		nowIndex++;
 		// Removing the used piece keeps later draws from repeating it; the loop count was taken
 		// before the removals started.
