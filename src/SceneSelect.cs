@@ -106,32 +106,32 @@ public class SceneSelect : SDKComponent
 
 	public void CheckAllMaps()
 	{
-		bool flag = true;
+		bool allUnlocked = true;
 		for (int i = 0; i < sceneItems.Count; i++)
 		{
 			if (!sceneItems[i].data.isunlcok)
 			{
-				flag = false;
+				allUnlocked = false;
 				break;
 			}
 		}
 		// The unlock-all-maps button is shown only while some scene is still locked.
-		allMapsButton.SetActive(!flag);
+		allMapsButton.SetActive(!allUnlocked);
 	}
 
 	public void CheckAllLevels()
 	{
-		bool flag = true;
+		bool allUnlocked = true;
 		List<GDELevelDataData> dataList = GDEDataExtensions.GetDataList<GDELevelDataData>();
 		for (int i = 0; i < dataList.Count; i++)
 		{
 			if (!dataList[i].isunlcok)
 			{
-				flag = false;
+				allUnlocked = false;
 				break;
 			}
 		}
-		allLevelsButton.SetActive(!flag && ModeInfo.GetSington().IsInMissionMode);
+		allLevelsButton.SetActive(!allUnlocked && ModeInfo.GetSington().IsInMissionMode);
 	}
 
 	public void UnlockAllMapsClicked()
