@@ -44,24 +44,23 @@ public class SceneSelect : SDKComponent
 		{
 			// Scene buttons are made once; after that only the show tiles are rebuilt, and these
 			// are added again on each call.
-			List<GameObject> list = sceneCreator.MakeList(keysList.Count);
-			this.list.AddRange(list);
-			for (int i = 0; i < list.Count; i++)
+			List<GameObject> buttonObjects = sceneCreator.MakeList(keysList.Count);
+			this.list.AddRange(buttonObjects);
+			for (int i = 0; i < buttonObjects.Count; i++)
 			{
-				SceneButton component = list[i].GetComponent<SceneButton>();
-				sceneItems.Add(component);
+				sceneItems.Add(buttonObjects[i].GetComponent<SceneButton>());
 			}
 		}
 		for (int j = 0; j < sceneItems.Count; j++)
 		{
 			SceneButton sceneButton = sceneItems[j];
-			GameObject gameObject = Object.Instantiate(sceneShowPrefab);
-			gameObject.transform.SetParent(sceneShowPrefab.transform.parent);
-			gameObject.transform.localScale = Vector3.one;
+			GameObject showTile = Object.Instantiate(sceneShowPrefab);
+			showTile.transform.SetParent(sceneShowPrefab.transform.parent);
+			showTile.transform.localScale = Vector3.one;
 			// Tiles are spaced by addVector2 per index, and two tiles share one page, e.g. index 5
 			// goes on page 2.
-			gameObject.transform.GetComponent<RectTransform>().anchoredPosition = sceneShowPrefab.GetComponent<RectTransform>().anchoredPosition + (float)j * addVector2;
-			sceneButton.scenShow = gameObject.GetComponent<SceneButtonShow>();
+			showTile.transform.GetComponent<RectTransform>().anchoredPosition = sceneShowPrefab.GetComponent<RectTransform>().anchoredPosition + (float)j * addVector2;
+			sceneButton.scenShow = showTile.GetComponent<SceneButtonShow>();
 			sceneButton.scenShow.indexPage = j / 2;
 			sceneButton.scenShow.sceneButton = sceneButton;
 			// Button j is paired with key j, so the button count must match the key list.
