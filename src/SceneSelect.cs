@@ -59,7 +59,7 @@ public class SceneSelect : SDKComponent
 			showTile.transform.localScale = Vector3.one;
 			// Tiles are spaced by addVector2 per index, and two tiles share one page, e.g. index 5
 			// goes on page 2.
-			showTile.transform.GetComponent<RectTransform>().anchoredPosition = sceneShowPrefab.GetComponent<RectTransform>().anchoredPosition + (float)j * addVector2;
+			showTile.transform.GetComponent<RectTransform>().anchoredPosition = sceneShowPrefab.GetComponent<RectTransform>().anchoredPosition + j * addVector2;
 			sceneButton.scenShow = showTile.GetComponent<SceneButtonShow>();
 			sceneButton.scenShow.indexPage = j / 2;
 			sceneButton.scenShow.sceneButton = sceneButton;
