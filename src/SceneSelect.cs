@@ -248,11 +248,11 @@ public class SceneSelect : SDKComponent
 
 	public void OnRewardAnimation(GDEUnLockItemData itemData, UnityAction backAction = null)
 	{
-		Sprite data = Resources.Load<Sprite>(itemData.firstPurchaseIcon);
+		Sprite icon = Resources.Load<Sprite>(itemData.firstPurchaseIcon);
 		string text = itemData.info;
 		if (rewardClaimDialog != null)
 		{
-			rewardClaimDialog.ShowClaimDialog(data, text, delegate
+			rewardClaimDialog.ShowClaimDialog(icon, text, delegate
 			{
 				if (backAction != null)
 				{
@@ -263,7 +263,7 @@ public class SceneSelect : SDKComponent
 		else
 		{
 			ItemsTipW itemsTipW = (ItemsTipW)wSingleton<WidgetManager>.Instance.Push(WidgetName.OutletsTipPanel, true, true);
-			itemsTipW.SetIcons(true, data);
+			itemsTipW.SetIcons(true, icon);
 			itemsTipW.SetText(text);
 			itemsTipW.backAction = backAction;
 		}
