@@ -23,23 +23,23 @@ public class SceneChanger : MonoBehaviour
 		// from the previous one.
 		loadIndex = 0;
 		FreashScene();
-		GDESceneDataData gDESceneDataData = default(GDESceneDataData);
-		Main.Sington().GetGameDate().TryGetCustom<string, object, GDESceneDataData>(Main.Sington().GetUserData().nowScene, out gDESceneDataData);
-		index = gDESceneDataData.itemSkin;
+		GDESceneDataData sceneData = default(GDESceneDataData);
+		Main.Sington().GetGameDate().TryGetCustom<string, object, GDESceneDataData>(Main.Sington().GetUserData().nowScene, out sceneData);
+		index = sceneData.itemSkin;
 	}
 
 	public void FreashScene()
 	{
-		GDESceneDataData gDESceneDataData = default(GDESceneDataData);
-		Main.Sington().GetGameDate().TryGetCustom<string, object, GDESceneDataData>(Main.Sington().GetUserData().nowScene, out gDESceneDataData);
+		GDESceneDataData sceneData = default(GDESceneDataData);
+		Main.Sington().GetGameDate().TryGetCustom<string, object, GDESceneDataData>(Main.Sington().GetUserData().nowScene, out sceneData);
 		// These change shared material assets, so every object using them changes too, and in the
 		// editor the change stays in the asset.
-		road.SetTexture("_MainTex", (Texture)Resources.Load(gDESceneDataData.roadTexture));
-		cliff.SetTexture("_MainTex", (Texture)Resources.Load(gDESceneDataData.cliffTexture));
-		two.SetTexture("_MainTex", (Texture)Resources.Load(gDESceneDataData.twoTexture));
-		ground.SetTexture("_MainTex", (Texture)Resources.Load(gDESceneDataData.groundTexture));
-		bottom.SetTexture("_MainTex", (Texture)Resources.Load(gDESceneDataData.bottomTexture));
+		road.SetTexture("_MainTex", (Texture)Resources.Load(sceneData.roadTexture));
+		cliff.SetTexture("_MainTex", (Texture)Resources.Load(sceneData.cliffTexture));
+		two.SetTexture("_MainTex", (Texture)Resources.Load(sceneData.twoTexture));
+		ground.SetTexture("_MainTex", (Texture)Resources.Load(sceneData.groundTexture));
+		bottom.SetTexture("_MainTex", (Texture)Resources.Load(sceneData.bottomTexture));
 		// Needs an object named exactly "Directional light" in the scene, or this throws.
-		GameObject.Find("Directional light").GetComponent<Light>().intensity = gDESceneDataData.light;
+		GameObject.Find("Directional light").GetComponent<Light>().intensity = sceneData.light;
 	}
 }
