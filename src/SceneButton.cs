@@ -64,24 +64,24 @@ public class SceneButton : SDKComponent
 		if (levelList.Count == 0)
 		{
 			List<string> keysList = GDEDataExtensions.GetKeysList<GDELevelDataData>();
-			List<GDELevelDataData> list = new List<GDELevelDataData>();
+			List<GDELevelDataData> sceneLevels = new List<GDELevelDataData>();
 			GDELevelDataData item = default(GDELevelDataData);
 			for (int i = 0; i < keysList.Count; i++)
 			{
 				item = GDEDataExtensions.TryGetCustom<GDELevelDataData>(keysList[i]);
 				if (item.belongscene == data.Key)
 				{
-					list.Add(item);
+					sceneLevels.Add(item);
 				}
 			}
-			for (int j = 0; j < list.Count; j++)
+			for (int j = 0; j < sceneLevels.Count; j++)
 			{
-				LevelIcon component = Instantiate(copyLevel.gameObject).GetComponent<LevelIcon>();
-				component.transform.SetParent(copyLevel.transform.parent);
-				component.transform.rotation = Quaternion.identity;
-				component.transform.localScale = Vector3.one;
-				levelList.Add(component);
-				component.FreshData(list[j]);
+				LevelIcon icon = Instantiate(copyLevel.gameObject).GetComponent<LevelIcon>();
+				icon.transform.SetParent(copyLevel.transform.parent);
+				icon.transform.rotation = Quaternion.identity;
+				icon.transform.localScale = Vector3.one;
+				levelList.Add(icon);
+				icon.FreshData(sceneLevels[j]);
 			}
 			copyLevel.gameObject.SetActive(false);
 		}
