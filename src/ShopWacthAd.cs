@@ -65,13 +65,13 @@ public class ShopWacthAd : SDKComponent {
         {
             // Seconds left, counted as seconds since year 1 (DateTime ticks / 1e7), the same scale
             // LastReTime is stored in, so a wait runs on across New Year.
-            var num = this.lastTime - System.DateTime.Now.Ticks / 1e7;
+            var secondsLeft = this.lastTime - System.DateTime.Now.Ticks / 1e7;
 
             // This shows whole minutes, rounded up: 540 s left shows 9, and 30 s shows 1.
-            int waitTime = (int)Mathf.Ceil((float)num / 60);
+            int waitTime = (int)Mathf.Ceil((float)secondsLeft / 60);
             text.text = "" + waitTime;
 
-            if (num <= 0)
+            if (secondsLeft <= 0)
             {
                 wait = false;
                 PlayerPrefs.SetInt("CanWatch", 1);
