@@ -33,9 +33,9 @@ public class ParkArea : MonoBehaviour {
 			return;
 		}
 		if (center.hitCount>0&&!succeed) {
-			var v3=center.target.parent.GetComponent<Rigidbody>().velocity;
-			v3.y=0;
-			targetSpeed=v3.magnitude;
+			var velocity=center.target.parent.GetComponent<Rigidbody>().velocity;
+			velocity.y=0;
+			targetSpeed=velocity.magnitude;
 			if(!bar){
 				// The progress bar prefab is loaded from Resources on the first frame the car is
 				// inside.
