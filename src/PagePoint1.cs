@@ -29,13 +29,13 @@ public class PagePoint1 : MonoBehaviour {
 			}
 		}
 		for (int i = 0; i < selector.maxPage; i++) {
-			GameObject temp = new GameObject();
+			GameObject dot = new GameObject();
 			// Size starts at zero; SetNativeSize in FreashPoint gives each dot its sprite's size.
-			temp.AddComponent<Image>().rectTransform.sizeDelta = Vector2.zero;
-			temp.name = "point" + i;
-			temp.transform.SetParent(transform);
-			temp.transform.localScale = Vector3.one;
-			points.Add(temp.GetComponent<Image>());
+			dot.AddComponent<Image>().rectTransform.sizeDelta = Vector2.zero;
+			dot.name = "point" + i;
+			dot.transform.SetParent(transform);
+			dot.transform.localScale = Vector3.one;
+			points.Add(dot.GetComponent<Image>());
 		}
 		FreashPosition ();
 	}
