@@ -51,11 +51,11 @@ public class SetCarPositionNode : MissionNode
         {
             Transform loader = CarParkGameRule.single.userLoader.transform;
             // Goes kinematic while moving, then restores the loader's earlier setting.
-            bool temp = loader.GetComponent<Rigidbody>().isKinematic;
+            bool wasKinematic = loader.GetComponent<Rigidbody>().isKinematic;
             loader.GetComponent<Rigidbody>().isKinematic = true;
             loader.position = this.transform.position;
             loader.eulerAngles = this.transform.eulerAngles;
-            loader.GetComponent<Rigidbody>().isKinematic = temp;
+            loader.GetComponent<Rigidbody>().isKinematic = wasKinematic;
             MissionComplete();
         }
     }
