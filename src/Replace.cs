@@ -6,7 +6,7 @@ public class Replace : MonoBehaviour {
 	void Awake () {
 		// Swaps this placeholder for the prefab at the same pose and parent, then removes itself
 		// in Awake.
-		GameObject obj= Instantiate (replaceObj,transform.position,transform.rotation)as GameObject;
+		GameObject obj= Instantiate (replaceObj,transform.position,transform.rotation);
 		obj.transform.parent = transform.parent;
 		Destroy (gameObject);
 	}
