@@ -6,8 +6,8 @@ public class Replace : MonoBehaviour {
 	void Awake () {
 		// Swaps this placeholder for the prefab at the same pose and parent, then removes itself
 		// in Awake.
-		GameObject obj= Instantiate (replaceObj,transform.position,transform.rotation);
-		obj.transform.parent = transform.parent;
+		GameObject replacement= Instantiate (replaceObj,transform.position,transform.rotation);
+		replacement.transform.parent = transform.parent;
 		Destroy (gameObject);
 	}
 }
