@@ -632,7 +632,7 @@ public class CarParkUICtrl : SDKComponent
         rewardOilAnim.PlayAnim();
         DOVirtual.DelayedCall(rewardOilAnim.animTime, () =>
         {
-            OilAdder.GetSington().WatchADsdPlayerLife(percent);
+            OilAdder.GetSington().AddOilPercent(percent);
         });
     }
 

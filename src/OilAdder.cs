@@ -18,7 +18,7 @@ public class OilAdder
     /// <summary>
     /// Adds fuel by a percentage of a full tank; 100 fills it.
     /// </summary>
-    public void WatchADsdPlayerLife(int percent)
+    public void AddOilPercent(int percent)
     {
         oilPercent = Mathf.Min(100f, oilPercent + percent);
     }
