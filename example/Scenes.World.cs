@@ -177,7 +177,7 @@ public static partial class Scenes
 		return scenery;
 	}
 
-	// The tree skins by SceneChanger.index: 0 "Snowy" (a snowy pine or fir, always), 1 "Bare" (half of the places).
+	// The tree skins by SceneChanger.itemSkinIndex: 0 "Snowy" (a snowy pine or fir, always), 1 "Bare" (half of the places).
 	static GameObject TreeSkins()
 	{
 		GameObject skins = new GameObject("Tree");

@@ -32,7 +32,7 @@ public class ItemSkin : MonoBehaviour
     {
         if (Application.loadedLevelName == "Garage")
         {
-            ChangeSkin(SceneChanger.index);
+            ChangeSkin(SceneChanger.itemSkinIndex);
         }
     }
 

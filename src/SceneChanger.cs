@@ -15,7 +15,7 @@ public class SceneChanger : MonoBehaviour
 
 	public static int loadIndex;
 
-	public static int index;
+	public static int itemSkinIndex;
 
 	private void Awake()
 	{
@@ -25,7 +25,7 @@ public class SceneChanger : MonoBehaviour
 		FreashScene();
 		GDESceneDataData sceneData = default(GDESceneDataData);
 		Main.Sington().GetGameDate().TryGetCustom<string, object, GDESceneDataData>(Main.Sington().GetUserData().nowScene, out sceneData);
-		index = sceneData.itemSkin;
+		itemSkinIndex = sceneData.itemSkin;
 	}
 
 	public void FreashScene()
