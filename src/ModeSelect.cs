@@ -127,8 +127,6 @@ public class ModeSelect : MonoBehaviour
 		}
 
 		#region 初始化所有选中状态
-		List<GameObject> showItems = new List<GameObject> ();
-		List<GameObject> hideItem = new List<GameObject> ();
 
 		for (int i = 0; i < modeList.Count; i++)
 		{
